@@ -15,7 +15,7 @@ namespace QUATAZA
 
 		private GeneralLogWrite()
 		{
-			filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, "C:/Taltevia");
+			filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, Path.GetFullPath("C:/Taltevia"));
 			mutex = new object();
 		}
 

@@ -87,7 +87,7 @@ namespace QUATAZA
                 {
                     if (timeIntervalListBox.Items.Count == 0)
                     {
-                        using (myMessageBox dc = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", centerText: true))
+                        using (myMessageBox dc = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", true))
                         {
                             dc.ShowDialog();
                             return;
@@ -110,14 +110,14 @@ namespace QUATAZA
                 }
                 else
                 {
-                    using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", centerText: true))
+                    using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", true))
                     {
                         dc.ShowDialog();
                         return;
                     }
                 }
             }
-            talkToDeviceEnable(state: false);
+            talkToDeviceEnable(false);
             if (serialPortRadioButton.Checked)
             {
                 // The counter is reset and the timer is restarted at a 500 ms interval, so each
@@ -201,7 +201,7 @@ namespace QUATAZA
             readyToShowError = false;
             if (firmwareESNListView.Items.Count == 0)
             {
-                using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", centerText: true))
+                using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", true))
                 {
                     dc.ShowDialog();
                     return;
@@ -220,7 +220,7 @@ namespace QUATAZA
             {
                 if (firmwareESNListView.SelectedItems.Count == 0)
                 {
-                    using (myMessageBox dc = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", centerText: true))
+                    using (myMessageBox dc = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
                     {
                         dc.ShowDialog();
                         return;

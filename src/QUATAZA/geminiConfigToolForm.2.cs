@@ -97,7 +97,7 @@ namespace QUATAZA {
 
 		RichTextBox logErrorsRichTextBox = new RichTextBox();
 		Point start_point = new Point(0, 0);
-		FileIOPermission filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, @"C:/Taltevia");
+		FileIOPermission filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, Path.GetFullPath(@"C:/Taltevia"));
 		GeneralLogWrite logWrite = GeneralLogWrite.getInstance();
 
         /// <summary>
@@ -117,10 +117,10 @@ namespace QUATAZA {
 			}
 
 			if (!File.Exists(@"C:/Taltevia/Files/History.thist2")) {
-				File.Create(@"C:/Taltevia/Files/History.thist2");
+				File.Create(@"C:/Taltevia/Files/History.thist2").Dispose();
 			}
 			if (!File.Exists(@"C:/Taltevia/Files/Error.log2")) {
-				File.Create(@"C:/Taltevia/Files/Error.log2");
+				File.Create(@"C:/Taltevia/Files/Error.log2").Dispose();
 			}
 				
 			filePermission.Demand();

@@ -1,5 +1,3 @@
-using QUATAZA.Helpers;
-using QUATAZA.Basic;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -413,7 +411,7 @@ namespace QUATAZA
             gallaZoSolarSpeedAndHeadingParameter.Enabled = 0;
             //For First Bit based on user option enabling
 
-            if (speedAndHeadingStatus == Speed_And_Heading.ON)
+            if (speedAndHeadingStatus == Speed_And_Heading.WithSpeedAndHeading)
             {
                 gallaZoSolarSpeedAndHeadingParameter.Enabled = 1;
             }

@@ -65,8 +65,8 @@ namespace QUATAZA
 			{
 				cancelBluetoothScan();
 			}
-			setConnectByBluetoothRadioButton(onOrOff: true);
-			setConnectBySerialRadioButton(onOrOff: true);
+			setConnectByBluetoothRadioButton(true);
+			setConnectBySerialRadioButton(true);
 		}
 
 		private void aboutTalteviaToolStripMenuItem_Click(object sender, EventArgs e)

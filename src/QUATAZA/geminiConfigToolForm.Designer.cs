@@ -176,7 +176,7 @@ namespace QUATAZA
 
 			if (!File.Exists(@"C:/Taltevia/Files/Error.Log2"))
 			{
-				File.Create(@"C:/Taltevia/Files/Error.Log2");
+				File.Create(@"C:/Taltevia/Files/Error.Log2").Dispose();
 			}
 			this.Show();
 
@@ -218,7 +218,7 @@ namespace QUATAZA
 			minsNUD.Value = 0;
 			addButton_Click(this, EventArgs.Empty);
 
-			if (fileName != null) // if it has a file name
+			if (!string.IsNullOrEmpty(fileName)) // if it has a file name
 			{
 				FileInfo fi = new FileInfo(fileName); // get the file information
 				if ((fi.Attributes & FileAttributes.Directory) == FileAttributes.Directory)

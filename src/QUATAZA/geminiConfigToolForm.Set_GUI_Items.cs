@@ -52,7 +52,7 @@ namespace QUATAZA
 		/// <summary>
 		/// Static, so one TextBox is shared by every instance of this form.
 		/// </summary>
-		private static TextBox textBox = new TextBox();
+		private TextBox textBox = new TextBox();
 		private static bool isAuthenticated = false;
 		private static bool isAuthenticatedForGPS = false;
 

@@ -86,7 +86,7 @@ namespace QUATAZA
             {
                 // remove tabs because tracking is not supported
                 // restore after removing a tab appends to the end of tabs
-                if (modeOfOperation == Mode_Of_Operation.Standard || modeOfOperation == Mode_Of_Operation.StandardWO)
+                if (modeOfOperation == Mode_Of_Operation.StandardW || modeOfOperation == Mode_Of_Operation.StandardWO)
                 {
                     // remove tabs if exist
                     if (MineControl1.TabPages.Contains(motionSettingsTabPage))
@@ -317,7 +317,7 @@ namespace QUATAZA
                 myS1CMotionConfig.updateS1CMotionCOLConfigParameters(gallaZoCMotionCOLParameters);
 
                 gallaZoSolarSpeedAndHeadingParameter.Enabled = 0; //(0)
-                if (speedAndHeadingStatus == SpeedAndHeadingStatus.Enabled)
+                if (speedAndHeadingStatus == Speed_And_Heading.WithSpeedAndHeading)
                 {
                     gallaZoSolarSpeedAndHeadingParameter.Enabled = 1; //(1)
                 }
@@ -741,7 +741,7 @@ namespace QUATAZA
             bool loadOrResetHolder = loadOrReset;
             loadOrReset = true;
             if (trackingModeRadioButton.Checked && modeOfOperation != Mode_Of_Operation.StandardWO
-                && modeOfOperation != Mode_Of_Operation.Standard)
+                && modeOfOperation != Mode_Of_Operation.StandardW)
             {
                 // wMotion or woMotion already selected so speedAndHeadingCheckbox may be enabled
                 if (modeOfOperation == Mode_Of_Operation.Theft || modeOfOperation == Mode_Of_Operation.Reduced)

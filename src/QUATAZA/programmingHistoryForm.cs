@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace QUATAZA
+{
+	// Placeholder: the members the main window uses; the dialog itself comes with its issue.
+	public class programmingHistoryForm : Form
+	{
+		public int count;
+		public programmingHistoryForm()
+		{
+		}
+	}
+}
