@@ -3,6 +3,7 @@ using Bluegiga.BLE.Events.ATTClient;
 using Bluegiga.BLE.Events.Connection;
 using Bluegiga.BLE.Events.GAP;
 using QUATAZA;
+using QUATAZA.Bluetooth.EventArgs;
 using QUATAZA.Bluetooth.Events.UIEvents;
 using QUATAZA.Bluetooth.Utils;
 using System;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO;
 using QUATAZA.Bluetooth.Events.UIEvents;
 
-using QUATAZA.BluetoothQuery;
+using QUATAZA.Bluetooth.EventArgs;
 namespace QUATAZA
 {
     public partial class geminiConfigToolForm : Form
