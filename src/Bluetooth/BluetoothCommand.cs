@@ -166,6 +166,9 @@ namespace Bluetooth
             if (this.discoveredDevicesDictionary.ContainsKey(targetESN))
             {
                 deviceValue = this.discoveredDevicesDictionary[targetESN];
+                // The read queue does not ask the ESN, so the configuration is reported for the
+                // unit it was asked of.
+                this.connectedDeviceESN = (uint)targetESN;
             }
             else
             {
@@ -934,8 +937,11 @@ namespace Bluetooth
         {
             logger.generalLogWriting("Length: " + e.value.Length + ", Bluetooth attribute output: " + BitConverter.ToString(e.value));
 
+            // A continuation piece of a longer reply is routed by the part it continues, never by
+            // its own byte 2.
+            bool continuation = this.isDeviceGeneralConfigurationRespond || this.isStateInformation;
             // READ ESN
-            if (e.value.Length > 6 && e.value[2] == 0x01)
+            if (!continuation && e.value.Length > 6 && e.value[2] == 0x01)
             {
                 // Bytes 3 to 6 are joined big-endian, e.g. 00 01 E2 40 gives 123456.
                 this.connectedDeviceESN = Convert.ToUInt32(e.value[3] << 24 | e.value[4] << 16 | e.value[5] << 8 | e.value[6]);
@@ -945,7 +951,7 @@ namespace Bluetooth
                 CommandQueueUtil.runNextAttrWriteCommand(this.serialPort, this.attrWriteCommandQueue);
             }
             // READ FIRMWARE VERSION
-            else if (e.value.Length > 8 && e.value[2] == 0x05)
+            else if (!continuation && e.value.Length > 8 && e.value[2] == 0x05)
             {
                 // Produces "a.b-c.d.e.f" from bytes 3 to 8, each byte written in decimal.
                 this.connectedDeviceFirmwareVersion = e.value[3] + "." + e.value[4] + "-" + e.value[5] + "." + e.value[6] + "." + e.value[7] + "." + e.value[8];
@@ -953,7 +959,7 @@ namespace Bluetooth
                 CommandQueueUtil.runNextAttrWriteCommand(this.serialPort, this.attrWriteCommandQueue);
             }
             // READ DEVICE GREEAL CONFIGURATIONS
-            else if (e.value.Length >= 20 && e.value[2] == 0x43)
+            else if (!continuation && e.value.Length >= 20 && e.value[2] == 0x43)
             {
                 this.isDeviceGeneralConfigurationRespond = true;
                 // The first part is copied up to the buffer length, so a longer notification is

@@ -51,6 +51,7 @@ namespace QUATAZA
             bool my = false;
 
             logWrite.generalLogWriting("queryESN ports: " + comsRetries);
+            fimwareListByESNSerial.Clear();
 
 
             // No serial ports at all: tell the operator and stop before any WMI or port work.
@@ -967,10 +968,7 @@ namespace QUATAZA
                                     }
                                     bool firmwareIsLatestRelease = ARM_FW_Ver_Major.CompareTo(2) >= 0 ? true : false;
 
-                                    // Dictionary.Add throws on a duplicate ESN. The outer catch
-                                    // would then count that port as failed, even though its row
-                                    // was not yet added.
-                                    fimwareListByESNSerial.Add(Convert.ToInt32(esnSessionTotal), firmwareIsLatestRelease);
+                                    fimwareListByESNSerial[Convert.ToInt32(esnSessionTotal)] = firmwareIsLatestRelease;
                                 }
                                 listViewAdd(filaListItem);
 
@@ -1676,6 +1674,7 @@ namespace QUATAZA
                                             {
                                                 var sFirmwareVersion = ARM_FW_Ver_Major.ToString() + "." + ARM_FW_Ver_Minor.ToString() + "." + ARM_FM_Ver_Patch.ToString() + "." + ARM_FM_Ver_Release.ToString();
                                                 filaListItem = new ListViewItem(new[] { myESNVariable.ToString(), sFirmwareVersion, esnSerialPort.PortName, iDefaultBaudRate.ToString(), "N/A" });
+                                                fimwareListByESNSerial[Convert.ToInt32(esnSessionTotal)] = ARM_FW_Ver_Major >= 2;
                                             }
                                             listViewAdd(filaListItem);
 

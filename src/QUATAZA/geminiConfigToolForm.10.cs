@@ -211,10 +211,9 @@ namespace QUATAZA
             // first selected item is used.
             if (firmwareESNListView.Items.Count == 1)
             {
-                // Here myESNVariable is not updated, so the serial read below uses whatever value
-                // it already held.
                 myItem = firmwareESNListView.Items[0];
                 result = Convert.ToUInt32(firmwareESNListView.Items[0].Text);
+                myESNVariable = result;
             }
             else
             {
@@ -264,10 +263,10 @@ namespace QUATAZA
             if (serialPortRadioButton.Checked)
             {
                 programButton.Enabled = false;
-                // A GallaZo C unit skips the firmware list lookup and counts as current firmware.
-                // The result gates the Solar beaconing, sensor key, String ID and ESN verification
-                // reads below.
-                if (isGallaZoC(result))
+                // Only Solar units are in the firmware list; any other unit skips the lookup and
+                // counts as current firmware. The result gates the Solar beaconing, sensor key,
+                // String ID and ESN verification reads below.
+                if (isGallaZoC(result) || !isGallaZoSolar(result))
                 {
                     flag = true;
                 }

@@ -422,7 +422,7 @@ namespace QUATAZA
                 tempColSquare = 200;
             }
             geminiMotionCOLParameters.COLSquareSize = tempColSquare;
-            geminiMotionCOLParameters.TXTimesHighPriority = RXBuffer[19];
+            geminiMotionCOLParameters.TXTimesHighPriority = e.motionAndChangeOfLocationParam[19];
 
             gallaZoCMotionCOLParameters.COLSquareSize = tempColSquare;
             gallaZoCMotionCOLParameters.TXTimesHighPriority = e.motionAndChangeOfLocationParam[19];
