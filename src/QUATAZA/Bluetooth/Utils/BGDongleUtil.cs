@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Management;
 using System.IO.Ports;
+using System.Threading;
 
 namespace QUATAZA.Bluetooth.Utils
 {
@@ -76,6 +77,13 @@ namespace QUATAZA.Bluetooth.Utils
                     // Received bytes always go to the bglib stored at construction, so that one
                     // parser sees every response from this port.
                     serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
+                    // Mono never raises DataReceived, so there a thread hands the received bytes to
+                    // the same handler.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        polledPort = serialPort;
+                        new Thread(() => pollPort(serialPort)) { IsBackground = true }.Start();
+                    }
                     // For Win32_SerialPort, DeviceID holds the COM port name, such as COM3.
                     serialPort.PortName = sObject["DeviceID"].ToString();
                     
@@ -89,6 +97,34 @@ namespace QUATAZA.Bluetooth.Utils
             // result.
             return serialPort;
         }
+
+        /// <summary>
+        /// Feeds the handler while the port has bytes waiting, until the port has been opened and
+        /// closed again or a newer port has been handed out.
+        /// </summary>
+        private void pollPort(SerialPort serialPort)
+        {
+            bool opened = false;
+            while (polledPort == serialPort && (!opened || serialPort.IsOpen))
+            {
+                opened = opened || serialPort.IsOpen;
+                try
+                {
+                    if (serialPort.IsOpen && serialPort.BytesToRead > 0)
+                    {
+                        DataReceivedHandler(serialPort, null);
+                        continue;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // closed meanwhile
+                }
+                Thread.Sleep(10);
+            }
+        }
+
+        private SerialPort polledPort;
 
         /// <summary>
         /// Data recieved event handler for the serialPort.
