@@ -37,6 +37,8 @@ namespace Units
                 list.AddRange(args[i + 1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(esn => new Unit(uint.Parse(esn))));
             }
 
+            Pty.RemoveDeadLinks("ttyUSB*");
+            Pty.RemoveDeadLinks("ttyACM*");
             List<Pty> ptys = new List<Pty>();
             List<string> ports = new List<string>();
             try

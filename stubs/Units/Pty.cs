@@ -71,6 +71,19 @@ namespace Units
             return length < 0 ? null : Encoding.ASCII.GetString(buffer, 0, (int)length);
         }
 
+        /// <summary>Removes /dev links matching pattern whose pseudo-terminal is gone (left by stand-ins that were killed).</summary>
+        public static void RemoveDeadLinks(string pattern)
+        {
+            foreach (string path in Directory.GetFiles("/dev", pattern))
+            {
+                string target = LinkTarget(path);
+                if (target != null && target.StartsWith("/dev/pts/") && !File.Exists(target))
+                {
+                    unlink(path);
+                }
+            }
+        }
+
         /// <summary>
         /// Sets the slave raw and drops what the last user left unread: bytes written while nobody
         /// has the port open would otherwise reach its next user.
