@@ -199,6 +199,7 @@ namespace QUATAZA
         private TabPage accumulateCountMessageInput2TabPage;
         private TabControl inputMessageIntervalTabControl;
         private TabPage inputMessageIntervalInput1TabPage;
+        private TabPage inputMessageIntervalInput2TabPage;
         private Label accumCountIntervalMinsLabel;
         private Label accumCountIntervalHoursLabel;
         private Label accumCountIntervalDaysLabel;
