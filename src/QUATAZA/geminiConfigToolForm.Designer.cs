@@ -1078,27 +1078,27 @@ namespace QUATAZA
 			// ESNColumnHeader
 			// 
 			this.ESNColumnHeader.Text = "ESN - (0)";
-			this.ESNColumnHeader.Width = 80;
+			this.ESNColumnHeader.Width = 76;
 			// 
 			// TIFWVersionColumnHeader
 			// 
 			this.TIFWVersionColumnHeader.Text = "Firmware";
-			this.TIFWVersionColumnHeader.Width = 64;
+			this.TIFWVersionColumnHeader.Width = 60;
 			// 
 			// COMSColumnHeader
 			// 
 			this.COMSColumnHeader.Text = "Port";
-			this.COMSColumnHeader.Width = 70;
+			this.COMSColumnHeader.Width = 62;
 			// 
 			// deviceStatus
 			// 
 			this.deviceStatus.Text = "Status";
-			this.deviceStatus.Width = 56;
+			this.deviceStatus.Width = 52;
 			// 
 			// HWSKUIDHEADER
 			// 
 			this.HWSKUIDHEADER.Text = "HW SKU";
-			this.HWSKUIDHEADER.Width = 50;
+			this.HWSKUIDHEADER.Width = 56;
 			// 
 			// abortSearchButton
 			// 
@@ -1503,6 +1503,7 @@ namespace QUATAZA
 			"Add Message Interval to enable Location messages"});
 			this.messageListBox.Location = new System.Drawing.Point(11, 52);
 			this.messageListBox.Name = "messageListBox";
+			this.messageListBox.SelectionMode = System.Windows.Forms.SelectionMode.None;
 			this.messageListBox.Size = new System.Drawing.Size(360, 31);
 			this.messageListBox.TabIndex = 7;
 			// 
@@ -1914,7 +1915,7 @@ namespace QUATAZA
 			this.inputMessageIntervalGroupBox.Name = "inputMessageIntervalGroupBox";
 			this.inputMessageIntervalGroupBox.Size = new System.Drawing.Size(308, 162);
 			this.inputMessageIntervalGroupBox.TabIndex = 1;
-			this.inputMessageIntervalGroupBox.Text = "Undesired State Message (interval: days / hours / minutes)";
+			this.inputMessageIntervalGroupBox.Text = "Undesired State Message (d / h / m)";
 			// 
 			// inputMessageIntervalTabControl
 			// 
@@ -1963,26 +1964,26 @@ namespace QUATAZA
 			this.input1SendMessagePanel.Controls.Add(this.input1IntervalOpenedRadioButton);
 			this.input1SendMessagePanel.Controls.Add(this.input1IntervalClosedRadioButton);
 			this.input1SendMessagePanel.Enabled = false;
-			this.input1SendMessagePanel.Location = new System.Drawing.Point(120, 32);
+			this.input1SendMessagePanel.Location = new System.Drawing.Point(116, 32);
 			this.input1SendMessagePanel.Name = "input1SendMessagePanel";
-			this.input1SendMessagePanel.Size = new System.Drawing.Size(166, 24);
+			this.input1SendMessagePanel.Size = new System.Drawing.Size(172, 24);
 			this.input1SendMessagePanel.TabIndex = 2;
 			// 
 			// input1IntervalOpenedRadioButton
 			// 
-			this.input1IntervalOpenedRadioButton.AutoSize = true;
 			this.input1IntervalOpenedRadioButton.Location = new System.Drawing.Point(0, 2);
 			this.input1IntervalOpenedRadioButton.Name = "input1IntervalOpenedRadioButton";
+			this.input1IntervalOpenedRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input1IntervalOpenedRadioButton.TabIndex = 0;
 			this.input1IntervalOpenedRadioButton.Text = "Opened";
 			this.input1IntervalOpenedRadioButton.UseVisualStyleBackColor = true;
 			// 
 			// input1IntervalClosedRadioButton
 			// 
-			this.input1IntervalClosedRadioButton.AutoSize = true;
 			this.input1IntervalClosedRadioButton.Checked = true;
-			this.input1IntervalClosedRadioButton.Location = new System.Drawing.Point(80, 2);
+			this.input1IntervalClosedRadioButton.Location = new System.Drawing.Point(90, 2);
 			this.input1IntervalClosedRadioButton.Name = "input1IntervalClosedRadioButton";
+			this.input1IntervalClosedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.input1IntervalClosedRadioButton.TabIndex = 1;
 			this.input1IntervalClosedRadioButton.TabStop = true;
 			this.input1IntervalClosedRadioButton.Text = "Closed";
@@ -2023,26 +2024,26 @@ namespace QUATAZA
 			this.input2SendMessagePanel.Controls.Add(this.input2IntervalOpenedRadioButton);
 			this.input2SendMessagePanel.Controls.Add(this.input2IntervalClosedRadioButton);
 			this.input2SendMessagePanel.Enabled = false;
-			this.input2SendMessagePanel.Location = new System.Drawing.Point(120, 32);
+			this.input2SendMessagePanel.Location = new System.Drawing.Point(116, 32);
 			this.input2SendMessagePanel.Name = "input2SendMessagePanel";
-			this.input2SendMessagePanel.Size = new System.Drawing.Size(166, 24);
+			this.input2SendMessagePanel.Size = new System.Drawing.Size(172, 24);
 			this.input2SendMessagePanel.TabIndex = 2;
 			// 
 			// input2IntervalOpenedRadioButton
 			// 
-			this.input2IntervalOpenedRadioButton.AutoSize = true;
 			this.input2IntervalOpenedRadioButton.Location = new System.Drawing.Point(0, 2);
 			this.input2IntervalOpenedRadioButton.Name = "input2IntervalOpenedRadioButton";
+			this.input2IntervalOpenedRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input2IntervalOpenedRadioButton.TabIndex = 0;
 			this.input2IntervalOpenedRadioButton.Text = "Opened";
 			this.input2IntervalOpenedRadioButton.UseVisualStyleBackColor = true;
 			// 
 			// input2IntervalClosedRadioButton
 			// 
-			this.input2IntervalClosedRadioButton.AutoSize = true;
 			this.input2IntervalClosedRadioButton.Checked = true;
-			this.input2IntervalClosedRadioButton.Location = new System.Drawing.Point(80, 2);
+			this.input2IntervalClosedRadioButton.Location = new System.Drawing.Point(90, 2);
 			this.input2IntervalClosedRadioButton.Name = "input2IntervalClosedRadioButton";
+			this.input2IntervalClosedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.input2IntervalClosedRadioButton.TabIndex = 1;
 			this.input2IntervalClosedRadioButton.TabStop = true;
 			this.input2IntervalClosedRadioButton.Text = "Closed";
@@ -2196,16 +2197,16 @@ namespace QUATAZA
 			this.input1Panel.Controls.Add(this.input1ClosesRadioButton);
 			this.input1Panel.Controls.Add(this.input1BothRadioButton);
 			this.input1Panel.Enabled = false;
-			this.input1Panel.Location = new System.Drawing.Point(120, 34);
+			this.input1Panel.Location = new System.Drawing.Point(116, 34);
 			this.input1Panel.Name = "input1Panel";
-			this.input1Panel.Size = new System.Drawing.Size(166, 44);
+			this.input1Panel.Size = new System.Drawing.Size(172, 44);
 			this.input1Panel.TabIndex = 2;
 			// 
 			// input1OpensRadioButton
 			// 
-			this.input1OpensRadioButton.AutoSize = true;
 			this.input1OpensRadioButton.Location = new System.Drawing.Point(0, 0);
 			this.input1OpensRadioButton.Name = "input1OpensRadioButton";
+			this.input1OpensRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input1OpensRadioButton.TabIndex = 0;
 			this.input1OpensRadioButton.Text = "Opened";
 			this.input1OpensRadioButton.UseVisualStyleBackColor = true;
@@ -2213,9 +2214,9 @@ namespace QUATAZA
 			// 
 			// input1ClosesRadioButton
 			// 
-			this.input1ClosesRadioButton.AutoSize = true;
-			this.input1ClosesRadioButton.Location = new System.Drawing.Point(80, 0);
+			this.input1ClosesRadioButton.Location = new System.Drawing.Point(90, 0);
 			this.input1ClosesRadioButton.Name = "input1ClosesRadioButton";
+			this.input1ClosesRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.input1ClosesRadioButton.TabIndex = 1;
 			this.input1ClosesRadioButton.Text = "Closed";
 			this.input1ClosesRadioButton.UseVisualStyleBackColor = true;
@@ -2223,10 +2224,10 @@ namespace QUATAZA
 			// 
 			// input1BothRadioButton
 			// 
-			this.input1BothRadioButton.AutoSize = true;
 			this.input1BothRadioButton.Checked = true;
 			this.input1BothRadioButton.Location = new System.Drawing.Point(0, 22);
 			this.input1BothRadioButton.Name = "input1BothRadioButton";
+			this.input1BothRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input1BothRadioButton.TabIndex = 2;
 			this.input1BothRadioButton.TabStop = true;
 			this.input1BothRadioButton.Text = "Both";
@@ -2283,16 +2284,16 @@ namespace QUATAZA
 			this.input2Panel.Controls.Add(this.input2ClosesRadioButton);
 			this.input2Panel.Controls.Add(this.input2BothRadioButton);
 			this.input2Panel.Enabled = false;
-			this.input2Panel.Location = new System.Drawing.Point(120, 34);
+			this.input2Panel.Location = new System.Drawing.Point(116, 34);
 			this.input2Panel.Name = "input2Panel";
-			this.input2Panel.Size = new System.Drawing.Size(166, 44);
+			this.input2Panel.Size = new System.Drawing.Size(172, 44);
 			this.input2Panel.TabIndex = 2;
 			// 
 			// input2OpensRadioButton
 			// 
-			this.input2OpensRadioButton.AutoSize = true;
 			this.input2OpensRadioButton.Location = new System.Drawing.Point(0, 0);
 			this.input2OpensRadioButton.Name = "input2OpensRadioButton";
+			this.input2OpensRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input2OpensRadioButton.TabIndex = 0;
 			this.input2OpensRadioButton.Text = "Opened";
 			this.input2OpensRadioButton.UseVisualStyleBackColor = true;
@@ -2300,9 +2301,9 @@ namespace QUATAZA
 			// 
 			// input2ClosesRadioButton
 			// 
-			this.input2ClosesRadioButton.AutoSize = true;
-			this.input2ClosesRadioButton.Location = new System.Drawing.Point(80, 0);
+			this.input2ClosesRadioButton.Location = new System.Drawing.Point(90, 0);
 			this.input2ClosesRadioButton.Name = "input2ClosesRadioButton";
+			this.input2ClosesRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.input2ClosesRadioButton.TabIndex = 1;
 			this.input2ClosesRadioButton.Text = "Closed";
 			this.input2ClosesRadioButton.UseVisualStyleBackColor = true;
@@ -2310,10 +2311,10 @@ namespace QUATAZA
 			// 
 			// input2BothRadioButton
 			// 
-			this.input2BothRadioButton.AutoSize = true;
 			this.input2BothRadioButton.Checked = true;
 			this.input2BothRadioButton.Location = new System.Drawing.Point(0, 22);
 			this.input2BothRadioButton.Name = "input2BothRadioButton";
+			this.input2BothRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.input2BothRadioButton.TabIndex = 2;
 			this.input2BothRadioButton.TabStop = true;
 			this.input2BothRadioButton.Text = "Both";
@@ -2368,9 +2369,9 @@ namespace QUATAZA
 			// 
 			// vibEntersRadioButton
 			// 
-			this.vibEntersRadioButton.AutoSize = true;
 			this.vibEntersRadioButton.Location = new System.Drawing.Point(0, 0);
 			this.vibEntersRadioButton.Name = "vibEntersRadioButton";
+			this.vibEntersRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.vibEntersRadioButton.TabIndex = 0;
 			this.vibEntersRadioButton.Text = "Enters";
 			this.vibEntersRadioButton.UseVisualStyleBackColor = true;
@@ -2378,9 +2379,9 @@ namespace QUATAZA
 			// 
 			// vibExitsRadioButton
 			// 
-			this.vibExitsRadioButton.AutoSize = true;
 			this.vibExitsRadioButton.Location = new System.Drawing.Point(90, 0);
 			this.vibExitsRadioButton.Name = "vibExitsRadioButton";
+			this.vibExitsRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.vibExitsRadioButton.TabIndex = 1;
 			this.vibExitsRadioButton.Text = "Exits";
 			this.vibExitsRadioButton.UseVisualStyleBackColor = true;
@@ -2388,10 +2389,10 @@ namespace QUATAZA
 			// 
 			// vibBothRadioButton
 			// 
-			this.vibBothRadioButton.AutoSize = true;
 			this.vibBothRadioButton.Checked = true;
 			this.vibBothRadioButton.Location = new System.Drawing.Point(0, 22);
 			this.vibBothRadioButton.Name = "vibBothRadioButton";
+			this.vibBothRadioButton.Size = new System.Drawing.Size(84, 20);
 			this.vibBothRadioButton.TabIndex = 2;
 			this.vibBothRadioButton.TabStop = true;
 			this.vibBothRadioButton.Text = "Both";
@@ -2508,19 +2509,19 @@ namespace QUATAZA
 			// 
 			// accumulateCountInput1OpenedRadioButton
 			// 
-			this.accumulateCountInput1OpenedRadioButton.AutoSize = true;
-			this.accumulateCountInput1OpenedRadioButton.Location = new System.Drawing.Point(116, 6);
+			this.accumulateCountInput1OpenedRadioButton.Location = new System.Drawing.Point(110, 6);
 			this.accumulateCountInput1OpenedRadioButton.Name = "accumulateCountInput1OpenedRadioButton";
+			this.accumulateCountInput1OpenedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.accumulateCountInput1OpenedRadioButton.TabIndex = 1;
 			this.accumulateCountInput1OpenedRadioButton.Text = "Opened";
 			this.accumulateCountInput1OpenedRadioButton.UseVisualStyleBackColor = true;
 			// 
 			// accumulateCountInput1ClosedRadioButton
 			// 
-			this.accumulateCountInput1ClosedRadioButton.AutoSize = true;
 			this.accumulateCountInput1ClosedRadioButton.Checked = true;
-			this.accumulateCountInput1ClosedRadioButton.Location = new System.Drawing.Point(196, 6);
+			this.accumulateCountInput1ClosedRadioButton.Location = new System.Drawing.Point(192, 6);
 			this.accumulateCountInput1ClosedRadioButton.Name = "accumulateCountInput1ClosedRadioButton";
+			this.accumulateCountInput1ClosedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.accumulateCountInput1ClosedRadioButton.TabIndex = 2;
 			this.accumulateCountInput1ClosedRadioButton.TabStop = true;
 			this.accumulateCountInput1ClosedRadioButton.Text = "Closed";
@@ -2628,19 +2629,19 @@ namespace QUATAZA
 			// 
 			// accumulateCountInput2OpenedRadioButton
 			// 
-			this.accumulateCountInput2OpenedRadioButton.AutoSize = true;
-			this.accumulateCountInput2OpenedRadioButton.Location = new System.Drawing.Point(116, 6);
+			this.accumulateCountInput2OpenedRadioButton.Location = new System.Drawing.Point(110, 6);
 			this.accumulateCountInput2OpenedRadioButton.Name = "accumulateCountInput2OpenedRadioButton";
+			this.accumulateCountInput2OpenedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.accumulateCountInput2OpenedRadioButton.TabIndex = 1;
 			this.accumulateCountInput2OpenedRadioButton.Text = "Opened";
 			this.accumulateCountInput2OpenedRadioButton.UseVisualStyleBackColor = true;
 			// 
 			// accumulateCountInput2ClosedRadioButton
 			// 
-			this.accumulateCountInput2ClosedRadioButton.AutoSize = true;
 			this.accumulateCountInput2ClosedRadioButton.Checked = true;
-			this.accumulateCountInput2ClosedRadioButton.Location = new System.Drawing.Point(196, 6);
+			this.accumulateCountInput2ClosedRadioButton.Location = new System.Drawing.Point(192, 6);
 			this.accumulateCountInput2ClosedRadioButton.Name = "accumulateCountInput2ClosedRadioButton";
+			this.accumulateCountInput2ClosedRadioButton.Size = new System.Drawing.Size(80, 20);
 			this.accumulateCountInput2ClosedRadioButton.TabIndex = 2;
 			this.accumulateCountInput2ClosedRadioButton.TabStop = true;
 			this.accumulateCountInput2ClosedRadioButton.Text = "Closed";
