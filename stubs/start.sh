@@ -38,4 +38,4 @@ done
 
 run=()
 [ -n "${DISPLAY:-}" ] || run=(xvfb-run -a)
-LD_PRELOAD="$PWD/stubs/out/ptyshim.so" "${run[@]}" mono src/bin/Debug/net48/QUATAZA.exe "${program[@]}"
+LD_PRELOAD="$PWD/stubs/out/ptyshim.so" LD_LIBRARY_PATH="$PWD/stubs/out" "${run[@]}" mono src/bin/Debug/net48/QUATAZA.exe "${program[@]}"
