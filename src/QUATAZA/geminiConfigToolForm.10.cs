@@ -313,7 +313,11 @@ namespace QUATAZA
                         setAccSensitivityUi(RXBuffer);
                         logWrite.generalLogWriting("UI is now set with the Acc Sensitivity Parameters.");
                         // Solar units get the extra Solar queries. GallaZo C units get the
-                        // input-trigger query instead, and other units get neither.
+                        // input-trigger query instead, and other units get neither, so they show
+                        // the Solar values at their defaults, not a unit read before.
+                        gallaZoSolarSpeedAndHeadingParameter.initParameters();
+                        gallaZoSolarPowerOnOffParameter.initParameters();
+                        healthCheckIntervalParameters.initParameters();
                         if (isGallaZoSolar(Convert.ToUInt32(myESNVariable)))
                         {
                             RXBuffer = QUATAZA.Serial.SerialUtil.runSerialCommand(querySpeedAndHeadingCommand, USBPort, 4, 2000, "Reading Speed and Heading Parameters.", false);
@@ -399,10 +403,9 @@ namespace QUATAZA
                             setInputStatusTriggerMessage(RXBuffer);
                             logWrite.generalLogWriting("UI is now set with the Input message trigger Status: " + cGallaZoCInputTriggerparameters.InputMessage);
                         }
-                        // The form is reset again after every reply has been stored in the
-                        // parameter objects. updateFormParametersFromDevice then fills the
-                        // controls from those objects.
-                        resetFormParameters();
+                        // The form was reset before the reads; the controls the reads set stay,
+                        // and updateFormParametersFromDevice fills the rest from the parameter
+                        // objects.
                         trackingModeRadioButton.Checked = true;
                         trackingModeRadioButton_Click(this, EventArgs.Empty);
                         MineControl1.SelectedIndex = 0;
@@ -534,9 +537,8 @@ namespace QUATAZA
         }
         private void setBeaconingInterval(byte[] RXBuffer)
         {
-            // This stores into the motion parameters' StatisticsInterval, the same field
-            // setMotionConfigUi fills. Whichever runs later wins.
-            geminiMotionCOLParameters.StatisticsInterval = Convert.ToByte(RXBuffer[3]);
+            becaoningIntervalParameters.beaconingIntervalhex = RXBuffer[3];
+            myNUD1.Value = RXBuffer[3];
         }
         private void setHealthCheckInterval(byte[] RXBuffer)
         {

@@ -541,10 +541,9 @@ namespace QUATAZA
                     = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
                 myNUD1.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
             }
-            // The form is reset and tracking mode is selected before
+            // The form was reset before the read; tracking mode is selected before
             // updateFormParametersFromDevice runs, so the values read from the device are applied
             // last.
-            resetFormParameters();
             // INITIALLY WHEN YOU CONNECT TO AN ESN YOU WIll SEE TRACKING AND INPUT 1
             trackingModeRadioButton.Checked = true;
             // Setting Checked raises CheckedChanged but not Click, so the Click handler is called

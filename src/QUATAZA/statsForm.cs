@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace QUATAZA
@@ -17,57 +18,53 @@ namespace QUATAZA
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			AutoSize = true;
-			AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
-			TableLayoutPanel table = new TableLayoutPanel();
-			table.ColumnCount = 2;
-			table.AutoSize = true;
-			table.Padding = new Padding(10);
-			addRow(table, "ESN", esn);
-			addRow(table, "Mode", response.Mode);
-			addRow(table, "Expected Wake Time", response.ExpectedWakeTime);
-			addRow(table, "Input 1 Accum Residual", response.Contact1AccumResidual);
-			addRow(table, "Input 2 Accum Residual", response.Contact2AccumResidual);
-			addRow(table, "Mean Search", response.MeanSearch);
-			addRow(table, "GPS Fail Counter", response.GPSFailCntr);
-			addRow(table, "Number of Transmissions", response.NumberOfTransmissions);
-			addRow(table, "Input 1 Accum", response.Contact1Accum);
-			addRow(table, "Input 2 Accum", response.Contact2Accum);
-			addRow(table, "Vibration Accum", response.VibAccum);
-			addRow(table, "Input 1 Count", response.Contact1Count);
-			addRow(table, "Input 2 Count", response.Contact2Count);
-			addRow(table, "Contact Status", response.ContactStatus);
+			addRow("ESN", esn);
+			addRow("Mode", response.Mode);
+			addRow("Expected Wake Time", response.ExpectedWakeTime);
+			addRow("Input 1 Accum Residual", response.Contact1AccumResidual);
+			addRow("Input 2 Accum Residual", response.Contact2AccumResidual);
+			addRow("Mean Search", response.MeanSearch);
+			addRow("GPS Fail Counter", response.GPSFailCntr);
+			addRow("Number of Transmissions", response.NumberOfTransmissions);
+			addRow("Input 1 Accum", response.Contact1Accum);
+			addRow("Input 2 Accum", response.Contact2Accum);
+			addRow("Vibration Accum", response.VibAccum);
+			addRow("Input 1 Count", response.Contact1Count);
+			addRow("Input 2 Count", response.Contact2Count);
+			addRow("Contact Status", response.ContactStatus);
 
 			okButton = new Button();
 			okButton.Name = "okButton";
 			okButton.Text = "OK";
 			okButton.DialogResult = DialogResult.OK;
-			okButton.Anchor = AnchorStyles.Right;
-			table.Controls.Add(okButton, 1, table.RowCount);
+			okButton.Location = new Point(215, rowTop + 8);
+			Controls.Add(okButton);
 			AcceptButton = okButton;
 			CancelButton = okButton;
-			Controls.Add(table);
+			ClientSize = new Size(305, okButton.Bottom + 12);
 		}
 
 		/// <summary>
 		/// One row: the value's name, and the value in a read-only box named after it.
 		/// </summary>
-		private static void addRow(TableLayoutPanel table, string name, object value)
+		private void addRow(string name, object value)
 		{
 			Label label = new Label();
 			label.Text = name;
 			label.AutoSize = true;
-			label.Anchor = AnchorStyles.Left;
+			label.Location = new Point(12, rowTop + 3);
 			TextBox box = new TextBox();
 			box.Name = name;
 			box.Text = Convert.ToString(value);
 			box.ReadOnly = true;
+			box.Location = new Point(170, rowTop);
 			box.Width = 120;
-			table.Controls.Add(label, 0, table.RowCount);
-			table.Controls.Add(box, 1, table.RowCount);
-			table.RowCount++;
+			Controls.Add(label);
+			Controls.Add(box);
+			rowTop += 26;
 		}
+
+		private int rowTop = 12;
 
 		public Button okButton;
 	}

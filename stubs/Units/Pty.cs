@@ -10,7 +10,7 @@ using System.Threading;
 
 namespace Units
 {
-    class Pty
+    public class Pty
     {
         private const int O_RDWR = 2, O_NOCTTY = 0x100, O_NONBLOCK = 0x800, EIO = 5, EINTR = 4, TCSANOW = 0, TCIFLUSH = 0;
 

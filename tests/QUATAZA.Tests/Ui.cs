@@ -89,6 +89,45 @@ namespace QUATAZA.Tests
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
         }
 
+        /// <summary>Picks the connection (its radio button's name), clicks Refresh ESNs and waits until the scan is over.</summary>
+        public static void RefreshESNs(geminiConfigToolForm form, string connection)
+        {
+            RadioButton radioButton = Get<RadioButton>(form, connection);
+            Run(() => radioButton.Checked = true);
+            Run(() => Get<Button>(form, "refreshESNButton").PerformClick());
+            DateTime end = DateTime.Now.AddSeconds(120);
+            while (!Run(() => radioButton.Enabled) && DateTime.Now < end)
+            {
+                Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>
+        /// Waits for a handler started with Start, closing each message box (MessageBox.Show) it
+        /// opens meanwhile, and returns their titles.
+        /// </summary>
+        public static string[] Finish(Task handler, int timeoutMs = 120000)
+        {
+            System.Collections.Generic.List<string> titles = new System.Collections.Generic.List<string>();
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!handler.IsCompleted && DateTime.Now < end)
+            {
+                Form box = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm"));
+                if (box != null)
+                {
+                    titles.Add(Run(() => box.Text));
+                    Run(() => box.Close());
+                }
+                Thread.Sleep(100);
+            }
+            handler.Wait(0);
+            if (!handler.IsCompleted)
+            {
+                throw new TimeoutException("The handler did not finish.");
+            }
+            return titles.ToArray();
+        }
+
         /// <summary>Creates the main window and shows it, as Program.Main does.</summary>
         public static geminiConfigToolForm OpenMainWindow(string fileName = null)
         {
