@@ -54,23 +54,21 @@ namespace QUATAZA
 		}
 
 		/// <summary>
-		/// Adds a copy of each unit row (an item can belong to one ListView only), keeping its first
-		/// kept columns and leaving the list's remaining columns blank for the dialog to fill.
+		/// Adds a copy of each unit row (an item can belong to one ListView only) with its first kept
+		/// cells, and blank cells for the list's remaining columns, which the dialog fills in. The copy
+		/// is made from the cells: Mono's Clone leaves the copied cells owned by the original row, so
+		/// they would be drawn and redrawn as cells of that row.
 		/// </summary>
 		internal static void listUnits(ListView list, IEnumerable rows, int kept)
 		{
 			foreach (ListViewItem row in rows)
 			{
-				ListViewItem copy = (ListViewItem)row.Clone();
-				while (copy.SubItems.Count > kept)
+				string[] cells = new string[list.Columns.Count];
+				for (int i = 0; i < cells.Length; i++)
 				{
-					copy.SubItems.RemoveAt(copy.SubItems.Count - 1);
+					cells[i] = i < kept && i < row.SubItems.Count ? row.SubItems[i].Text : "";
 				}
-				while (copy.SubItems.Count < list.Columns.Count)
-				{
-					copy.SubItems.Add("");
-				}
-				list.Items.Add(copy);
+				list.Items.Add(new ListViewItem(cells));
 			}
 		}
 
