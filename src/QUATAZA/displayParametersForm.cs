@@ -101,6 +101,9 @@ namespace QUATAZA
             // The rich text box is created here, so this call must come before any text is
             // appended or the box is still null.
             InitializeComponent();
+            // Under Mono the box's window must exist before text is appended: made afterwards, a
+            // second summary in the same run throws in Mono's shared text-measure cache.
+            IntPtr textBoxHandle = parametersDisplayRichTextBox.Handle;
 
             /* Grab the local UTC offset */
             myspan = System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);

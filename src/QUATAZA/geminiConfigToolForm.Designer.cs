@@ -269,7 +269,7 @@ namespace QUATAZA
 					return;
 				}
 
-				if (fi.Name.Contains(".gcfg5") == false)
+				if (fi.Name.Contains(".gcfg5") == false && fi.Name.Contains(".gcfg6") == false)
 				{
 					MessageBox.Show("Wrong file type");
 					return;
