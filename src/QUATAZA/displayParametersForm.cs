@@ -998,6 +998,12 @@ namespace QUATAZA
         private void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             Brush colorBrush = new SolidBrush(parametersDisplayRichTextBox.ForeColor);
+            // Mono's printer page counts points (1/72 in) where MarginBounds counts 1/100 in: the
+            // scale keeps every line on the page and the larger font keeps the printed size.
+            float toPoints = Type.GetType("Mono.Runtime") != null ? 0.72f : 1f;
+            e.Graphics.ResetTransform();
+            e.Graphics.ScaleTransform(toPoints, toPoints);
+            Font printFont = new Font(parametersDisplayRichTextBox.Font.FontFamily, parametersDisplayRichTextBox.Font.SizeInPoints / toPoints);
 
             int x = e.MarginBounds.Left;
             int y = e.MarginBounds.Top;
@@ -1007,7 +1013,7 @@ namespace QUATAZA
             {
                 // Uses a fixed 15-pixel step regardless of font size. For example, a top margin of
                 // 100 and a bottom of 1000 give 60 lines per page.
-                e.Graphics.DrawString(lines[linesPrinted++], parametersDisplayRichTextBox.Font,
+                e.Graphics.DrawString(lines[linesPrinted++], printFont,
                                       colorBrush, x, y);
                 y += 15;
                 // The line that reaches the bottom margin has already been drawn. The counter now
