@@ -721,7 +721,7 @@ namespace QUATAZA
                                 }
                                 else
                                 {
-                                    if (_areAnyGallaZoC && _areAnyGallaZoC)
+                                    if (_areAnyQuataZa && _areAnyGallaZoC)
                                     {
                                         displayMessage(mixedProductsWithMotion, mixedProductsWithMotionTitle);
                                     }

@@ -107,6 +107,7 @@ namespace QUATAZA
 				return;
 			}
 			startButton.Enabled = false;
+			unitListView.Invalidate();
 			int steps = 0;
 			ConfigurationBytes configuration = null;
 			if (bluetooth)
@@ -385,7 +386,12 @@ namespace QUATAZA
 
 		private void setStatus(Unit unit, string text)
 		{
-			onUi(() => unit.row.SubItems[3].Text = text);
+			onUi(() =>
+			{
+				unit.row.SubItems[3].Text = text;
+				// Under Mono a clone's sub-items repaint the list of the item they were cloned from.
+				unitListView.Invalidate();
+			});
 		}
 
 		private void step()

@@ -20,6 +20,13 @@ namespace QUATAZA.Tests
             return programmingGeminisForm.historyLine(new DateTime(2024, 5, 6, 7, 8, 9), esn, 2370001, "GallaZo Solar", "N/A", programmingGeminisForm.programmedProfile());
         }
 
+        /// <summary>How many mixed-products alerts are shown.</summary>
+        private static int Alerts(geminiConfigToolForm form)
+        {
+            string title = Ui.Get<string>(form, "mixedProductsWithMotionTitle");
+            return Ui.Run(() => Application.OpenForms.OfType<myMessageBox>().Count(f => f.Visible && f.Text == title));
+        }
+
         [Fact]
         public void HistoryLineHoldsTheUnitAndTheProgrammedProfileAsHexWithItsCrc24()
         {
@@ -56,6 +63,9 @@ namespace QUATAZA.Tests
                 File.WriteAllText(HistoryFile, "\r\n" + LineWithHysteresis(form, 7, 2370002) + "\r\n" + LineWithHysteresis(form, 11, 2370003) + "\r\n");
                 NumericUpDown hysteresisNUD = Ui.Get<NumericUpDown>(form, "hysteresisNUD");
                 Ui.Run(() => hysteresisNUD.Value = 3);
+                // GallaZo Cs and Solars listed, no B: no mixed-products alert is due.
+                form._areAnyGallaZoC = true;
+                int alertsBefore = Alerts(form);
 
                 var opened = Ui.Start(() => Ui.Call(form, "openProgrammingHistoryToolStripMenuItem_Click", null, EventArgs.Empty));
                 programmingHistoryForm history = Ui.WaitForForm<programmingHistoryForm>();
@@ -67,6 +77,7 @@ namespace QUATAZA.Tests
 
                 Assert.Equal(2, Ui.Run(() => history.count));
                 Assert.Equal(11, Ui.Run(() => hysteresisNUD.Value));
+                Assert.Equal(alertsBefore, Alerts(form));
             }
             finally
             {
