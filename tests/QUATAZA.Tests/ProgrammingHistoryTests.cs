@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using QUATAZA.Bluetooth.Utils;
 using Xunit;
@@ -54,7 +55,7 @@ namespace QUATAZA.Tests
         }
 
         [Fact]
-        public void HistoryListsTheLinesAndLoadsTheChosenOneIntoTheForm()
+        public async Task HistoryListsTheLinesAndLoadsTheChosenOneIntoTheForm()
         {
             geminiConfigToolForm form = Ui.OpenMainWindow();
             try
@@ -73,7 +74,7 @@ namespace QUATAZA.Tests
                 Assert.Equal(new[] { "2370002", "2370003" }, Ui.Run(() => rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text).ToArray()));
                 Ui.Run(() => rows.Items[1].Selected = true);
                 Ui.Run(() => Ui.Get<Button>(history, "okButton").PerformClick());
-                Assert.True(opened.Wait(20000));
+                Assert.Same(opened, await Task.WhenAny(opened, Task.Delay(20000)));
 
                 Assert.Equal(2, Ui.Run(() => history.count));
                 Assert.Equal(11, Ui.Run(() => hysteresisNUD.Value));
