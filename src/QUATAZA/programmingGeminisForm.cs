@@ -101,13 +101,13 @@ namespace QUATAZA
 					unit.row.SubItems[3].Text = "Skipped";
 				}
 			}
+			unitListView.Invalidate();
 			if (targets.Count == 0)
 			{
 				statusLabel.Text = "No GALLAZO is ticked.";
 				return;
 			}
 			startButton.Enabled = false;
-			unitListView.Invalidate();
 			int steps = 0;
 			ConfigurationBytes configuration = null;
 			if (bluetooth)
