@@ -16,6 +16,7 @@ done
 [ ${#units[@]} -gt 0 ] || units=(--cable 2370001,2600001 --ble 2370002,4300001)
 
 make -s -C stubs
+sh stubs/printer.sh || echo "printer stand-in did not start" >&2
 dotnet build -v q -nologo stubs/Units/Units.csproj
 dotnet build -v q -nologo src/QUATAZA.csproj
 
