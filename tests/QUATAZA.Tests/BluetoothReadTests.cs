@@ -79,15 +79,9 @@ namespace QUATAZA.Tests
             range.Units.Set(UnitsInRange.C, "c1count", 7);
             range.Units.Set(UnitsInRange.C, "c2count", 1);
             range.Units.Set(UnitsInRange.C, "contact", 3);
-            geminiConfigToolForm form = range.Form;
-            SerialReadTests.Select(form, UnitsInRange.C);
 
-            System.Threading.Tasks.Task handler = Ui.Start(() => Ui.Get<ToolStripMenuItem>(form, "loadStatisticalInformationToolStripMenuItem").PerformClick());
-            statsForm stats = Ui.WaitForForm<statsForm>(null, 60000);
-            string[] values = Ui.Run(() => new[] { "ESN", "Number of Transmissions", "Input 1 Count", "Input 2 Count", "Contact Status" }
-                .Select(name => stats.Controls[name].Text).ToArray());
-            Ui.Run(() => stats.okButton.PerformClick());
-            Ui.Finish(handler);
+            string[] values = SerialReadTests.LoadStatisticalInformation(range.Form, UnitsInRange.C,
+                "ESN", "Number of Transmissions", "Input 1 Count", "Input 2 Count", "Contact Status");
 
             Assert.Equal(new[] { "4300001", "321", "7", "1", "3" }, values);
         }

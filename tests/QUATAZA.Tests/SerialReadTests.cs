@@ -83,17 +83,23 @@ namespace QUATAZA.Tests
             cable.Units.Set(CableUnits.C, "transmissions", 321);
             cable.Units.Set(CableUnits.C, "c1count", 7);
             cable.Units.Set(CableUnits.C, "contact", 3);
-            geminiConfigToolForm form = cable.Form;
-            Select(form, CableUnits.C);
 
-            System.Threading.Tasks.Task handler = Ui.Start(() => Ui.Get<ToolStripMenuItem>(form, "loadStatisticalInformationToolStripMenuItem").PerformClick());
-            statsForm stats = Ui.WaitForForm<statsForm>(null, 120000);
-            string[] values = Ui.Run(() => new[] { "ESN", "Expected Wake Time", "GPS Fail Counter", "Number of Transmissions", "Input 1 Count", "Contact Status", "Vibration Accum" }
-                .Select(name => stats.Controls[name].Text).ToArray());
-            Ui.Run(() => stats.okButton.PerformClick());
-            Ui.Finish(handler);
+            string[] values = LoadStatisticalInformation(cable.Form, CableUnits.C,
+                "ESN", "Expected Wake Time", "GPS Fail Counter", "Number of Transmissions", "Input 1 Count", "Contact Status", "Vibration Accum");
 
             Assert.Equal(new[] { "2600001", "300", "2", "321", "7", "3", "0" }, values);
+        }
+
+        /// <summary>Selects the unit's row, clicks Load Statistical Information and returns the named values of the state window, then closes it with OK.</summary>
+        internal static string[] LoadStatisticalInformation(geminiConfigToolForm form, uint esn, params string[] names)
+        {
+            Select(form, esn);
+            System.Threading.Tasks.Task handler = Ui.Start(() => Ui.Get<ToolStripMenuItem>(form, "loadStatisticalInformationToolStripMenuItem").PerformClick());
+            statsForm stats = Ui.WaitForForm<statsForm>(null, 120000);
+            string[] values = Ui.Run(() => names.Select(name => stats.Controls[name].Text).ToArray());
+            Ui.Run(() => stats.okButton.PerformClick());
+            Ui.Finish(handler);
+            return values;
         }
 
         /// <summary>Selects the unit's row, clicks Read Configuration From Device and returns the titles of the message boxes it showed.</summary>
