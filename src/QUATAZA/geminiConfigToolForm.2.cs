@@ -277,13 +277,12 @@ namespace QUATAZA {
 		/// <summary>
 		/// Loads a dragged configuration profile into the form. The first byte picks the device
 		/// type and record length, a 24-bit CRC guards the whole record, and each parameter block
-		/// is range-checked before anything reaches the form. loadOrReset is forced true for the
-		/// whole load and put back at the end. Every early return hides the wait box and leaves the
-		/// form as it was.
+		/// is range-checked before anything reaches the form. loadOrReset is forced true while the
+		/// form is filled and put back at the end. Every early return hides the wait box and leaves
+		/// the form as it was.
 		/// </summary>
 		private void handleDragedFile(string fileName) {
 			bool loadOrResetHolder = this.loadOrReset;
-			loadOrReset = true;
 
 			string gcfgVersionValue = "";
 
@@ -447,7 +446,17 @@ namespace QUATAZA {
 				}
 			}
 
-			if (fileReadBuffer[0] == 172 && gcfgVersionValue == "gcfg5") {
+			// The form is reset and switched to tracking mode before the options below are set:
+			// both clear them, and updateFormParametersFromDevice does not set them again.
+			loadOrReset = true;
+			resetFormParameters();
+
+			// Tracking mode is selected through its click handler so that the same side effects
+			// run as for a user click.
+			trackingModeRadioButton.Checked = true;
+			trackingModeRadioButton_Click(this, EventArgs.Empty);
+
+			if (fileReadBuffer[0] == 172 && (gcfgVersionValue == "gcfg5" || gcfgVersionValue == "gcfg6")) {
 
 				Array.Resize(ref parameterByte, 12);
 				Array.ConstrainedCopy(fileReadBuffer, 92, parameterByte, 0, parameterByte.Length);
@@ -517,6 +526,8 @@ namespace QUATAZA {
 
             if (fileReadBuffer[0] == 172 && gcfgVersionValue == "gcfg6")
             {
+                 // Byte 107 is the beaconing interval, read as the menu load reads it.
+                 myNUD1.Value = fileReadBuffer[107];
                  Array.Resize(ref parameterByte, 1);
                  Array.ConstrainedCopy(fileReadBuffer, 110, parameterByte, 0, parameterByte.Length);
                  // A trigger value of 1 selects message-on-trigger. Any other value selects
@@ -536,12 +547,6 @@ namespace QUATAZA {
             // updateParams gets a copy, so the form fields come from this exact record whatever
             // later happens to fileReadBuffer.
             updateParams((byte[])fileReadBuffer.Clone());
-			resetFormParameters();
-
-			// Tracking mode is selected through its click handler so that the same side effects
-			// run as for a user click.
-			trackingModeRadioButton.Checked = true;
-			trackingModeRadioButton_Click(this, EventArgs.Empty);
 
 			// Returns to the first page before the device values are pushed into the controls.
 			MineControl1.SelectedIndex = 0;

@@ -10,9 +10,6 @@ namespace QUATAZA
         {
             //Updating Configuration parameters from File
             bool isLoadInProcess = this.loadOrReset;
-            // While loadOrReset is true, handlers that check it can tell the controls are being
-            // filled by a load and not by the user.
-            this.loadOrReset = true;
             this.Refresh();
             System.Threading.Thread.Sleep(100);
 
@@ -189,6 +186,14 @@ namespace QUATAZA
                     return;
                 }
 
+                // While loadOrReset is true, handlers that check it can tell the controls are being
+                // filled by a load and not by the user. The form is reset and switched to tracking
+                // mode before the options below are set: both clear them, and
+                // updateFormParametersFromDevice does not set them again.
+                this.loadOrReset = true;
+                this.resetFormParameters();
+                this.trackingModeRadioButton.Checked = true;
+                this.trackingModeRadioButton_Click(this, EventArgs.Empty);
                 if (this.fileReadBuffer[0] == 0xAC)
                 {
                     if ((fileExtensionString == "gcfg5") || (fileExtensionString == "gcfg6"))
@@ -289,6 +294,7 @@ namespace QUATAZA
                         MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         this.newMessageMessBox.Hide();
                         this.Refresh();
+                        this.loadOrReset = isLoadInProcess;
                         return;
                     }
                 }
@@ -314,13 +320,10 @@ namespace QUATAZA
                 }
 
                 // updateParams gets its own copy, so later resizes of fileReadBuffer do not change
-                // what it stores. The form is then reset and switched to tracking mode before
+                // what it stores. The form was reset and switched to tracking mode above, before
                 // updateFormParametersFromDevice repopulates the controls, so that order matters.
                 this.updateParams((byte[])this.fileReadBuffer.Clone());
-                this.resetFormParameters();
                 logWrite.generalLogWriting("LINE 4090");
-                this.trackingModeRadioButton.Checked = true;
-                this.trackingModeRadioButton_Click(this, EventArgs.Empty);
 
                 this.MineControl1.SelectedIndex = 0;
                 this.updateFormParametersFromDevice(this.myESNVariable);
@@ -772,6 +775,12 @@ namespace QUATAZA
                                     return;
                                 }
 
+                                // As in the file loads, the form is reset and switched to tracking
+                                // mode before the options below are set, with loadOrReset raised.
+                                this.loadOrReset = true;
+                                this.resetFormParameters();
+                                this.trackingModeRadioButton.Checked = true;
+                                this.trackingModeRadioButton_Click(this, EventArgs.Empty);
                                 // A history line carries no file extension, so every 0xAC entry is
                                 // parsed with all of the extended fields, including offset 110.
                                 if (testMessage[0] == 0xAC)
@@ -850,6 +859,7 @@ namespace QUATAZA
                                         MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                         this.newMessageMessBox.Hide();
                                         this.Refresh();
+                                        loadOrReset = isLoadInProcess;
                                         return;
                                     }
                                 }
@@ -874,9 +884,6 @@ namespace QUATAZA
                                 // As with file loads, a copy is applied and the form is rebuilt in
                                 // the same order.
                                 this.updateParams((byte[])testMessage.Clone());
-                                this.resetFormParameters();
-                                this.trackingModeRadioButton.Checked = true;
-                                this.trackingModeRadioButton_Click(this, EventArgs.Empty);
 
                                 this.MineControl1.SelectedIndex = 0;
                                 this.updateFormParametersFromDevice(this.myESNVariable);

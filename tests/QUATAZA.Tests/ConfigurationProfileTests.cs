@@ -22,7 +22,8 @@ namespace QUATAZA.Tests
             "timesOfDayMessageRadioButton", "timeIntervalListBox", "input1ChangeState_EnabledCheckBox", "input1OpensRadioButton",
             "input1SendMessage_ComboBox", "input2Interval_EnabledCheckBox", "inputIntervalHoursNUD", "countInput1CheckBox",
             "input1CountEventsNUD", "replaceBatteryIntervalDaysNUD", "statisticsIntervalDaysNUD", "statisticsIntervalHoursNUD",
-            "healthCheckIntervalDaysNUD", "powerOnOffCheckbox", "wettedContactRadioButtonInput1", "hysteresisNUD" };
+            "healthCheckIntervalDaysNUD", "powerOnOffCheckbox", "wettedContactRadioButtonInput1", "hysteresisNUD",
+            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "myNUD1", "esnVerify" };
 
         private static readonly string[] IntervalEdits = {
             "wMotionReportingRadioButton", "timeIntervalListBox", "inMotionIntervalHoursNUD", "inMotionIntervalMinsNUD",
@@ -77,18 +78,24 @@ namespace QUATAZA.Tests
         }
 
         [Fact]
-        public void ProfileGivenAsTheArgumentOpensWithTheSavedValues()
+        public void ProfileGivenAsTheArgumentOrLoadedThroughTheMenuShowsTheSavedValues()
         {
             Dictionary<string, string> saved;
             string path = SaveEdited(EditTimesOfDay, TimesOfDayEdits, out saved);
             geminiConfigToolForm again = Ui.OpenMainWindow(path);
+            geminiConfigToolForm other = Ui.OpenMainWindow();
             try
             {
                 Assert.Equal(saved, Values(again, TimesOfDayEdits));
+                // The same file through the menu, over a form left in another mode.
+                Click(other, "changeOfLocationModeRadioButton");
+                Load(other, path);
+                Assert.Equal(saved, Values(other, TimesOfDayEdits));
             }
             finally
             {
                 Ui.Run(() => again.Dispose());
+                Ui.Run(() => other.Dispose());
             }
         }
 
@@ -225,12 +232,26 @@ namespace QUATAZA.Tests
                 }
                 File.WriteAllBytes(path, profile);
 
+                Task cancelled = Ui.Start(() => Item(form, "loadConfigurationToolStripMenuItem").PerformClick());
+                Form open = Ui.WaitForForm<Form>(f => f.Text == "Open");
+                Ui.Run(() => ((Button)open.CancelButton).PerformClick());
+                Assert.True(cancelled.Wait(20000));
                 Task loading = StartLoad(form, path);
                 Form box = Ui.WaitForForm<Form>(f => f.GetType().Name == "MessageBoxForm");
                 string shown = Ui.Run(() => Ui.Get<string>(box, "msgbox_text"));
                 Ui.Run(() => box.DialogResult = DialogResult.OK);
                 Assert.True(loading.Wait(20000));
                 Assert.StartsWith(message, shown);
+
+                // Neither load leaves the validation warnings muted: an inside-area interval of 0
+                // days falls under the 1-hour position check.
+                Func<int> warnings = () => Ui.Run(() => Application.OpenForms.OfType<myMessageBox>().Count(f => f.Visible
+                    && f.myMessageBoxLabel.Text.StartsWith("It is invalid to have the Position Check Interval larger")));
+                int before = warnings();
+                NewDefault(form);
+                Click(form, "changeOfLocationModeRadioButton");
+                Set(form, "intervalInsideCOLDaysNUD", 0);
+                Assert.Equal(before + 1, warnings());
             }
             finally
             {
@@ -261,6 +282,10 @@ namespace QUATAZA.Tests
             Click(form, "powerOnOffCheckbox");
             Click(form, "wettedContactRadioButtonInput1");
             Set(form, "hysteresisNUD", 7);
+            Click(form, "bluetoothSensorCheckBox");
+            Click(form, "checkBoxBeaconingEnabled");
+            Set(form, "myNUD1", 90);
+            Click(form, "esnVerify");
         }
 
         private static void EditInterval(geminiConfigToolForm form)

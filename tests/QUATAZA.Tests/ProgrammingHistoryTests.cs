@@ -60,10 +60,15 @@ namespace QUATAZA.Tests
             geminiConfigToolForm form = Ui.OpenMainWindow();
             try
             {
+                // The lines carry a beaconing interval of 90 s and ESN verification.
+                NumericUpDown beaconingNUD = Ui.Get<NumericUpDown>(form, "myNUD1");
+                CheckBox esnVerify = Ui.Get<CheckBox>(form, "esnVerify");
+                Ui.Run(() => { Ui.Get<CheckBox>(form, "bluetoothSensorCheckBox").Checked = Ui.Get<CheckBox>(form, "checkBoxBeaconingEnabled").Checked = true; });
+                Ui.Run(() => { beaconingNUD.Value = 90; esnVerify.Checked = true; });
                 // A blank line first: the chosen row must still name its own line of the file.
                 File.WriteAllText(HistoryFile, "\r\n" + LineWithHysteresis(form, 7, 2370002) + "\r\n" + LineWithHysteresis(form, 11, 2370003) + "\r\n");
                 NumericUpDown hysteresisNUD = Ui.Get<NumericUpDown>(form, "hysteresisNUD");
-                Ui.Run(() => hysteresisNUD.Value = 3);
+                Ui.Run(() => { hysteresisNUD.Value = 3; beaconingNUD.Value = 60; esnVerify.Checked = false; });
                 // GallaZo Cs and Solars listed, no B: no mixed-products alert is due.
                 form._areAnyGallaZoC = true;
                 int alertsBefore = Alerts(form);
@@ -78,6 +83,7 @@ namespace QUATAZA.Tests
 
                 Assert.Equal(2, Ui.Run(() => history.count));
                 Assert.Equal(11, Ui.Run(() => hysteresisNUD.Value));
+                Assert.Equal(new[] { "90", "True" }, Ui.Run(() => new[] { beaconingNUD.Value.ToString(), esnVerify.Checked.ToString() }));
                 Assert.Equal(alertsBefore, Alerts(form));
             }
             finally
