@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -58,14 +59,20 @@ namespace QUATAZA.Tests
 		{
 			Task saving = click("saveConfigurationToolStripMenuItem_Click");
 			FileDialog fileDialog = Ui.Get<FileDialog>(form, "geminiSaveFileDialog");
-			Ui.WaitForForm<Form>(f => f == Ui.Get<Form>(fileDialog, "form"));
+			Ui.WaitForForm<Form>(f => f == fileDialogPart<Form>(fileDialog, "form"));
 			Ui.Run(() =>
 			{
-				Ui.Get<ComboBox>(fileDialog, "fileNameComboBox").Text = profile;
-				Ui.Get<Button>(fileDialog, "openSaveButton").PerformClick();
+				fileDialogPart<ComboBox>(fileDialog, "fileNameComboBox").Text = profile;
+				fileDialogPart<Button>(fileDialog, "openSaveButton").PerformClick();
 			});
 			saving.Wait(20000);
 			return File.ReadAllBytes(profile);
+		}
+
+		/// <summary>A control of Mono's file dialog, which draws the dialog itself.</summary>
+		private static T fileDialogPart<T>(FileDialog fileDialog, string field)
+		{
+			return (T)typeof(FileDialog).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog);
 		}
 
 		[Fact]
