@@ -49,14 +49,16 @@ namespace QUATAZA
 			twoAxesNUD.DecimalPlaces = 1;
 			twoAxesNUD.Increment = 0.1m;
 
-			vibMotionNUD = vibrationSettingsForm.addRow(this, "State of vibration motion (1-255):", 190, 1, 255, vibMotion);
-			lackingVibMotionNUD = vibrationSettingsForm.addRow(this, "State of lacking vibration motion (1-255):", 220, 1, 255, lackingVibMotion);
+			// Attack and decay go to both families.
+			GroupBox stateGroupBox = addGroupBox("Motion State", 180, 80, true);
+			vibMotionNUD = vibrationSettingsForm.addRow(stateGroupBox, "State of vibration motion (1-255):", 20, 1, 255, vibMotion);
+			lackingVibMotionNUD = vibrationSettingsForm.addRow(stateGroupBox, "State of lacking vibration motion (1-255):", 50, 1, 255, lackingVibMotion);
 
-			Button okButton = vibrationSettingsForm.addButtons(this, 190, 260);
+			Button okButton = vibrationSettingsForm.addButtons(this, 190, 270);
 			okButton.Click += new EventHandler(okButton_Click);
 
 			Text = "Motion Detection Settings";
-			ClientSize = new Size(360, 295);
+			ClientSize = new Size(360, 305);
 		}
 
 		private GroupBox addGroupBox(string text, int y, int height, bool enabled)

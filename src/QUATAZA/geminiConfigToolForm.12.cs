@@ -588,11 +588,12 @@ namespace QUATAZA
 
                 // Turning the sensor on always selects the default string ID.
                 getDefaultCheckBox.Checked = true;
-                // Without a prior read the label is reset to the default text. After a read, the
-                // read value is kept unless it is still the "String ID Value" placeholder.
+                // Without a prior read the label and the choice go back to the default. After a
+                // read, the read value is kept unless it is still the "String ID Value" placeholder.
                 if (fromRead == false)
                 {
                     String_ID_Value.Text = "Default value:ESN";
+                    defaultStringIDEnabled = true;
                     fromRead = false;
                 }
                 else
