@@ -41,7 +41,7 @@ namespace QUATAZA.Tests
         /// <summary>Closes the message box with the given title and returns its text.</summary>
         private static string CloseMessageBox(string title)
         {
-            Form box = Ui.WaitForForm<Form>(f => f.Text == title);
+            Form box = Ui.WaitForForm<Form>(f => f.GetType().Name == "MessageBoxForm" && f.Text == title);
             string text = Ui.Get<string>(box, "msgbox_text");
             Ui.Run(() => box.DialogResult = DialogResult.OK);
             return text;
