@@ -27,6 +27,11 @@ namespace QUATAZA
             // below.
             bool loadOrResetLocal = loadOrReset;
             loadOrReset = true;
+            // The caller has set the options that no parameter object holds; the mode handlers
+            // below reset the options page, so they are put back at the end.
+            decimal beaconingInterval = myNUD1.Value;
+            bool esnVerifyOn = esnVerify.Checked, sensorKeyOn = sensorKeyCheckBox.Checked;
+            string stringId = String_ID_Value.Text;
             try
             {
                 // Starts on the first tab so every load begins from the same page.
@@ -1156,6 +1161,15 @@ namespace QUATAZA
                     healthCheckIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal) healthCheckIntervalParameters.healthCheckIntervalhex - healthCheckIntervalDaysNUD.Value * 24 * 60) / 60 ));
                     healthCheckIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal) healthCheckIntervalParameters.healthCheckIntervalhex - healthCheckIntervalDaysNUD.Value * 24 * 60 - healthCheckIntervalHoursNUD.Value * 60));
                 }
+
+                myNUD1.Value = beaconingInterval;
+                esnVerify.Checked = esnVerifyOn;
+                String_ID_Value.Text = stringId;
+                // Put back without its warning, which the caller's setting has already shown.
+                sensorKeyCheckBox.CheckedChanged -= sensorKeyCheckBox_CheckedChanged;
+                sensorKeyCheckBox.Checked = sensorKeyOn;
+                sensorKeyCheckBox.CheckedChanged += sensorKeyCheckBox_CheckedChanged;
+                sensorKey = sensorKeyOn;
             }
             catch (Exception ex)
             {

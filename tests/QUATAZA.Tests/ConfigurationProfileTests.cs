@@ -33,7 +33,8 @@ namespace QUATAZA.Tests
         private static readonly string[] ChangeOfLocationEdits = {
             "changeOfLocationModeRadioButton", "intervalInsideCOLHoursNUD", "intervalOutsideCOLInMotionMinsNUD",
             "COLDeterminationIntervalHoursNUD", "input2ChangeState_EnabledCheckBox", "accumulateInput2CheckBox",
-            "input2AccumHoursNUD", "replaceBatteryIntervalDaysNUD", "statisticsIntervalCheckBox" };
+            "input2AccumHoursNUD", "replaceBatteryIntervalDaysNUD", "statisticsIntervalCheckBox",
+            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "myNUD1", "esnVerify" };
 
         [Fact]
         public void NewDefaultConfigurationPutsTheDefaultsBack()
@@ -143,6 +144,8 @@ namespace QUATAZA.Tests
         [Fact]
         public void SummaryShowsTheValuesSavesRtfAndPrintsAPdfPage()
         {
+            // The printer is there before the summary's print document asks for the default one.
+            Assert.Equal(0, Run("sh", Path.Combine(Checkout(), "stubs", "printer.sh")));
             geminiConfigToolForm form = Ui.OpenMainWindow();
             try
             {
@@ -170,7 +173,6 @@ namespace QUATAZA.Tests
                 Assert.True(saving.Wait(20000));
                 Assert.Contains("Report on Open Transitions Without GPS", File.ReadAllText(rtf));
 
-                Assert.Equal(0, Run("sh", Path.Combine(Checkout(), "stubs", "printer.sh")));
                 string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
                 string[] before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf") : new string[0];
                 Task printing = Ui.Start(() => Item(summary, "printParametersToolStripMenuItem").PerformClick());
@@ -318,6 +320,10 @@ namespace QUATAZA.Tests
             Set(form, "input2AccumHoursNUD", 4);
             Set(form, "replaceBatteryIntervalDaysNUD", 5);
             Click(form, "statisticsIntervalCheckBox");
+            Click(form, "bluetoothSensorCheckBox");
+            Click(form, "checkBoxBeaconingEnabled");
+            Set(form, "myNUD1", 90);
+            Click(form, "esnVerify");
         }
 
         /// <summary>Brings the control's tab pages to the front, as a user would, then clicks it.</summary>
