@@ -51,30 +51,20 @@ namespace QUATAZA
 			BluetoothCommand bc = BluetoothCommand.getInstance();
 			bool bleSensors = bluetooth && main.getBluetoothSensorCheckBox().Checked;
 
-			foreach (ListViewItem item in ProgrammingData.Get().pLVIA)
+			ListViewItem[] rows = ProgrammingData.Get().pLVIA;
+			deviceTestingForm.listUnits(unitListView, rows, 3);
+			for (int i = 0; i < rows.Length; i++)
 			{
-				// The snapshot holds the main list's own items; a ListViewItem joins one list only.
-				ListViewItem row = (ListViewItem)item.Clone();
-				while (row.SubItems.Count > 3)
-				{
-					row.SubItems.RemoveAt(3);
-				}
-				while (row.SubItems.Count < 3)
-				{
-					row.SubItems.Add("");
-				}
-				row.SubItems.Add("");
+				ListViewItem item = rows[i];
 				Unit unit = new Unit();
 				unit.esn = Convert.ToUInt32(item.SubItems[0].Text);
 				unit.port = item.SubItems[2].Text;
 				// Cable rows carry the HW SKU ID (or "N/A") in their fifth column.
 				unit.productID = (!bluetooth && item.SubItems.Count > 4) ? item.SubItems[4].Text.Replace(",", " ") : "N/A";
-				unit.row = row;
-				row.Tag = unit;
+				unit.row = unitListView.Items[i];
 				// BLE Sensors mode needs the latest firmware, so older units start unticked.
-				row.Checked = !bleSensors || (bc.fimwareListByESN.ContainsKey((int)unit.esn) && bc.fimwareListByESN[(int)unit.esn]);
+				unit.row.Checked = !bleSensors || (bc.fimwareListByESN.ContainsKey((int)unit.esn) && bc.fimwareListByESN[(int)unit.esn]);
 				units.Add(unit);
-				unitListView.Items.Add(row);
 			}
 		}
 
@@ -101,7 +91,6 @@ namespace QUATAZA
 					unit.row.SubItems[3].Text = "Skipped";
 				}
 			}
-			unitListView.Invalidate();
 			if (targets.Count == 0)
 			{
 				statusLabel.Text = "No GALLAZO is ticked.";
@@ -386,12 +375,7 @@ namespace QUATAZA
 
 		private void setStatus(Unit unit, string text)
 		{
-			onUi(() =>
-			{
-				unit.row.SubItems[3].Text = text;
-				// Under Mono a clone's sub-items repaint the list of the item they were cloned from.
-				unitListView.Invalidate();
-			});
+			onUi(() => unit.row.SubItems[3].Text = text);
 		}
 
 		private void step()
