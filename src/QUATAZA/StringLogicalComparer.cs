@@ -41,3 +41,8 @@ namespace ns
 		}
 	}
 }
+
+// geminiConfigToolForm_FirmwareTab.cs imports this namespace; nothing in it is used.
+namespace COMMON_CLASSES.Utilities
+{
+}

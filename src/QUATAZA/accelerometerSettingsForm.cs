@@ -37,10 +37,10 @@ namespace QUATAZA
 			stateOfVibrationMotion = vibMotion;
 
 			GroupBox quataZaGroupBox = addGroupBox("GallaZo B Vibration Sensor", 10, 50, anyQuataZa || !anyGallaZoC);
-			vibSensorMotionNUD = vibrationSettingsForm.addRow(quataZaGroupBox, "Vibration sensor sensitivity (1-31):", 20, 1, 31, vibrationSettingsForm.sensitivity(vibSensorMotion, 12));
+			vibSensorMotionNUD = vibrationSettingsForm.addRow(quataZaGroupBox, "Vibration sensor sensitivity (1-31):", 20, 1, 31, Convert.ToDecimal(vibSensorMotion));
 
 			GroupBox gallaZoCGroupBox = addGroupBox("GallaZo C / Solar Accelerometer", 65, 110, anyGallaZoC || !anyQuataZa);
-			gallaZoCMotionNUD = vibrationSettingsForm.addRow(gallaZoCGroupBox, "Motion sensitivity (1-31):", 20, 1, 31, vibrationSettingsForm.sensitivity(gallaZoCMotion, 4));
+			gallaZoCMotionNUD = vibrationSettingsForm.addRow(gallaZoCGroupBox, "Motion sensitivity (1-31):", 20, 1, 31, Convert.ToDecimal(gallaZoCMotion));
 			// 0.1 to 0.9 would make an invalid accelerometer block and 256 overflows its byte.
 			oneAxisNUD = vibrationSettingsForm.addRow(gallaZoCGroupBox, "One-axis threshold (1.0-255.9):", 50, 1, 255.9m, oneAxisSetting);
 			twoAxesNUD = vibrationSettingsForm.addRow(gallaZoCGroupBox, "Two-axes threshold (1.0-255.9):", 80, 1, 255.9m, twoAxesSetting);
@@ -76,9 +76,8 @@ namespace QUATAZA
 		{
 			vibrationSensorMotion = Convert.ToString((int)vibSensorMotionNUD.Value);
 			gallaZoCSensorMotion = Convert.ToString((int)gallaZoCMotionNUD.Value);
-			// Typed text can carry more digits than the one decimal place the device takes.
-			oneAxisSetting = Math.Round(oneAxisNUD.Value, 1);
-			twoAxesSetting = Math.Round(twoAxesNUD.Value, 1);
+			oneAxisSetting = oneAxisNUD.Value;
+			twoAxesSetting = twoAxesNUD.Value;
 			stateOfVibrationMotion = vibMotionNUD.Value;
 			stateOfLackingVibrationMotion = lackingVibMotionNUD.Value;
 		}

@@ -91,15 +91,9 @@ namespace QUATAZA
 				ErrorEvent onError = delegate (object sender, BluetoothCommandErrorEventArgs e) { error = error ?? e.errorMsg; };
 				bluetoothCommand.messageSentEvent += onSent;
 				bluetoothCommand.errorOccurredEvent += onError;
-				try
-				{
-					bluetoothCommand.sendMessage(type, Convert.ToInt32(esn), frame);
-				}
-				finally
-				{
-					bluetoothCommand.messageSentEvent -= onSent;
-					bluetoothCommand.errorOccurredEvent -= onError;
-				}
+				bluetoothCommand.sendMessage(type, Convert.ToInt32(esn), frame);
+				bluetoothCommand.messageSentEvent -= onSent;
+				bluetoothCommand.errorOccurredEvent -= onError;
 				reply = answer;
 				return sent ? null : (error ?? "No answer from the unit");
 			}

@@ -50,7 +50,7 @@ namespace QUATAZA
 		private static int num = 14;
 		private static int num2 = 18;
 		/// <summary>
-		/// Static, so one TextBox is shared by every instance of this form.
+		/// One TextBox of this form, reused by the Airfinder and Continuous GPS unlock dialogs.
 		/// </summary>
 		private TextBox textBox = new TextBox();
 		private static bool isAuthenticated = false;

@@ -40,7 +40,6 @@ namespace QUATAZA
 			this.unitListView.Size = new System.Drawing.Size(460, 200);
 			this.unitListView.UseCompatibleStateImageBehavior = false;
 			this.unitListView.View = System.Windows.Forms.View.Details;
-			this.unitListView.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.unitListView_ItemCheck);
 			// 
 			// esnColumnHeader
 			// 

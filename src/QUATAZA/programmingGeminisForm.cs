@@ -22,7 +22,6 @@ namespace QUATAZA
 	public partial class programmingGeminisForm : Form
 	{
 		private const string historyFile = "C:/Taltevia/Files/History.thist2";
-		private static readonly object historyLock = new object();
 		// The commit that makes the unit keep the frames written before it.
 		private static readonly byte[] programCommand = new byte[5] { 0xAA, 0x05, 0xD1, 0xDD, 0x03 };
 
@@ -60,19 +59,11 @@ namespace QUATAZA
 				unit.esn = Convert.ToUInt32(item.SubItems[0].Text);
 				unit.port = item.SubItems[2].Text;
 				// Cable rows carry the HW SKU ID (or "N/A") in their fifth column.
-				unit.productID = (!bluetooth && item.SubItems.Count > 4) ? item.SubItems[4].Text.Replace(",", " ") : "N/A";
+				unit.productID = (!bluetooth && item.SubItems.Count > 4) ? item.SubItems[4].Text : "N/A";
 				unit.row = unitListView.Items[i];
 				// BLE Sensors mode needs the latest firmware, so older units start unticked.
 				unit.row.Checked = !bleSensors || (bc.fimwareListByESN.ContainsKey((int)unit.esn) && bc.fimwareListByESN[(int)unit.esn]);
 				units.Add(unit);
-			}
-		}
-
-		private void unitListView_ItemCheck(object sender, ItemCheckEventArgs e)
-		{
-			if (worker != null)
-			{
-				e.NewValue = e.CurrentValue;
 			}
 		}
 
@@ -177,32 +168,25 @@ namespace QUATAZA
 
 		private void programOverCable(List<Unit> targets)
 		{
-			try
+			foreach (Unit unit in targets)
 			{
-				foreach (Unit unit in targets)
+				if (stopRequested)
 				{
-					if (stopRequested)
-					{
-						setStatus(unit, "Stopped");
-						continue;
-					}
-					setStatus(unit, "Programming...");
-					string failure = programUnit(unit);
-					if (failure == null)
-					{
-						unit.programmed = true;
-						setStatus(unit, appendHistory(unit, targets[0].esn));
-					}
-					else
-					{
-						setStatus(unit, failure);
-					}
+					setStatus(unit, "Stopped");
+					continue;
+				}
+				setStatus(unit, "Programming...");
+				string failure = programUnit(unit);
+				if (failure == null)
+				{
+					appendHistory(unit, targets[0].esn);
+				}
+				else
+				{
+					setStatus(unit, failure);
 				}
 			}
-			finally
-			{
-				finish(targets);
-			}
+			finish(targets);
 		}
 
 		/// <summary>
@@ -251,41 +235,26 @@ namespace QUATAZA
 			}
 			DeviceSuccessfullyProgrammedEvent programmed = (sender, e) =>
 			{
-				Unit unit = targets.Find(u => u.esn == (uint)e.esn);
-				if (unit != null)
-				{
-					unit.programmed = true;
-					setStatus(unit, appendHistory(unit, targets[0].esn));
-				}
+				appendHistory(targets.Find(u => u.esn == (uint)e.esn), targets[0].esn);
 			};
 			SaveConfigProgressBarUpdatedEvent progress = (sender, e) => step();
 			ErrorEvent error = (sender, e) => errorText = e.errorMsg;
 			bc.deviceProgrammedEvent += programmed;
 			bc.updateSaveConfigProgressBarEvent += progress;
 			bc.errorOccurredEvent += error;
-			try
+			bc.programConfiguration(esns, configuration);
+			bc.deviceProgrammedEvent -= programmed;
+			bc.updateSaveConfigProgressBarEvent -= progress;
+			bc.errorOccurredEvent -= error;
+			// Units missing from the scan or failing are only logged by programConfiguration.
+			foreach (Unit unit in targets)
 			{
-				bc.programConfiguration(esns, configuration);
-			}
-			catch (Exception ex)
-			{
-				errorText = ex.Message;
-			}
-			finally
-			{
-				bc.deviceProgrammedEvent -= programmed;
-				bc.updateSaveConfigProgressBarEvent -= progress;
-				bc.errorOccurredEvent -= error;
-				// Units missing from the scan or failing are only logged by programConfiguration.
-				foreach (Unit unit in targets)
+				if (!unit.programmed)
 				{
-					if (!unit.programmed)
-					{
-						setStatus(unit, "Not programmed");
-					}
+					setStatus(unit, "Not programmed");
 				}
-				finish(targets);
 			}
+			finish(targets);
 		}
 
 		private void finish(List<Unit> targets)
@@ -311,41 +280,25 @@ namespace QUATAZA
 		}
 
 		/// <summary>
-		/// Appends the unit's line to the history and returns the row's status text.
-		/// </summary>
-		private string appendHistory(Unit unit, uint masterESN)
-		{
-			string productType = main.isGallaZoSolar(unit.esn) ? "GallaZo Solar" : (main.isGallaZoC(unit.esn) ? "GallaZo C" : "GallaZo B");
-			string line = historyLine(DateTime.Now, unit.esn, masterESN, productType, unit.productID, programmedProfile());
-			try
-			{
-				lock (historyLock)
-				{
-					File.AppendAllText(historyFile, line + Environment.NewLine);
-				}
-				return "Programmed";
-			}
-			catch (Exception ex)
-			{
-				return "Programmed (history not written: " + ex.Message + ")";
-			}
-		}
-
-		/// <summary>
-		/// One history line as openProgrammingHistoryToolStripMenuItem_Click reads it back:
+		/// Marks the unit programmed and appends its line to the history, as
+		/// openProgrammingHistoryToolStripMenuItem_Click reads it back:
 		/// date,esn,masterESN,productType,productID,profile as contiguous hex. The master ESN is the
 		/// first unit of the run, so the lines of one run share it.
 		/// </summary>
-		internal static string historyLine(DateTime date, uint esn, uint masterESN, string productType, string productID, byte[] profile)
+		private void appendHistory(Unit unit, uint masterESN)
 		{
-			return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "," + esn + "," + masterESN + "," + productType + "," + productID + "," + BitConverter.ToString(profile).Replace("-", "");
+			unit.programmed = true;
+			string productType = main.isGallaZoSolar(unit.esn) ? "GallaZo Solar" : (main.isGallaZoC(unit.esn) ? "GallaZo C" : "GallaZo B");
+			string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "," + unit.esn + "," + masterESN + "," + productType + "," + unit.productID + "," + BitConverter.ToString(programmedProfile()).Replace("-", "");
+			File.AppendAllText(historyFile, line + Environment.NewLine);
+			setStatus(unit, "Programmed");
 		}
 
 		/// <summary>
 		/// The programmed configuration in the 128-byte layout of a profile file (updateFileWriteBuffer),
 		/// built from ProgrammingData, with its CRC24 in the last three bytes, low byte first.
 		/// </summary>
-		internal static byte[] programmedProfile()
+		private static byte[] programmedProfile()
 		{
 			myProgrammingInfo info = ProgrammingData.Get();
 			byte[] profile = new byte[128];

@@ -14,13 +14,8 @@ namespace QUATAZA
 		public programmingHistoryForm()
 		{
 			InitializeComponent();
-			string filePath = "C:/Taltevia/Files/History.thist2";
-			if (!File.Exists(filePath))
-			{
-				return;
-			}
-			// The caller keeps the file open for reading while this dialog is shown.
-			string[] lines = File.ReadAllText(filePath).Split('\n');
+			// The caller creates the file and keeps it open for reading while this dialog is shown.
+			string[] lines = File.ReadAllText("C:/Taltevia/Files/History.thist2").Split('\n');
 			for (int i = 0; i < lines.Length; i++)
 			{
 				string[] fields = lines[i].Split(',');

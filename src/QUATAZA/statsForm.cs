@@ -66,6 +66,6 @@ namespace QUATAZA
 
 		private int rowTop = 12;
 
-		public Button okButton;
+		private Button okButton;
 	}
 }

@@ -26,7 +26,7 @@ namespace QUATAZA
 			stateOfLackingVibrationMotion = lackingVibMotion;
 			stateOfVibrationMotion = vibMotion;
 
-			sensitivityNUD = addRow(this, "Vibration sensor sensitivity (1-31):", 15, 1, 31, sensitivity(sensorMotion, 12));
+			sensitivityNUD = addRow(this, "Vibration sensor sensitivity (1-31):", 15, 1, 31, Convert.ToDecimal(sensorMotion));
 			vibMotionNUD = addRow(this, "State of vibration motion (1-255):", 45, 1, 255, vibMotion);
 			lackingVibMotionNUD = addRow(this, "State of lacking vibration motion (1-255):", 75, 1, 255, lackingVibMotion);
 
@@ -42,15 +42,6 @@ namespace QUATAZA
 			vibrationSensorMotion = Convert.ToString((int)sensitivityNUD.Value);
 			stateOfVibrationMotion = vibMotionNUD.Value;
 			stateOfLackingVibrationMotion = lackingVibMotionNUD.Value;
-		}
-
-		/// <summary>
-		/// The sensitivity the motion string holds, or the default when it holds no number.
-		/// </summary>
-		internal static int sensitivity(string motion, int defaultValue)
-		{
-			int value;
-			return int.TryParse(motion, out value) ? value : defaultValue;
 		}
 
 		/// <summary>

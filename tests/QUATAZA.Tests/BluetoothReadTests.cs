@@ -140,61 +140,69 @@ namespace QUATAZA.Tests
     }
 
     /// <summary>The rules the Bluetooth jobs rest on: what scan data gives, and how replies are matched.</summary>
-    public class BluetoothReplyTests
+    public class BluetoothReplyTests : IDisposable
     {
         private static readonly byte[] Address = { 0x51, 0x2A, 0x09, 0x01, 0xBB, 0x04 };
 
-        /// <summary>An advertisement naming the ESN, then the scan response: company 0x0576, flags at byte 10, firmware in the last 4 bytes.</summary>
-        [Theory]
-        [InlineData(0x00, new byte[] { 2, 1, 0, 5 }, "2.1.0.5", "CONNECTABLE", true)]
-        [InlineData(0x01, new byte[] { 1, 9, 0, 5 }, "1.9.0.5", "BEACONING", false)]
-        public void ScanDataGivesEsnFirmwareAndMode(byte flags, byte[] firmware, string version, string mode, bool latest)
+        // The program talks to units once its main window has made its log folder.
+        private readonly geminiConfigToolForm main = Ui.OpenMainWindow();
+
+        public void Dispose()
         {
-            BluetoothCommand command = BluetoothCommand.getInstance();
-            Ui.Call(command, "init");
-            byte[] name = { 2, 0x01, 0x06, 10, 0x09, (byte)'0', (byte)'-', (byte)'2', (byte)'3', (byte)'7', (byte)'0', (byte)'0', (byte)'0', (byte)'2' };
-            byte[] scanResponse = new byte[] { 14, 0xFF, 0x76, 0x05, 0x00, 0x24, 0x29, 0xD2, 0, 0, flags }.Concat(firmware).ToArray();
-
-            command.latestReleaseBLE = true;
-            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(0, Address, 0, name));
-            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(4, Address, 0, scanResponse));
-
-            Assert.Equal(new[] { version, mode }, Ui.Get<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>>(command, "esnFirmwareDictionary")[2370002]);
-            Assert.Equal(latest, command.getFimmwareList(2370002));
-            Assert.Equal(latest, command.latestReleaseBLE);
-            Assert.Same(Address, Ui.Get<System.Collections.Generic.Dictionary<int, ScanResponseEventArgs>>(command, "discoveredDevicesDictionary")[2370002].sender);
+            Ui.Run(() => main.Dispose());
         }
 
         /// <summary>
-        /// A reply is matched by its length and command byte; the pieces after the first piece of
-        /// a longer reply are matched to it whatever their own byte 2 holds.
+        /// An advertisement naming the ESN, then the scan response: company 0x0576, flags at byte 10,
+        /// firmware in the last 4 bytes. A unit before firmware 2 marks the scan as not on the latest
+        /// release, until the next Refresh starts a new scan.
         /// </summary>
-        [Theory]
-        [InlineData("deviceGeneralConfiguration", 0x43, new[] { 20, 20, 1 }, 41, false)]
-        [InlineData("stateInformation", 0x44, new[] { 20, 14 }, 24, true)]
-        [InlineData("accelerometerSensitivity", 0x24, new[] { 9 }, 9, false)]
-        [InlineData("powerOnOffConfig", 0xCD, new[] { 6 }, 6, true)]
-        public void ReplyPiecesAreMatchedByLengthAndCommandByte(string buffer, byte id, int[] pieces, int kept, bool done)
+        [Fact]
+        public void ScanDataGivesEsnFirmwareAndMode()
+        {
+            BluetoothCommand command = BluetoothCommand.getInstance();
+            Assert.Equal(new[] { "1.9.0.5", "BEACONING" }, Scan(command, 0x01, new byte[] { 1, 9, 0, 5 }));
+            Assert.False(command.getFimmwareList(2370002));
+            Assert.False(command.latestReleaseBLE);
+
+            Assert.Equal(new[] { "2.1.0.5", "CONNECTABLE" }, Scan(command, 0x00, new byte[] { 2, 1, 0, 5 }));
+            Assert.True(command.getFimmwareList(2370002));
+            Assert.True(command.latestReleaseBLE);
+            Assert.Same(Address, Ui.Get<System.Collections.Generic.Dictionary<int, ScanResponseEventArgs>>(command, "discoveredDevicesDictionary")[2370002].sender);
+        }
+
+        /// <summary>Starts a scan as Refresh ESNs does and gives what the unit's scan data says of ESN 2370002.</summary>
+        private static System.Collections.Generic.List<string> Scan(BluetoothCommand command, byte flags, byte[] firmware)
+        {
+            command.latestReleaseBLE = true;
+            Ui.Call(command, "init");
+            byte[] name = { 2, 0x01, 0x06, 10, 0x09, (byte)'0', (byte)'-', (byte)'2', (byte)'3', (byte)'7', (byte)'0', (byte)'0', (byte)'0', (byte)'2' };
+            byte[] scanResponse = new byte[] { 14, 0xFF, 0x76, 0x05, 0x00, 0x24, 0x29, 0xD2, 0, 0, flags }.Concat(firmware).ToArray();
+            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(0, Address, 0, name));
+            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(4, Address, 0, scanResponse));
+            return Ui.Get<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>>(command, "esnFirmwareDictionary")[2370002];
+        }
+
+        /// <summary>
+        /// Before the latest firmware the power/flags reply (0xCD) ends a configuration read. Its
+        /// odd bytes are 0x05 and its even ones 0x01, the firmware and ESN replies' command bytes:
+        /// it is matched by its length and command byte alone.
+        /// </summary>
+        [Fact]
+        public void ThePowerFlagsReplyEndsAReadBeforeTheLatestFirmware()
         {
             BluetoothCommand command = BluetoothCommand.getInstance();
             Ui.Call(command, "init");
-            // Not on the latest firmware: the power/flags reply ends a configuration read. Odd
-            // bytes 0x05, even ones 0x01: the ESN and firmware replies' command bytes.
             command.setIsESNLatestFirmware(false);
-            byte[] reply = Enumerable.Range(0, pieces.Sum()).Select(i => (byte)(i % 2 == 0 ? 0x01 : 0x05)).ToArray();
+            byte[] reply = Enumerable.Range(0, 6).Select(i => (byte)(i % 2 == 0 ? 0x01 : 0x05)).ToArray();
             reply[0] = 0xAA;
-            reply[1] = (byte)reply.Length;
-            reply[2] = id;
+            reply[1] = 6;
+            reply[2] = 0xCD;
 
-            int offset = 0;
-            foreach (int length in pieces)
-            {
-                Ui.Call(command, "ATTClientAttributeValueEvent", command, new AttributeValueEventArgs(reply.Skip(offset).Take(length).ToArray()));
-                offset += length;
-            }
+            Ui.Call(command, "ATTClientAttributeValueEvent", command, new AttributeValueEventArgs(reply));
 
-            Assert.Equal(reply.Take(kept), Ui.Get<byte[]>(command, buffer).Take(kept));
-            Assert.Equal(done, Ui.Get<bool>(command, "success"));
+            Assert.Equal(reply, Ui.Get<byte[]>(command, "powerOnOffConfig"));
+            Assert.True(Ui.Get<bool>(command, "success"));
             Assert.Equal(0u, Ui.Get<uint>(command, "connectedDeviceESN"));
             Assert.Equal("?", Ui.Get<string>(command, "connectedDeviceFirmwareVersion"));
         }

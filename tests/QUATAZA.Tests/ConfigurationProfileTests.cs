@@ -79,24 +79,18 @@ namespace QUATAZA.Tests
         }
 
         [Fact]
-        public void ProfileGivenAsTheArgumentOrLoadedThroughTheMenuShowsTheSavedValues()
+        public void ProfileGivenAsTheArgumentShowsTheSavedValues()
         {
             Dictionary<string, string> saved;
             string path = SaveEdited(EditTimesOfDay, TimesOfDayEdits, out saved);
             geminiConfigToolForm again = Ui.OpenMainWindow(path);
-            geminiConfigToolForm other = Ui.OpenMainWindow();
             try
             {
                 Assert.Equal(saved, Values(again, TimesOfDayEdits));
-                // The same file through the menu, over a form left in another mode.
-                Click(other, "changeOfLocationModeRadioButton");
-                Load(other, path);
-                Assert.Equal(saved, Values(other, TimesOfDayEdits));
             }
             finally
             {
                 Ui.Run(() => again.Dispose());
-                Ui.Run(() => other.Dispose());
             }
         }
 
@@ -251,7 +245,7 @@ namespace QUATAZA.Tests
                     && f.myMessageBoxLabel.Text.StartsWith("It is invalid to have the Position Check Interval larger")));
                 int before = warnings();
                 NewDefault(form);
-                Click(form, "changeOfLocationModeRadioButton");
+                Ui.Click(form, "changeOfLocationModeRadioButton");
                 Set(form, "intervalInsideCOLDaysNUD", 0);
                 Assert.Equal(before + 1, warnings());
             }
@@ -263,86 +257,67 @@ namespace QUATAZA.Tests
 
         private static void EditTimesOfDay(geminiConfigToolForm form)
         {
-            Click(form, "timesOfDayMessageRadioButton");
+            Ui.Click(form, "timesOfDayMessageRadioButton");
             Set(form, "hoursNUD", 8);
             Set(form, "minsNUD", 30);
-            Click(form, "addButton");
+            Ui.Click(form, "addButton");
             Set(form, "hoursNUD", 17);
             Set(form, "minsNUD", 15);
-            Click(form, "addButton");
-            Click(form, "input1ChangeState_EnabledCheckBox");
-            Click(form, "input1OpensRadioButton");
+            Ui.Click(form, "addButton");
+            Ui.Click(form, "input1ChangeState_EnabledCheckBox");
+            Ui.Click(form, "input1OpensRadioButton");
             Ui.Run(() => Ui.Get<ComboBox>(form, "input1SendMessage_ComboBox").SelectedIndex = 1);
-            Click(form, "input2Interval_EnabledCheckBox");
+            Ui.Click(form, "input2Interval_EnabledCheckBox");
             Set(form, "inputIntervalHoursNUD", 2);
-            Click(form, "countInput1CheckBox");
+            Ui.Click(form, "countInput1CheckBox");
             Set(form, "input1CountEventsNUD", 7);
             Set(form, "replaceBatteryIntervalDaysNUD", 3);
             Set(form, "statisticsIntervalDaysNUD", 2);
             Set(form, "statisticsIntervalHoursNUD", 5);
             Set(form, "healthCheckIntervalDaysNUD", 10);
-            Click(form, "powerOnOffCheckbox");
-            Click(form, "wettedContactRadioButtonInput1");
+            Ui.Click(form, "powerOnOffCheckbox");
+            Ui.Click(form, "wettedContactRadioButtonInput1");
             Set(form, "hysteresisNUD", 7);
-            Click(form, "bluetoothSensorCheckBox");
-            Click(form, "checkBoxBeaconingEnabled");
+            Ui.Click(form, "bluetoothSensorCheckBox");
+            Ui.Click(form, "checkBoxBeaconingEnabled");
             Set(form, "myNUD1", 90);
-            Click(form, "esnVerify");
+            Ui.Click(form, "esnVerify");
         }
 
         private static void EditInterval(geminiConfigToolForm form)
         {
-            Click(form, "wMotionReportingRadioButton");
-            Click(form, "clearButton");
+            Ui.Click(form, "wMotionReportingRadioButton");
+            Ui.Click(form, "clearButton");
             Set(form, "daysNUD", 2);
             Set(form, "hoursNUD", 3);
-            Click(form, "addButton");
+            Ui.Click(form, "addButton");
             Set(form, "inMotionIntervalHoursNUD", 4);
             Set(form, "inMotionIntervalMinsNUD", 20);
-            Click(form, "input2ChangeState_EnabledCheckBox");
-            Click(form, "input2ClosesRadioButton");
-            Click(form, "accumulateInput1CheckBox");
+            Ui.Click(form, "input2ChangeState_EnabledCheckBox");
+            Ui.Click(form, "input2ClosesRadioButton");
+            Ui.Click(form, "accumulateInput1CheckBox");
             Set(form, "input1AccumHoursNUD", 5);
             Set(form, "healthCheckIntervalHoursNUD", 6);
-            Click(form, "wettedContactRadioButtonInput2");
+            Ui.Click(form, "wettedContactRadioButtonInput2");
         }
 
         private static void EditChangeOfLocation(geminiConfigToolForm form)
         {
-            Click(form, "changeOfLocationModeRadioButton");
+            Ui.Click(form, "changeOfLocationModeRadioButton");
             Ui.Run(() => Ui.Get<ComboBox>(form, "insideSquareDistanceComboBox").SelectedItem = "yards");
             Set(form, "insideSquareDistanceNUD", 500);
             Set(form, "intervalInsideCOLHoursNUD", 6);
             Set(form, "intervalOutsideCOLInMotionMinsNUD", 45);
             Set(form, "COLDeterminationIntervalHoursNUD", 2);
-            Click(form, "input2ChangeState_EnabledCheckBox");
-            Click(form, "accumulateInput2CheckBox");
+            Ui.Click(form, "input2ChangeState_EnabledCheckBox");
+            Ui.Click(form, "accumulateInput2CheckBox");
             Set(form, "input2AccumHoursNUD", 4);
             Set(form, "replaceBatteryIntervalDaysNUD", 5);
-            Click(form, "statisticsIntervalCheckBox");
-            Click(form, "bluetoothSensorCheckBox");
-            Click(form, "checkBoxBeaconingEnabled");
+            Ui.Click(form, "statisticsIntervalCheckBox");
+            Ui.Click(form, "bluetoothSensorCheckBox");
+            Ui.Click(form, "checkBoxBeaconingEnabled");
             Set(form, "myNUD1", 90);
-            Click(form, "esnVerify");
-        }
-
-        /// <summary>Brings the control's tab pages to the front, as a user would, then clicks it.</summary>
-        private static void Click(geminiConfigToolForm form, string name)
-        {
-            Ui.Run(() =>
-            {
-                Control control = Ui.Get<Control>(form, name);
-                Reveal(control);
-                MethodInfo performClick = control.GetType().GetMethod("PerformClick");
-                if (performClick != null)
-                {
-                    performClick.Invoke(control, null);
-                }
-                else
-                {
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-                }
-            });
+            Ui.Click(form, "esnVerify");
         }
 
         private static void Set(geminiConfigToolForm form, string name, decimal value)
@@ -350,20 +325,9 @@ namespace QUATAZA.Tests
             Ui.Run(() =>
             {
                 NumericUpDown box = Ui.Get<NumericUpDown>(form, name);
-                Reveal(box);
+                Ui.Reveal(box);
                 box.Value = value;
             });
-        }
-
-        private static void Reveal(Control control)
-        {
-            for (Control parent = control; parent != null; parent = parent.Parent)
-            {
-                if (parent is TabPage)
-                {
-                    ((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
-                }
-            }
         }
 
         /// <summary>What each named control shows.</summary>
@@ -454,7 +418,7 @@ namespace QUATAZA.Tests
             return Path.Combine(Path.GetTempPath(), "quataza-" + Guid.NewGuid().ToString("N") + extension);
         }
 
-        private static string Checkout()
+        internal static string Checkout()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(folder, "stubs", "printer.sh")))

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace QUATAZA.Tests
 {
-	/// <summary>Issue 12: the DFU button's dialog switches the Bluetooth units to their bootloader.</summary>
+	/// <summary>The DFU button's dialog switches the Bluetooth units to their bootloader.</summary>
 	public class FirmwareUpdateTests
 	{
 		[Fact]
@@ -11,8 +11,8 @@ namespace QUATAZA.Tests
 		{
 			using (StandIns units = new StandIns(new uint[0], new uint[] { 2370002, 4300001 }))
 			{
-				dfuProgrammingDialog dialog = UnitTestToolsTests.OpenDialog<dfuProgrammingDialog>(true, units.DonglePort, "button1_Click", 2370002, 4300001);
-				geminiConfigToolForm main = Ui.Get<geminiConfigToolForm>(dialog, "main");
+				geminiConfigToolForm main = UnitTestToolsTests.ListUnits(true);
+				dfuProgrammingDialog dialog = UnitTestToolsTests.OpenDialog<dfuProgrammingDialog>(main, "dfuButton");
 				UnitTestToolsTests.ClickAndWait(dialog, "startButton");
 
 				Assert.StartsWith("2 unit(s) switched to their bootloader", Ui.Run(() => Ui.Get<Label>(dialog, "statusLabel").Text));
@@ -28,12 +28,14 @@ namespace QUATAZA.Tests
 		[Fact]
 		public void DfuWithoutTheDongleShowsWhy()
 		{
-			dfuProgrammingDialog dialog = UnitTestToolsTests.OpenDialog<dfuProgrammingDialog>(true, "/dev/ttyACM0", "button1_Click", 2370002);
+			geminiConfigToolForm main = Ui.OpenMainWindow();
+			Ui.Run(() => main.getBluetoothRadioButton().Checked = true);
+			dfuProgrammingDialog dialog = UnitTestToolsTests.OpenDialog<dfuProgrammingDialog>(main, "dfuButton");
 			UnitTestToolsTests.ClickAndWait(dialog, "startButton");
 
 			Assert.Equal("Failed to Open Bluegiga BLE Dongle COM Port, please try again", Ui.Run(() => Ui.Get<Label>(dialog, "statusLabel").Text));
 			UnitTestToolsTests.CloseDialog(dialog);
-			Ui.Run(() => Ui.Get<geminiConfigToolForm>(dialog, "main").Dispose());
+			Ui.Run(() => main.Dispose());
 		}
 	}
 }

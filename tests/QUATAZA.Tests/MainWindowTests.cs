@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QUATAZA.Bluetooth.Utils;
-using QUATAZA.Serial;
 using Xunit;
 
 namespace QUATAZA.Tests
@@ -40,21 +38,6 @@ namespace QUATAZA.Tests
             string[] ports = { "DDDDDD", "COM10", null, "/dev/ttyUSB10", "COM2", "/dev/ttyUSB2", "DDDDDDD" };
             Array.Sort(ports, ns.StringLogicalComparer.Default);
             Assert.Equal(new[] { "/dev/ttyUSB2", "/dev/ttyUSB10", "COM2", "COM10", "DDDDDD", "DDDDDDD", null }, ports);
-        }
-
-        [Fact]
-        public void HexTextBecomesItsBytes()
-        {
-            Assert.Equal(new byte[] { 0xAC, 0x01, 0xFF }, ByteUtil.StringToByteArray("AC01ff"));
-        }
-
-        [Fact]
-        public void SerialCommandGivesFiftyZeroBytesWhenThePortFails()
-        {
-            // The log folder that the main window creates at start.
-            System.IO.Directory.CreateDirectory("C:/Taltevia/Files/");
-            byte[] reply = SerialUtil.runSerialCommand(new byte[] { 0xAA, 0x05, 0x01, 0x50, 0xD5 }, "/dev/ttyQUATAZA-absent", 2, 100, "test", false);
-            Assert.Equal(new byte[50], reply);
         }
     }
 }

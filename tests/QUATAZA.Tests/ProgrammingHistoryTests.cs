@@ -3,24 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using QUATAZA.Bluetooth.Utils;
 using Xunit;
 
 namespace QUATAZA.Tests
 {
     public class ProgrammingHistoryTests
     {
-        private const string HistoryFile = "C:/Taltevia/Files/History.thist2";
-
-        /// <summary>The history line of the configuration the form would program now, with this hysteresis.</summary>
-        private static string LineWithHysteresis(geminiConfigToolForm form, int hysteresis, uint esn)
-        {
-            NumericUpDown hysteresisNUD = Ui.Get<NumericUpDown>(form, "hysteresisNUD");
-            Ui.Run(() => hysteresisNUD.Value = hysteresis);
-            Ui.Call(form, "sendConfigurationParameters");
-            return programmingGeminisForm.historyLine(new DateTime(2024, 5, 6, 7, 8, 9), esn, 2370001, "GallaZo Solar", "N/A", programmingGeminisForm.programmedProfile());
-        }
-
         /// <summary>How many mixed-products alerts are shown.</summary>
         private static int Alerts(geminiConfigToolForm form)
         {
@@ -29,54 +17,43 @@ namespace QUATAZA.Tests
         }
 
         [Fact]
-        public void HistoryLineHoldsTheUnitAndTheProgrammedProfileAsHexWithItsCrc24()
-        {
-            geminiConfigToolForm form = Ui.OpenMainWindow();
-            try
-            {
-                string[] fields = LineWithHysteresis(form, 9, 2370002).Split(',');
-                Assert.Equal(new[] { "2024-05-06 07:08:09", "2370002", "2370001", "GallaZo Solar", "N/A" }, fields.Take(5));
-                Assert.Equal(6, fields.Length);
-                byte[] profile = ByteUtil.StringToByteArray(fields[5]);
-                Assert.Equal(128, profile.Length);
-                Assert.Equal(0xAC, profile[0]);
-                Assert.True(CRCFunctions.Check24CRC(profile, 128));
-                // Profile byte n holds the frames' payload byte n + 2: hysteresis (op frame [8]) at 6,
-                // the motion frames from 37 and 54, the health check from 111.
-                Assert.Equal(9 << 2, profile[6]);
-                Assert.Equal(ProgrammingData.motCfg.Skip(3).Take(17), profile.Skip(37).Take(17));
-                Assert.Equal(ProgrammingData.motCfgC.Skip(3).Take(17), profile.Skip(54).Take(17));
-                Assert.Equal(ProgrammingData.healthCheckIntCfg.Skip(3).Take(2), profile.Skip(111).Take(2));
-            }
-            finally
-            {
-                Ui.Run(() => form.Dispose());
-            }
-        }
-
-        [Fact]
         public async Task HistoryListsTheLinesAndLoadsTheChosenOneIntoTheForm()
         {
             geminiConfigToolForm form = Ui.OpenMainWindow();
             try
             {
-                // The lines carry a beaconing interval of 90 s and ESN verification.
+                // Two runs program a Solar with a hysteresis of 7, then 11, both with a beaconing
+                // interval of 90 s and ESN verification; a blank line comes first in the file, so
+                // the chosen row must still name its own line of the file.
                 NumericUpDown beaconingNUD = Ui.Get<NumericUpDown>(form, "myNUD1");
                 CheckBox esnVerify = Ui.Get<CheckBox>(form, "esnVerify");
                 Ui.Run(() => { Ui.Get<CheckBox>(form, "bluetoothSensorCheckBox").Checked = Ui.Get<CheckBox>(form, "checkBoxBeaconingEnabled").Checked = true; });
                 Ui.Run(() => { beaconingNUD.Value = 90; esnVerify.Checked = true; });
-                // A blank line first: the chosen row must still name its own line of the file.
-                File.WriteAllText(HistoryFile, "\r\n" + LineWithHysteresis(form, 7, 2370002) + "\r\n" + LineWithHysteresis(form, 11, 2370003) + "\r\n");
+                File.WriteAllText(ProgrammingTests.HistoryFile, "\r\n");
+                using (StandIns units = new StandIns(new uint[] { 2370001 }, new uint[0]))
+                {
+                    Ui.RefreshESNs(form, "serialPortRadioButton");
+                    foreach (int hysteresis in new[] { 7, 11 })
+                    {
+                        programmingGeminisForm dialog = ProgrammingTests.OpenProgramming(form, hysteresis);
+                        Assert.Equal(new[] { "2370001 Programmed" }, ProgrammingTests.Program(dialog));
+                        Ui.Run(() => dialog.Close());
+                        ProgrammingTests.MenusComeBack(form);
+                    }
+                }
+                // A GallaZo C listed beside the Solar, no B: no mixed-products alert is due.
+                using (StandIns units = new StandIns(new uint[] { 2370001, 2600001 }, new uint[0]))
+                {
+                    Ui.RefreshESNs(form, "serialPortRadioButton");
+                }
                 NumericUpDown hysteresisNUD = Ui.Get<NumericUpDown>(form, "hysteresisNUD");
                 Ui.Run(() => { hysteresisNUD.Value = 3; beaconingNUD.Value = 60; esnVerify.Checked = false; });
-                // GallaZo Cs and Solars listed, no B: no mixed-products alert is due.
-                form._areAnyGallaZoC = true;
                 int alertsBefore = Alerts(form);
 
-                var opened = Ui.Start(() => Ui.Call(form, "openProgrammingHistoryToolStripMenuItem_Click", null, EventArgs.Empty));
+                Task opened = Ui.StartClick(form, "openProgrammingHistoryToolStripMenuItem");
                 programmingHistoryForm history = Ui.WaitForForm<programmingHistoryForm>();
                 ListView rows = Ui.Get<ListView>(history, "historyListView");
-                Assert.Equal(new[] { "2370002", "2370003" }, Ui.Run(() => rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text).ToArray()));
+                Assert.Equal(new[] { "2370001", "2370001" }, Ui.Run(() => rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text).ToArray()));
                 Ui.Run(() => rows.Items[1].Selected = true);
                 Ui.Run(() => Ui.Get<Button>(history, "okButton").PerformClick());
                 Assert.Same(opened, await Task.WhenAny(opened, Task.Delay(20000)));

@@ -9,8 +9,11 @@ using Xunit;
 namespace QUATAZA.Tests
 {
     /// <summary>SerialUtil.runSerialCommand, which every read of Read Configuration runs, against a line that answers as scripted.</summary>
-    public class SerialCommandTests
+    public class SerialCommandTests : IDisposable
     {
+        // The program runs serial commands once its main window has made its log folder.
+        private readonly geminiConfigToolForm main = Ui.OpenMainWindow();
+
         private static readonly byte[] QueryEsn = { 0xAA, 0x05, 0x01, 0x50, 0xD5 };
 
         /// <summary>
@@ -33,12 +36,12 @@ namespace QUATAZA.Tests
                 { "echo", Frame(0x02, 0x00, 0x24, 0x29, 0xD1) },
                 { "silent", new byte[0] },
             };
-            Directory.CreateDirectory("C:/Taltevia/Files/");
             ScriptedLine line = new ScriptedLine(replies.Split(' ').Select(name => script[name]));
             try
             {
                 DateTime start = DateTime.Now;
                 byte[] reply = SerialUtil.runSerialCommand(QueryEsn, line.Port, 2 + requests, 300, "test", false);
+                TimeSpan waited = DateTime.Now - start;
                 Thread.Sleep(300);
 
                 Assert.Equal(50, reply.Length);
@@ -47,13 +50,18 @@ namespace QUATAZA.Tests
                 if (!answered)
                 {
                     // Every attempt waited its timeout for the first byte.
-                    Assert.True(DateTime.Now - start >= TimeSpan.FromMilliseconds(4 * 300));
+                    Assert.True(waited >= TimeSpan.FromMilliseconds(4 * 300));
                 }
             }
             finally
             {
                 line.Close();
             }
+        }
+
+        public void Dispose()
+        {
+            Ui.Run(() => main.Dispose());
         }
 
         /// <summary>A frame: AA, length, command, payload, CRC low byte first.</summary>

@@ -97,7 +97,7 @@ namespace QUATAZA.Tests
             System.Threading.Tasks.Task handler = Ui.Start(() => Ui.Get<ToolStripMenuItem>(form, "loadStatisticalInformationToolStripMenuItem").PerformClick());
             statsForm stats = Ui.WaitForForm<statsForm>(null, 120000);
             string[] values = Ui.Run(() => names.Select(name => stats.Controls[name].Text).ToArray());
-            Ui.Run(() => stats.okButton.PerformClick());
+            Ui.Run(() => ((Button)stats.Controls["okButton"]).PerformClick());
             Ui.Finish(handler);
             return values;
         }

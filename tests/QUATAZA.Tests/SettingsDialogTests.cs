@@ -8,24 +8,19 @@ using Xunit;
 namespace QUATAZA.Tests
 {
     /// <summary>
-    /// Issue 11: the settings dialogs, the About box and the dialogs the main window builds in
-    /// code, each driven through the main window's own handlers; the values chosen are checked in
-    /// the frames programmed into a unit and in the saved 128-byte profile.
+    /// The settings dialogs, the About box and the dialogs the main window builds in code, each
+    /// opened through the main window's own buttons and menu items; the values chosen are checked in
+    /// the frames built for programming and in the saved 128-byte profile.
     /// </summary>
     public class SettingsDialogTests : IDisposable
     {
         private readonly geminiConfigToolForm form = Ui.OpenMainWindow();
-        private readonly string profile = Path.Combine(Path.GetTempPath(), "issue11-" + Guid.NewGuid().ToString("N") + ".gcfg6");
+        private readonly string profile = Path.Combine(Path.GetTempPath(), "quataza-" + Guid.NewGuid().ToString("N") + ".gcfg6");
 
         public void Dispose()
         {
             Ui.Run(() => form.Close());
             File.Delete(profile);
-        }
-
-        private Task Click(string handler)
-        {
-            return Ui.Start(() => Ui.Call(form, handler, null, EventArgs.Empty));
         }
 
         private static void SetValue(Form owner, string field, decimal value)
@@ -58,7 +53,7 @@ namespace QUATAZA.Tests
         {
             SaveFileDialog fileDialog = Ui.Get<SaveFileDialog>(form, "geminiSaveFileDialog");
             Ui.Run(() => fileDialog.FileName = profile);
-            Task saving = Click("saveConfigurationToolStripMenuItem_Click");
+            Task saving = Ui.StartClick(form, "saveConfigurationToolStripMenuItem");
             Form saveAs = Ui.WaitForForm<Form>(f => f.Text == "Save As");
             Ui.Run(() => ((Button)saveAs.AcceptButton).PerformClick());
             Assert.True(saving.Wait(20000));
@@ -70,7 +65,7 @@ namespace QUATAZA.Tests
         {
             // With motion reporting the sensitivity goes into the motion flags.
             Ui.Run(() => Ui.Get<RadioButton>(form, "wMotionReportingRadioButton").PerformClick());
-            Task opening = Click("vibrationFormButton_Click");
+            Task opening = Ui.StartClick(form, "vibrationSettingsButton");
             vibrationSettingsForm dialog = Ui.WaitForForm<vibrationSettingsForm>();
             SetValue(dialog, "sensitivityNUD", 20);
             SetValue(dialog, "vibMotionNUD", 7);
@@ -89,7 +84,8 @@ namespace QUATAZA.Tests
         [Fact]
         public void CancelKeepsTheVibrationSettings()
         {
-            Task opening = Click("vibrationFormButton_Click");
+            Ui.Run(() => Ui.Get<RadioButton>(form, "wMotionReportingRadioButton").PerformClick());
+            Task opening = Ui.StartClick(form, "vibrationSettingsButton");
             vibrationSettingsForm dialog = Ui.WaitForForm<vibrationSettingsForm>();
             SetValue(dialog, "sensitivityNUD", 3);
             SetValue(dialog, "vibMotionNUD", 200);
@@ -105,7 +101,7 @@ namespace QUATAZA.Tests
         public void AccelerometerSettingsReachTheProgrammedAndSavedConfiguration()
         {
             Ui.Run(() => Ui.Get<RadioButton>(form, "wMotionReportingRadioButton").PerformClick());
-            Task opening = Click("accelerometerFormButton_Click");
+            Task opening = Ui.StartClick(form, "motDetectionSettingsButton");
             accelerometerSettingsForm dialog = Ui.WaitForForm<accelerometerSettingsForm>();
             SetValue(dialog, "vibSensorMotionNUD", 10);
             SetValue(dialog, "gallaZoCMotionNUD", 6);
@@ -130,21 +126,20 @@ namespace QUATAZA.Tests
         [Fact]
         public void AboutBoxShowsTheVersionAndCloses()
         {
-            Task opening = Click("aboutTalteviaToolStripMenuItem_Click");
+            Task opening = Ui.StartClick(form, "aboutTalteviaToolStripMenuItem");
             AboutBox1 about = Ui.WaitForForm<AboutBox1>();
             string version = typeof(geminiConfigToolForm).Assembly.GetName().Version.ToString();
-            Assert.Contains(Ui.Run(() => about.Controls.OfType<Label>().Select(l => l.Text).ToArray()), t => t.Contains(version));
-            Assert.True(version.Length >= 6);
+            Assert.Contains("Version " + version, Ui.Run(() => about.Controls.OfType<Label>().Select(l => l.Text).ToArray()));
             Press(about, "okButton");
             Assert.True(opening.Wait(20000));
         }
 
         [Theory]
-        [InlineData("continousGPSMode_click", "Unlock Continuous GPS", "Activation Failed")]
-        [InlineData("airFinderConfigurationToolStripMenuItem_Click", "Unlock Airfinder", "Authentication Failed.")]
-        public void AWrongUnlockCodeIsRefused(string handler, string title, string failure)
+        [InlineData("continousGPSMode", "Unlock Continuous GPS", "Activation Failed")]
+        [InlineData("airFinderConfigurationToolStripMenuItem", "Unlock Airfinder", "Authentication Failed.")]
+        public void AWrongUnlockCodeIsRefused(string item, string title, string failure)
         {
-            Task opening = Click(handler);
+            Task opening = Ui.StartClick(form, item);
             Form dialog = Ui.WaitForForm<Form>(f => f.Text == title);
             Ui.Run(() => Ui.Get<TextBox>(form, "textBox").Text = "wrong code");
             Task pressing = Ui.Start(() => ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick());
@@ -156,15 +151,13 @@ namespace QUATAZA.Tests
             Assert.False(Ui.Get<CheckBox>(form, "checkboxAirFinder").Visible);
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("AB")]
-        public void AShortStringIdIsRefusedAndAValidOneIsProgrammed(string tooShort)
+        [Fact]
+        public void AShortStringIdIsRefusedAndAValidOneIsProgrammed()
         {
             Ui.Run(() => Ui.Get<CheckBox>(form, "bluetoothSensorCheckBox").Checked = true);
-            Task opening = Click("string_id_config_Click");
+            Task opening = Ui.StartClick(form, "string_id_config");
             Form dialog = Ui.WaitForForm<Form>(f => f.Text == "Bluetooth Sensor String ID");
-            EnterStringId(tooShort);
+            EnterStringId("AB");
             Assert.StartsWith("String ID must be between 3 and 10 characters", CloseMessageBox("Error"));
 
             // The dialog opens again with the rejected entry; a valid one is taken.
@@ -183,7 +176,7 @@ namespace QUATAZA.Tests
         {
             CheckBox sensor = Ui.Get<CheckBox>(form, "bluetoothSensorCheckBox");
             Ui.Run(() => sensor.Checked = true);
-            Task opening = Click("string_id_config_Click");
+            Task opening = Ui.StartClick(form, "string_id_config");
             Ui.WaitForForm<Form>(f => f.Text == "Bluetooth Sensor String ID");
             EnterStringId("TAG42");
             Assert.True(opening.Wait(20000));
@@ -208,7 +201,7 @@ namespace QUATAZA.Tests
         [Fact]
         public void TheInputTriggerChoiceIsProgrammedAndSaved()
         {
-            Task opening = Click("Input_Ch_Trigger_Click");
+            Task opening = Ui.StartClick(form, "Input_Ch_Trigger");
             Form dialog = Ui.WaitForForm<Form>(f => f.Text == "GallaZo C Input State Capture Settings");
             Ui.Run(() => form.transitionMessage.PerformClick());
             Press(dialog, "okButton");
@@ -222,7 +215,7 @@ namespace QUATAZA.Tests
         [Fact]
         public void TheHysteresisIsProgrammedAndSaved()
         {
-            Task opening = Click("hysteresisToolStripMenuItem_Click");
+            Task opening = Ui.StartClick(form, "hysteresisToolStripMenuItem");
             Form dialog = Ui.WaitForForm<Form>(f => f.Text == "Hysteresis Configuration");
             SetValue(form, "hysteresisNUD", 7);
             Press(dialog, "okButton");

@@ -89,12 +89,60 @@ namespace QUATAZA.Tests
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
         }
 
+        /// <summary>
+        /// Clicks the window's control or menu item (its field's name) as a user does, bringing the
+        /// control's tab pages to the front first.
+        /// </summary>
+        public static void Click(Form form, string name)
+        {
+            Run(() => PerformClick(form, name));
+        }
+
+        /// <summary>Starts a click that opens a modal dialog; the test goes on while it is shown.</summary>
+        public static Task StartClick(Form form, string name)
+        {
+            return Start(() => PerformClick(form, name));
+        }
+
+        private static void PerformClick(Form form, string name)
+        {
+            object item = Get<object>(form, name);
+            if (item is ToolStripItem)
+            {
+                ((ToolStripItem)item).PerformClick();
+                return;
+            }
+            Control control = (Control)item;
+            Reveal(control);
+            MethodInfo performClick = control.GetType().GetMethod("PerformClick", Type.EmptyTypes);
+            if (performClick != null)
+            {
+                performClick.Invoke(control, null);
+            }
+            else
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>Brings the tab pages that hold the control to the front.</summary>
+        public static void Reveal(Control control)
+        {
+            for (Control parent = control; parent != null; parent = parent.Parent)
+            {
+                if (parent is TabPage)
+                {
+                    ((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
+                }
+            }
+        }
+
         /// <summary>Picks the connection (its radio button's name), clicks Refresh ESNs and waits until the scan is over.</summary>
         public static void RefreshESNs(geminiConfigToolForm form, string connection)
         {
             RadioButton radioButton = Get<RadioButton>(form, connection);
             Run(() => radioButton.Checked = true);
-            Run(() => Get<Button>(form, "refreshESNButton").PerformClick());
+            Click(form, "refreshESNButton");
             DateTime end = DateTime.Now.AddSeconds(120);
             while (!Run(() => radioButton.Enabled) && DateTime.Now < end)
             {

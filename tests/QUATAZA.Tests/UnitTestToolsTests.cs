@@ -7,38 +7,31 @@ using Xunit;
 namespace QUATAZA.Tests
 {
 	/// <summary>
-	/// Issue 10: Tools > Device Testing, Test Vibration Sensor Sensitivity and Test2, each opened
-	/// through its menu handler on the main window listing a unit, against the unit stand-ins.
+	/// Tools > Device Testing, Test Vibration Sensor Sensitivity and Test2, each opened through its
+	/// menu item on a main window that listed the units with Refresh ESNs, against the unit stand-ins.
 	/// </summary>
 	public class UnitTestToolsTests
 	{
 		private const uint CableEsn = 2370001, BleEsn = 2370002;
 
-		/// <summary>
-		/// Opens the main window with the transport chosen and the units (on the port given) listed as a
-		/// Refresh lists them, then starts the handler that opens the dialog and returns the dialog.
-		/// </summary>
-		internal static T OpenDialog<T>(bool bluetooth, string port, string handler, params uint[] esns) where T : Form
+		/// <summary>Opens a main window and lists the units that Refresh ESNs finds over Bluetooth or the cables.</summary>
+		internal static geminiConfigToolForm ListUnits(bool bluetooth)
 		{
 			geminiConfigToolForm main = Ui.OpenMainWindow();
-			Ui.Run(() =>
-			{
-				(bluetooth ? main.getBluetoothRadioButton() : main.getSerialPortRadioButton()).Checked = true;
-				ListView list = Ui.Get<ListView>(main, "firmwareESNListView");
-				for (int i = 0; i < esns.Length; i++)
-				{
-					list.Items.Add(bluetooth
-						? new ListViewItem(new[] { esns[i].ToString(), "2.1.0.5", port, "CONNECTABLE" })
-						: new ListViewItem(new[] { esns[i].ToString(), "2.1.0.5", port, "9600", "N/A" }));
-				}
-			});
-			handlerDone = Ui.Start(() => Ui.Call(main, handler, main, EventArgs.Empty));
+			Ui.RefreshESNs(main, bluetooth ? "bluetoothRadioButton" : "serialPortRadioButton");
+			return main;
+		}
+
+		/// <summary>Clicks the main window's menu item or button and returns the dialog it opens.</summary>
+		internal static T OpenDialog<T>(geminiConfigToolForm main, string control) where T : Form
+		{
+			handlerDone = Ui.StartClick(main, control);
 			return Ui.WaitForForm<T>();
 		}
 
 		private static Task handlerDone;
 
-		/// <summary>Closes the dialog and waits until the handler that opened it has ended.</summary>
+		/// <summary>Closes the dialog and waits until the click that opened it has ended.</summary>
 		internal static void CloseDialog(Form dialog)
 		{
 			Ui.Run(() => dialog.Close());
@@ -70,26 +63,33 @@ namespace QUATAZA.Tests
 			uint esn = bluetooth ? BleEsn : CableEsn;
 			using (StandIns units = new StandIns(new[] { CableEsn }, new[] { BleEsn }))
 			{
-				deviceTestingForm dialog = OpenDialog<deviceTestingForm>(bluetooth, bluetooth ? units.DonglePort : units.CablePorts[0], "deviceTestingToolStripMenuItem_Click", esn);
+				geminiConfigToolForm main = ListUnits(bluetooth);
+				deviceTestingForm dialog = OpenDialog<deviceTestingForm>(main, "deviceTestingToolStripMenuItem");
 				Ui.Run(() => Ui.Get<ComboBox>(dialog, "messageTypeComboBox").SelectedItem = "Diagnostic");
 				ClickAndWait(dialog, "sendButton");
 
 				Assert.Equal("Diagnostic message acknowledged", Cell(dialog, 0, 3));
 				Assert.Equal("1", units.Get(esn)["transmissions"]);
 				CloseDialog(dialog);
-				Ui.Run(() => Ui.Get<geminiConfigToolForm>(dialog, "main").Dispose());
+				Ui.Run(() => main.Dispose());
 			}
 		}
 
 		[Fact]
 		public void DeviceTestingShowsTheFailureOfAUnitThatDoesNotAnswer()
 		{
-			deviceTestingForm dialog = OpenDialog<deviceTestingForm>(false, "/dev/ttyQUATAZA-absent", "deviceTestingToolStripMenuItem_Click", CableEsn);
-			ClickAndWait(dialog, "sendButton");
+			using (StandIns units = new StandIns(new[] { CableEsn }, new uint[0]))
+			{
+				geminiConfigToolForm main = ListUnits(false);
+				// Listed, then silent.
+				units.Set(CableEsn, "bootloader", 1);
+				deviceTestingForm dialog = OpenDialog<deviceTestingForm>(main, "deviceTestingToolStripMenuItem");
+				ClickAndWait(dialog, "sendButton");
 
-			Assert.Equal("Standard message failed: No answer from the unit on /dev/ttyQUATAZA-absent", Cell(dialog, 0, 3));
-			CloseDialog(dialog);
-			Ui.Run(() => Ui.Get<geminiConfigToolForm>(dialog, "main").Dispose());
+				Assert.Equal("Standard message failed: No answer from the unit on " + units.CablePorts[0], Cell(dialog, 0, 3));
+				CloseDialog(dialog);
+				Ui.Run(() => main.Dispose());
+			}
 		}
 
 		[Theory]
@@ -102,34 +102,31 @@ namespace QUATAZA.Tests
 			{
 				units.Set(esn, "vibrating", 1);
 				units.Set(esn, "vibaccum", 300);
-				vibSensorTestingForm dialog = OpenDialog<vibSensorTestingForm>(bluetooth, bluetooth ? units.DonglePort : units.CablePorts[0], "testVibrationSensorSensitivityToolStripMenuItem_Click", esn);
+				geminiConfigToolForm main = ListUnits(bluetooth);
+				vibSensorTestingForm dialog = OpenDialog<vibSensorTestingForm>(main, "testVibrationSensorSensitivityToolStripMenuItem");
 				ClickAndWait(dialog, "queryButton");
 
 				Assert.Equal("12", Cell(dialog, 0, 3));
 				Assert.Equal("01 01 2c", Cell(dialog, 0, 4));
 				CloseDialog(dialog);
-				Ui.Run(() => Ui.Get<geminiConfigToolForm>(dialog, "main").Dispose());
+				Ui.Run(() => main.Dispose());
 			}
 		}
 
 		[Fact]
 		public void Test2ListsTheUnitsItIsGiven()
 		{
-			geminiConfigToolForm main = Ui.OpenMainWindow();
-			Ui.Run(() =>
+			using (StandIns units = new StandIns(new uint[] { CableEsn, 2600001 }, new uint[0]))
 			{
-				ListView list = Ui.Get<ListView>(main, "firmwareESNListView");
-				list.Items.Add(new ListViewItem(new[] { "2370001", "2.1.0.5", "/dev/ttyUSB0", "9600", "N/A" }));
-				list.Items.Add(new ListViewItem(new[] { "2600001", "213", "/dev/ttyUSB1", "9600", "1" }));
-			});
-			handlerDone = Ui.Start(() => Ui.Call(main, "test2ToolStripMenuItem_Click", main, EventArgs.Empty));
-			Test2Form dialog = Ui.WaitForForm<Test2Form>();
+				geminiConfigToolForm main = ListUnits(false);
+				Test2Form dialog = OpenDialog<Test2Form>(main, "test2ToolStripMenuItem");
 
-			Assert.Equal("2370001", Cell(dialog, 0, 0));
-			Assert.Equal("2600001", Cell(dialog, 1, 0));
-			Assert.Equal("/dev/ttyUSB1", Cell(dialog, 1, 2));
-			CloseDialog(dialog);
-			Ui.Run(() => main.Dispose());
+				Assert.Equal("2370001", Cell(dialog, 0, 0));
+				Assert.Equal("2600001", Cell(dialog, 1, 0));
+				Assert.Equal(units.CablePorts[1], Cell(dialog, 1, 2));
+				CloseDialog(dialog);
+				Ui.Run(() => main.Dispose());
+			}
 		}
 	}
 }

@@ -22,6 +22,9 @@ namespace QUATAZA.Bluetooth.Utils
         // Singleton Instance Variable(s)
         private static BGDongleUtil instance = null;
 
+        // The port the Mono poll thread reads (the newest one handed out)
+        private SerialPort polledPort;
+
         // Class Constructor
         private BGDongleUtil(BGLib bglib) {
             this.bglib = bglib;
@@ -123,8 +126,6 @@ namespace QUATAZA.Bluetooth.Utils
                 Thread.Sleep(10);
             }
         }
-
-        private SerialPort polledPort;
 
         /// <summary>
         /// Data recieved event handler for the serialPort.
