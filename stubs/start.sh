@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
-# Starts the device stand-ins (stubs/Units) and then the program against them; when the program
-# ends, the stand-ins stop and remove their device links.
+# Starts the device stand-ins (stubs/Units) and then the program against them, with the browser
+# stand-in (stubs/browser.sh) for the Help menu's pages; when the program ends, the stand-ins stop
+# and remove their device links.
 #   stubs/start.sh [--cable ESN,...] [--ble ESN,...] [profile.gcfg6]
 # Default: a Solar and a GallaZo C unit on cables, a Solar and a GallaZo C unit in Bluetooth range.
 # Needs root (the links are made in /dev); one set of stand-ins per machine at a time.
@@ -39,4 +40,5 @@ done
 
 run=()
 [ -n "${DISPLAY:-}" ] || run=(xvfb-run -a)
-LD_PRELOAD="$PWD/stubs/out/ptyshim.so" LD_LIBRARY_PATH="$PWD/stubs/out" "${run[@]}" mono src/bin/Debug/net48/QUATAZA.exe "${program[@]}"
+BROWSER="$PWD/stubs/browser.sh" LD_PRELOAD="$PWD/stubs/out/ptyshim.so $PWD/stubs/out/urlshim.so" LD_LIBRARY_PATH="$PWD/stubs/out" \
+    "${run[@]}" mono src/bin/Debug/net48/QUATAZA.exe "${program[@]}"
