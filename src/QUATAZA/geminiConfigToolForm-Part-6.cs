@@ -445,9 +445,8 @@ namespace QUATAZA
                                     // else is a command error.
                                     if (RXBuffer[1] == 0x0b)
                                     {
-                                        // errorIndex is passed by value, so any failure that
-                                        // handler records does not advance the index here.
-                                        setFirmwareVersionForGallaZoSolar(RXBuffer, txFirmwareRequest, errorIndex, cSerialPorts, cPortCOMchange);
+                                        // A failure that handler records advances errorIndex.
+                                        setFirmwareVersionForGallaZoSolar(RXBuffer, txFirmwareRequest, ref errorIndex, cSerialPorts, cPortCOMchange);
                                     }
                                     else
                                     {
@@ -651,7 +650,7 @@ namespace QUATAZA
                                                         logWrite.generalLogWriting("GallaZoC Detected");
                                                         if (isAuthenticatedForGPS)
                                                         {
-                                                            groupBox3.Enabled = true;
+                                                            this.Invoke((Action)(() => groupBox3.Enabled = true));
                                                         }
 
                                                     }
@@ -1295,7 +1294,7 @@ namespace QUATAZA
 
                                                 if (RXBuffer[1] == 0x0b)
                                                 {
-                                                    setFirmwareVersionForGallaZoSolar(RXBuffer, txFirmwareRequest, errorIndex, cSerialPorts, cPortCOMchange);
+                                                    setFirmwareVersionForGallaZoSolar(RXBuffer, txFirmwareRequest, ref errorIndex, cSerialPorts, cPortCOMchange);
                                                 }
                                                 else
                                                 {
@@ -1489,17 +1488,11 @@ namespace QUATAZA
                                                                     _areAnyGallaZoC = true;
                                                                     logWrite.generalLogWriting("GallaZoC Detected");
 
-                                                                    // From a worker thread, InvokeRequired is true and
-                                                                    // the group box is enabled without the GPS check.
-                                                                    // Only on the UI thread is isAuthenticatedForGPS
-                                                                    // required.
-                                                                    if (groupBox3.InvokeRequired)
+                                                                    // The GPS group is enabled only for an authenticated
+                                                                    // operator, on the form's thread.
+                                                                    if (isAuthenticatedForGPS)
                                                                     {
-                                                                        groupBox3.Enabled = true;
-                                                                    }
-                                                                    else if (isAuthenticatedForGPS)
-                                                                    {
-                                                                        groupBox3.Enabled = true;
+                                                                        this.Invoke((Action)(() => groupBox3.Enabled = true));
                                                                     }
                                                                 }
                                                                 else if (HW_Version == 0x04)
@@ -1549,9 +1542,9 @@ namespace QUATAZA
 
                                             break_out = false;
                                         }
-                                        // In the retry rounds the chip-ID step runs for every
-                                        // device, with no Solar or firmware-version guard.
-                                        if (!sCOMSError.sCRCErrorFlag)
+                                        // As in the first pass, the chip-ID step is skipped for
+                                        // Solar devices and TI firmware below 2.
+                                        if (!sCOMSError.sCRCErrorFlag && !isGallaZoSolar(esnSessionTotal) && (TI_FW_Ver_Major >= 2))
                                         {
                                             Array.Clear(RXBuffer, 0, RXBuffer.Length);
 
@@ -1653,9 +1646,9 @@ namespace QUATAZA
 
                                         if (!sCOMSError.sCRCErrorFlag)
                                         {
-                                            // This row has only three columns. It stays that way
-                                            // for devices that are neither GallaZoC nor Solar.
-                                            ListViewItem filaListItem = new ListViewItem(new[] { myESNVariable.ToString(), TI_FW_Ver_Major.ToString() + TI_FW_Ver_Minor.ToString() + ARM_FW_Ver_Major.ToString() + ARM_FW_Ver_Minor.ToString(), esnSerialPort.PortName});
+                                            // Default row, as in the first pass: ESN, version
+                                            // digits, port, baud.
+                                            ListViewItem filaListItem = new ListViewItem(new[] { myESNVariable.ToString(), TI_FW_Ver_Major.ToString() + TI_FW_Ver_Minor.ToString() + ARM_FW_Ver_Major.ToString() + ARM_FW_Ver_Minor.ToString(), esnSerialPort.PortName, iDefaultBaudRate.ToString() });
 
                                             if (bBlue)
                                             {
@@ -1677,6 +1670,7 @@ namespace QUATAZA
                                                 fimwareListByESNSerial[Convert.ToInt32(esnSessionTotal)] = ARM_FW_Ver_Major >= 2;
                                             }
                                             listViewAdd(filaListItem);
+                                            errorCount++;
 
                                             if (bBlue)
                                             {
@@ -1688,9 +1682,6 @@ namespace QUATAZA
                                             }
                                         }
 
-                                        // Counted even when a later step failed, unlike the first
-                                        // pass, which counts only full successes.
-                                        errorCount++;
                                         progressBarIncrement(1, Convert.ToInt32(progressBarTotal));
                                     }
                                     else

@@ -194,11 +194,6 @@ namespace QUATAZA
             uint result = 0u;
             bool validESN = true;
             bool flag = true;
-            // loadOrReset is saved here and restored at the end, so forcing it true only lasts for
-            // this read.
-            bool x = loadOrReset;
-            loadOrReset = true;
-            readyToShowError = false;
             if (firmwareESNListView.Items.Count == 0)
             {
                 using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", true))
@@ -236,6 +231,11 @@ namespace QUATAZA
                     }
                 }
             }
+            // loadOrReset is saved here, once a unit is chosen, and restored at the end, so forcing
+            // it true only lasts for this read.
+            bool x = loadOrReset;
+            loadOrReset = true;
+            readyToShowError = false;
             // The third column holds the port name that the serial commands are sent to.
             USBPort = myItem.SubItems[2].Text;
             myItem.Selected = false;
@@ -340,7 +340,7 @@ namespace QUATAZA
                                 throw new Exception("Failed to run queryPowerOnOffConfig Command to capture the Power On Off Parameters.");
                             }
                             gallaZoSolarPowerOnOffParameter.Enabled = RXBuffer[3];
-                            logWrite.generalLogWriting("UI is now set with the Power On Off Parameters: " + gallaZoSolarSpeedAndHeadingParameter.Enabled);
+                            logWrite.generalLogWriting("UI is now set with the Power On Off Parameters: " + gallaZoSolarPowerOnOffParameter.Enabled);
                             // BitArray numbers bits from the least significant end. Get(1) tests
                             // the 0x02 bit and Get(5) tests the 0x20 bit of the power on/off byte.
                             System.Collections.BitArray beatFlags = new System.Collections.BitArray(new byte[1] { gallaZoSolarPowerOnOffParameter.Enabled });

@@ -171,6 +171,7 @@ namespace QUATAZA
             {
                 SetDeviceCallback d = new SetDeviceCallback(talkToDeviceEnable);
                 this.Invoke(d, new object[] { myBool });
+                return;
             }
             else
             {
@@ -195,9 +196,8 @@ namespace QUATAZA
                 }
             }
 
-            // This block runs after the Invoke branch as well as in the UI branch. Disabling
-            // always clears the device menu items, while enabling turns them on only when at least
-            // one device is listed.
+            // On the form's thread: disabling always clears the device menu items, while enabling
+            // turns them on only when at least one device is listed.
             if (myBool == false)
             {
                 readConfigurationFromDeviceToolStripMenuItem.Enabled = myBool;
@@ -244,7 +244,7 @@ namespace QUATAZA
                 ESNColumnHeader.Text = "ESN - (" + firmwareESNListView.Items.Count.ToString() + ")";
                 firmwareESNListView.Refresh();
                 progressBar1.Value = 0;
-                programButton.Enabled = true;
+                programButton.Enabled = firmwareESNListView.Items.Count > 0;
                 
                 talkToDeviceEnable(true);
                 // Cleared after the controls are re-enabled, so the next scan begins with the flag
@@ -909,6 +909,9 @@ namespace QUATAZA
             DialogResult result = inputBox.ShowDialog();
 
             input = this.textBox.Text;
+            // The shared textBox is taken out first, so disposing the prompt leaves it usable.
+            inputBox.Controls.Remove(this.textBox);
+            inputBox.Dispose();
             return result;
         }
     }

@@ -186,6 +186,7 @@ namespace QUATAZA
             DialogResult dialogResult = inputBox.ShowDialog();
             input = customStringIDTextBox.Text;
             defaultStringIDEnabled = defaultCheckBox.Checked;
+            inputBox.Dispose();
             // The default choice stores no custom bytes. The label shows the default text instead.
             if (defaultStringIDEnabled)
             {
@@ -524,7 +525,7 @@ namespace QUATAZA
                 myNUD1.Enabled = false;
                 label12.Enabled = false;
             }
-            logWrite.generalLogWriting("Current Connectivity Status: " + currentConnectivityOperationOnAirfinder);
+            logWrite.generalLogWriting("Current Connectivity Status: " + currentConnectivityOperationOnBeaconing);
         }
 
         /// <summary>
@@ -542,7 +543,7 @@ namespace QUATAZA
                 bluetoothSensorCheckBox.Enabled = false;
                 currentConnectivityOperationOnAirfinder = ConnectivityType.AirFinderOn;
                 currentConnectivityOperationOnBeaconing = ConnectivityType.BeaconingOff;
-                currentConnectivityOperartionOnBLESensor = ConnectivityType.BeaconingOff;
+                currentConnectivityOperartionOnBLESensor = ConnectivityType.BLESensorOff;
             }
             else
             {
@@ -804,7 +805,7 @@ namespace QUATAZA
         /// Stores firmware versions from a reply only if its CRC is valid and byte 2 echoes the
         /// query's command byte. Otherwise the port is recorded as a CRC error.
         /// </summary>
-        private void setFirmwareVersionForGallaZoSolar(byte[] rxBuffer, byte[] queryFWMessage, byte thisErrorCOMsArrayIndex, string[] COMSArray, int COMSIndex)
+        private void setFirmwareVersionForGallaZoSolar(byte[] rxBuffer, byte[] queryFWMessage, ref byte thisErrorCOMsArrayIndex, string[] COMSArray, int COMSIndex)
         {
             if (CRCFunctions.Check16CRC(rxBuffer) && rxBuffer[2] == queryFWMessage[2])
             {
@@ -916,6 +917,12 @@ namespace QUATAZA
                         {
                             readConfigComPortbyteCount = (byte)0;
                             messageExpectedLengthEqualsMessageLength = true;
+                        }
+                        else if (readConfigRxBuffer[1] == 0)
+                        {
+                            // A zero length byte starts no frame; scanning goes on for the next
+                            // start byte.
+                            readConfigComPortbyteCount = (byte)0;
                         }
                         else if ((readConfigRxBuffer[1] > 0) && (readConfigComPortbyteCount >= readConfigRxBuffer[1]))
                         {

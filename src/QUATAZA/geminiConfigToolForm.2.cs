@@ -136,7 +136,7 @@ namespace QUATAZA {
 		}
 
 		private void ThreadProcSafe() {
-			displayMessage("title", "This text was set safely.", CENTERJ);
+			displayMessage("This text was set safely.", "title", CENTERJ);
 		}
 
 		public void displayMessage(string text, string title) {
@@ -183,12 +183,13 @@ namespace QUATAZA {
 			myMessageBox newMessageMessBox = new myMessageBox(text, title, false, myTextAlignment);
 
 			if (engrVersion){
-					logWrite.generalLogWriting("title " + title + newMessageMessBox);
+					logWrite.generalLogWriting("title " + title + " Text: " + text);
 			}
 
+			// From another thread the box is made and shown on the form's thread, and that box is
+			// returned.
 			if (this.newMessageMessBox.InvokeRequired) {
-				displayMessageCallback d = new displayMessageCallback(displayMessage);
-				this.Invoke(d, new object[] { text, title });
+				return (myMessageBox)this.Invoke(new Func<string, string, int, myMessageBox>(displayMessageToHide), text, title, myTextAlignment);
 			} else {
 
 		        newMessageMessBox.Location = new System.Drawing.Point(this.Location.X + (this.Width - newMessageMessBox.Width) / 2, this.Location.Y + (this.Height - newMessageMessBox.Height) / 2);

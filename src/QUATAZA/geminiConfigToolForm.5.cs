@@ -661,6 +661,11 @@ namespace QUATAZA
                     myGemFormS1CMotion = Convert.ToString((gallaZoCMotionCOLParameters.MotionBitFlagsC & 0x7C) / 4);
                     myGemFormVibSensorMotion = Convert.ToString((geminiMotionCOLParameters.MotionBitFlags & 0x7C) / 4);
                     myGemFormVibSensorMotion = Convert.ToString((geminiMotionCOLParameters.MotionBitFlags & 0x7C) / 4);
+                    // As in tracking mode, a GallaZo C takes the fixed sensor value.
+                    if (isGallaZoCLocal)
+                    {
+                        myGemFormVibSensorMotion = "12";
+                    }
 
                     if ((geminiOperationalConfigParameters.Channel_Interval & 0x40) == 0x40)
                     {

@@ -18,6 +18,7 @@ namespace QUATAZA
 
         private void connectByBluetoothButton_Click(object sender, System.EventArgs e)
         {
+            firmwareESNListView.Items.Clear();
             ESNColumnHeader.Text = "ESN - (0)";
             firmwareESNListView.Refresh();
         }

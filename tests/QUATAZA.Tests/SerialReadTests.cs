@@ -73,6 +73,18 @@ namespace QUATAZA.Tests
 
             Assert.Empty(ReadConfiguration(form, CableUnits.B));
             Assert.Equal(1m, Value(form, "statisticsIntervalDaysNUD"));
+
+            // With no unit selected there is nothing to read, and afterwards the form still warns
+            // about the user's edits (an inside-area interval of 0 days falls under the position
+            // check).
+            System.Threading.Tasks.Task read = Ui.StartClick(form, "readConfigurationFromDeviceToolStripMenuItem");
+            myMessageBox selectFirst = Ui.WaitForForm<myMessageBox>(box => box.myMessageBoxLabel.Text.StartsWith("Please Select an ESN"));
+            Ui.Run(() => selectFirst.Close());
+            Assert.True(read.Wait(20000));
+            Ui.Click(form, "changeOfLocationModeRadioButton");
+            Ui.Run(() => Ui.Get<NumericUpDown>(form, "intervalInsideCOLDaysNUD").Value = 0);
+            myMessageBox warning = Ui.WaitForForm<myMessageBox>(box => box.myMessageBoxLabel.Text.StartsWith("It is invalid to have the Position Check Interval larger"), 1000);
+            Ui.Run(() => warning.Close());
         }
 
         [Fact]
@@ -181,6 +193,52 @@ namespace QUATAZA.Tests
                     File.Delete(units.CablePorts[0]);
                     SerialReadTests.ReadConfiguration(form, CableUnits.C);
                     Ui.WaitForForm<myMessageBox>(box => box.myMessageBoxLabel.Text == "ESN is no longer connected. Please connect the GallaZo and try again.", 1000);
+                }
+                finally
+                {
+                    Ui.Run(() => form.Dispose());
+                }
+            }
+        }
+
+        [Fact]
+        public void AUnitThatAnswersOnlyInARetryRoundIsListedAndTheGpsGroupStaysLocked()
+        {
+            using (StandIns units = new StandIns(new[] { CableUnits.C }, new uint[0]))
+            {
+                // Continuous GPS mode on (bit 6 of the first operational byte): without the
+                // activation code the read locks the GPS group.
+                string operational = units.Get(CableUnits.C)["cfg42"], firmware = units.Get(CableUnits.C)["fw"];
+                units.Set(CableUnits.C, "cfg42", operational.Substring(0, 6) + "41" + operational.Substring(8));
+                geminiConfigToolForm form = Ui.OpenMainWindow();
+                try
+                {
+                    Ui.RefreshESNs(form, "serialPortRadioButton");
+                    Assert.Contains("Warning", SerialReadTests.ReadConfiguration(form, CableUnits.C));
+                    GroupBox gps = Ui.Get<GroupBox>(form, "groupBox3");
+                    Ui.Run(() => Ui.Reveal(gps));
+                    Assert.False(Ui.Run(() => gps.Enabled));
+
+                    // A firmware reply the program does not know fails the first pass; the unit
+                    // answers again in time for the retry round.
+                    units.Set(CableUnits.C, "fw", "1.4.1.2.0");
+                    string log = Path.GetFullPath("C:/Taltevia/Files/Error.Log2");
+                    int logged = File.ReadAllLines(log).Length;
+                    Ui.Click(form, "refreshESNButton");
+                    DateTime end = DateTime.Now.AddSeconds(60);
+                    while (!File.ReadAllLines(log).Skip(logged).Any(line => line.Contains("Command Error") && line.EndsWith(units.CablePorts[0])) && DateTime.Now < end)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    units.Set(CableUnits.C, "fw", firmware);
+                    RadioButton serial = Ui.Get<RadioButton>(form, "serialPortRadioButton");
+                    while (!Ui.Run(() => serial.Enabled) && DateTime.Now < end)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
+
+                    Assert.Equal(new[] { "2600001|213" }, Rows(form));
+                    Assert.False(Ui.Run(() => gps.Enabled));
                 }
                 finally
                 {
