@@ -64,14 +64,13 @@ namespace QUATAZA
             }
         }
         /// <summary>
-        /// Returns the live buffer, not a copy; the lock only covers fetching the reference, so a
-        /// caller reading it while an update runs can see a half-built frame.
+        /// Returns a copy taken under the update's lock, so a caller never sees a half-built frame.
         /// </summary>
         public byte[] Get()
         {
             lock (geminiOperationalConfiguration)
             {
-                return geminiOperationalConfiguration;
+                return (byte[])geminiOperationalConfiguration.Clone();
             }
         }
         /// <summary>

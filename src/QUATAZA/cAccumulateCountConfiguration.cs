@@ -10,7 +10,7 @@ namespace QUATAZA
 	{
 		public void updateAccumCountConfigParameters(cAccumCountParameters Parameters)
 		{
-			// Locks on the buffer itself; Get and clones hand out this same array.
+			// Locks on the buffer itself; Get hands out a copy taken under the same lock.
 			lock (accumulateCountConfiguration)
 			{
 				accumulateCountConfiguration[0] = Parameters.Preamble;
@@ -47,18 +47,19 @@ namespace QUATAZA
 		{
 			lock (accumulateCountConfiguration)
 			{
-				// Returns the live buffer, not a copy; the lock covers only handing back the
-				// reference.
-				return accumulateCountConfiguration;
+				// Returns a copy, so a caller never sees a packet that an update is rewriting.
+				return (byte[])accumulateCountConfiguration.Clone();
 			}
 		}
 
 		/// <summary>
-		/// MemberwiseClone copies the array reference, so a clone writes into the same 22 bytes.
+		/// The clone gets its own copy of the 22 bytes, so an update of one leaves the other's packet.
 		/// </summary>
 		public object Clone()
 		{
-			return MemberwiseClone();
+			cAccumulateCountConfiguration clone = (cAccumulateCountConfiguration)MemberwiseClone();
+			clone.accumulateCountConfiguration = Get();
+			return clone;
 		}
 
 		private byte[] accumulateCountConfiguration = new byte[22];

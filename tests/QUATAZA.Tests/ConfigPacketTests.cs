@@ -89,6 +89,20 @@ namespace QUATAZA.Tests
             Assert.Equal(new byte[] { 1, 7, (byte)'U', (byte)'N' }, Slice(stringFrame.Get(), 3, 4));
         }
 
+        [Fact]
+        public void ACloneKeepsItsOwnAccumulateCountFrame()
+        {
+            cAccumCountParameters accum = new cAccumCountParameters();
+            accum.initParameters();
+            cAccumulateCountConfiguration frame = new cAccumulateCountConfiguration();
+            frame.updateAccumCountConfigParameters(accum);
+            cAccumulateCountConfiguration clone = (cAccumulateCountConfiguration)frame.Clone();
+            accum.AccumTXRate = 0x05A0;
+            clone.updateAccumCountConfigParameters(accum);
+            Assert.Equal(new byte[] { 0x05, 0xA0 }, Slice(clone.Get(), 11, 2));
+            Assert.Equal(new byte[] { 0xFF, 0xFF }, Slice(frame.Get(), 11, 2));
+        }
+
         private static byte[] Slice(byte[] data, int start, int count)
         {
             byte[] part = new byte[count];
