@@ -10,6 +10,7 @@ namespace QUATAZA
 	public class GeneralLogWrite
 	{
 		private static GeneralLogWrite instance;
+		private static readonly object instanceMutex = new object();
 		private FileIOPermission filePermission;
 		private object mutex;
 
@@ -21,11 +22,15 @@ namespace QUATAZA
 
 		public static GeneralLogWrite getInstance()
 		{
-			if (instance == null)
+			// Two threads at first use would otherwise each make an instance with its own lock.
+			lock (instanceMutex)
 			{
-				instance = new GeneralLogWrite();
+				if (instance == null)
+				{
+					instance = new GeneralLogWrite();
+				}
+				return instance;
 			}
-			return instance;
 		}
 
 		public void generalLogWriting(string Message)
@@ -33,14 +38,14 @@ namespace QUATAZA
 			// Serialises writers so lines from different threads do not interleave in the file.
 			lock (mutex)
 			{
-				if (!File.Exists("C:/Taltevia/Files/Error.Log2"))
-				{
-					// Dispose at once: File.Create leaves the file open, and the StreamWriter
-					// below would then fail to open it.
-					File.Create("C:/Taltevia/Files/Error.Log2").Dispose();
-				}
 				try
 				{
+					if (!File.Exists("C:/Taltevia/Files/Error.Log2"))
+					{
+						// Dispose at once: File.Create leaves the file open, and the StreamWriter
+						// below would then fail to open it.
+						File.Create("C:/Taltevia/Files/Error.Log2").Dispose();
+					}
 					using (StreamWriter writer = new StreamWriter("C:/Taltevia/Files/Error.Log2", true))
 					{
 						// Line format is "<short date>,HH:mm:ss,message", e.g. "...,14:05:09,Port
@@ -57,7 +62,7 @@ namespace QUATAZA
 				}
 				catch (Exception ex)
 				{
-					// Write failures are reported here and never propagate to the caller.
+					// Create and write failures are reported here and never propagate to the caller.
 					geminiConfigToolForm form = new geminiConfigToolForm();
 					form.displayMessage(ex.Message, "Error 37");
 				}

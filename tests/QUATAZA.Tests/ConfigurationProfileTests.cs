@@ -100,9 +100,12 @@ namespace QUATAZA.Tests
             geminiConfigToolForm form = Ui.OpenMainWindow();
             try
             {
+                // With the log's folder gone the log line is reported, not thrown at the job.
+                Directory.Delete("C:/Taltevia/Files", true);
                 EditChangeOfLocation(form);
                 Dictionary<string, string> saved = Values(form, ChangeOfLocationEdits);
                 string path = Save(form);
+                Ui.Run(() => Application.OpenForms.OfType<myMessageBox>().First(f => f.Text == "Error 37").Close());
                 NewDefault(form);
                 Load(form, path);
                 Assert.Equal(saved, Values(form, ChangeOfLocationEdits));
