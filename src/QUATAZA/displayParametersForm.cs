@@ -218,7 +218,7 @@ namespace QUATAZA
                     this.parametersDisplayRichTextBox.AppendText("   GallaZo B: Vibration Sensor Sensitivity - " + ((passedMotionCOLParameters.MotionBitFlags & 0x7C) >> 2) + "\n");
                     this.parametersDisplayRichTextBox.AppendText("   GallaZo C/Solar: Accelerometer Sensor Sensitivity - " + ((passedS1CMotionCOLParameters.MotionBitFlagsC & 0x7C) >> 2) + "\n");
                     this.parametersDisplayRichTextBox.AppendText("   Time to be in a State of Vibration - " + (passedMotionCOLParameters.Attack) + " min(s)" + "\n");
-                    this.parametersDisplayRichTextBox.AppendText("   Time to be in a State of Lacking Vibration - " + (passedS1CMotionCOLParameters.Decay) + " min(s)" + "\n");
+                    this.parametersDisplayRichTextBox.AppendText("   Time to be in a State of Lacking Vibration - " + (passedMotionCOLParameters.Decay) + " min(s)" + "\n");
                     
                     if ((passedMotionCOLParameters.InMotionInterval > 0) || (passedS1CMotionCOLParameters.InMotionInterval > 0))
                     {
@@ -226,9 +226,13 @@ namespace QUATAZA
                         hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedMotionCOLParameters.InMotionInterval) - (days * 1440)) / 60));
                         minutes = Convert.ToInt32(Convert.ToDecimal(passedMotionCOLParameters.InMotionInterval) - (days * 1440) - (hours * 60));
 
-                        days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) / 1440));
-                        hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) - (days * 1440)) / 60));
-                        minutes = Convert.ToInt32(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) - (days * 1440) - (hours * 60));
+                        // The C interval is shown only when B has none.
+                        if (passedMotionCOLParameters.InMotionInterval == 0)
+                        {
+                            days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) / 1440));
+                            hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) - (days * 1440)) / 60));
+                            minutes = Convert.ToInt32(Convert.ToDecimal(passedS1CMotionCOLParameters.InMotionInterval) - (days * 1440) - (hours * 60));
+                        }
 
                         this.parametersDisplayRichTextBox.AppendText("   In Motion Interval - " + days + " day(s), " + hours + " hour(s), " + minutes + " min(s)" + "\n\n");
                     }
@@ -753,7 +757,7 @@ namespace QUATAZA
                         this.parametersDisplayRichTextBox.AppendText("   Accumulate Time Disabled\n");
                     }
                     
-                    if (passedAccumCountParameters.AccumTXRate != 0)
+                    if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
                     {
                         if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
                         {
@@ -767,7 +771,7 @@ namespace QUATAZA
                     else if ((passedAccumCountParameters.MessageTypeToD01 > 0) || (passedAccumCountParameters.MessageTypeToD23 > 0) || (passedAccumCountParameters.MessageTypeToD45 > 0) || (passedAccumCountParameters.MessageTypeToD67 > 0) ||
                              (passedAccumCountParameters.MessageTypeToD89 > 0) || (passedAccumCountParameters.MessageTypeToD1011 > 0))
                     {
-                        this.parametersDisplayRichTextBox.AppendText("   Accumulate/Count Message in Time of Day Mode\n");
+                        this.parametersDisplayRichTextBox.AppendText("   Accumulate/Count Message in Time of Day Mode\n\n");
                     }
                     else
                     {
@@ -910,11 +914,11 @@ namespace QUATAZA
             {
                 if (isAirFinder)
                 {
-                    this.parametersDisplayRichTextBox.AppendText("   AirFinder is Enabled." + "\n");
+                    this.parametersDisplayRichTextBox.AppendText("\n   AirFinder is Enabled.");
                 }
                 else
                 {
-                    this.parametersDisplayRichTextBox.AppendText("   AirFinder is Disabled." + "\n");
+                    this.parametersDisplayRichTextBox.AppendText("\n   AirFinder is Disabled.");
                 }
             }
 
@@ -1021,11 +1025,15 @@ namespace QUATAZA
                 if (y >= e.MarginBounds.Bottom)
                 {
                     e.HasMorePages = true;
+                    colorBrush.Dispose();
+                    printFont.Dispose();
                     return;
                 }
             }
             // Set only once every line has been drawn, which ends the job.
             e.HasMorePages = false;
+            colorBrush.Dispose();
+            printFont.Dispose();
         }
 
         private void printParametersToolStripMenuItem_Click(object sender, EventArgs e)
