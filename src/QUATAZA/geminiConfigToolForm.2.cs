@@ -300,7 +300,8 @@ namespace QUATAZA {
 					// The type byte decides how many payload bytes follow, and the buffer is
 					// resized to 1 + payload so the CRC check below covers exactly one record. For
 					// an unknown type, or a Solar file whose name ends in neither .gcfg5 nor
-					// .gcfg6, the buffer keeps its earlier size and contents.
+					// .gcfg6, the buffer keeps its earlier size, cleared, and is refused below.
+					Array.Clear(fileReadBuffer, 0, fileReadBuffer.Length);
 					switch (stream.ReadByte()) {
 						case 170: // QuataZa s1bCodeLength = 66
 							Array.Resize(ref fileReadBuffer, 1 + 66);
@@ -506,7 +507,7 @@ namespace QUATAZA {
 				if (parameterByte[0] == 0) {
 
 					sensorKeyLabel.Enabled = true;
-					esnVerify.Enabled = true;
+					sensorKeyCheckBox.Enabled = true;
 					sensorKeyCheckBox.Checked = true;
 				}
 			}

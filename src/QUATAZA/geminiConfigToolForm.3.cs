@@ -421,7 +421,7 @@ namespace QUATAZA
                 else
                 {
                     geminiAccumCountParameters.VibInputSetup &= 0xF7;
-                    geminiAccumCountParameters.VibInputSetup &= 0xDF;
+                    geminiAccumCountParameters.VibInputSetup &= 0xEF;
                 }
                 if (vibInterval_EnabledCheckBox.Checked)
                 {

@@ -301,7 +301,8 @@ namespace QUATAZA
 						}
 						inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(d / 24m / 60m));
 						// With one or more days, hours and minutes are limited to 0, so any
-						// interval of a day or more is whole days only.
+						// interval of a day or more is whole days only: 1 day 1 h 59 min
+						// becomes 1 day.
 						if (inMotionIntervalDaysNUD.Value >= 1m)
 						{
 							inMotionIntervalHoursNUD.Maximum = 0m;
@@ -312,8 +313,8 @@ namespace QUATAZA
 							inMotionIntervalHoursNUD.Maximum = 23m;
 							inMotionIntervalMinsNUD.Maximum = 59m;
 						}
-						inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((d - inMotionIntervalDaysNUD.Value * 24m * 60m) / 60m));
-						inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(d - inMotionIntervalDaysNUD.Value * 24m * 60m - inMotionIntervalHoursNUD.Value * 60m));
+						inMotionIntervalHoursNUD.Value = Math.Min(inMotionIntervalHoursNUD.Maximum, Math.Floor(Convert.ToDecimal((d - inMotionIntervalDaysNUD.Value * 24m * 60m) / 60m)));
+						inMotionIntervalMinsNUD.Value = Math.Min(inMotionIntervalMinsNUD.Maximum, Math.Floor(Convert.ToDecimal(d - inMotionIntervalDaysNUD.Value * 24m * 60m - inMotionIntervalHoursNUD.Value * 60m)));
 					}
 					last_Regular_In_Motion_time_in_minutes = inMotionIntervalDaysNUD.Value * 24m * 60m + inMotionIntervalHoursNUD.Value * 60m + inMotionIntervalMinsNUD.Value;
 					inMotionIntervalDaysNUD.ValueChanged += inMotionInterval_NUD;

@@ -23,7 +23,7 @@ namespace QUATAZA
 				inputIntervalMinsNUD.Value = 5;
 
 			// Outside a page reset, the handlers are detached before the clamping writes below, so
-			// those writes do not re-enter this method.
+			// those writes do not re-enter this method, and attached again after them.
 			if (!resetInputPageCall)
 			{
 				inputIntervalDaysNUD.ValueChanged -= new System.EventHandler(inputInterval_NUD);
@@ -84,6 +84,12 @@ namespace QUATAZA
 					inputIntervalHoursNUD.Value = intervalOutsideCOLInMotionHoursNUD.Value;
 					inputIntervalMinsNUD.Value = intervalOutsideCOLInMotionMinsNUD.Value;
 				}
+			}
+			if (!resetInputPageCall)
+			{
+				inputIntervalDaysNUD.ValueChanged += new System.EventHandler(inputInterval_NUD);
+				inputIntervalHoursNUD.ValueChanged += new System.EventHandler(inputInterval_NUD);
+				inputIntervalMinsNUD.ValueChanged += new System.EventHandler(inputInterval_NUD);
 			}
 			// The flag is cleared only when messages may be shown, so a conflict found before then
 			// is reported on a later call.

@@ -76,10 +76,11 @@ namespace QUATAZA
                             // Setting a NumericUpDown Value above its Maximum throws, and the
                             // in-motion days handler drops the hours and minutes maxima to 0. The
                             // 23/59 limits are restored first so the writes below can land. They
-                            // are restored only when the at-rest interval has a nonzero part.
+                            // are restored only when the corrected at-rest total y is nonzero, so an
+                            // at-rest of all zeros, compared as 35, gives 34 minutes.
                             if (intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                             {
-                                if (intervalOutsideCOLAtRestDaysNUD.Value > 0 || intervalOutsideCOLAtRestHoursNUD.Value > 0 || intervalOutsideCOLAtRestMinsNUD.Value > 0)
+                                if (y > 0)
                                 {
                                     intervalOutsideCOLInMotionHoursNUD.Maximum = 23;
                                     intervalOutsideCOLInMotionMinsNUD.Maximum = 59;
@@ -258,21 +259,6 @@ namespace QUATAZA
             last_COL_Determination_time_in_minutes = (COLDeterminationIntervalDaysNUD.Value * 24 * 60 + (COLDeterminationIntervalHoursNUD.Value * 60) + COLDeterminationIntervalMinsNUD.Value);
             last_COL_Interval_Inside_time_in_minutes = (intervalInsideCOLDaysNUD.Value * 24 * 60 + (intervalInsideCOLHoursNUD.Value * 60) + intervalInsideCOLMinsNUD.Value);
 
-            // Handlers are re-attached here, before the checks below. Every correction written
-            // below therefore raises ValueChanged again and re-runs the matching handler, this one
-            // included.
-            intervalOutsideCOLInMotionDaysNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
-            intervalOutsideCOLInMotionHoursNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
-            intervalOutsideCOLInMotionMinsNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
-            intervalInsideCOLDaysNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
-            intervalInsideCOLHoursNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
-            intervalInsideCOLMinsNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
-            intervalOutsideCOLAtRestDaysNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
-            intervalOutsideCOLAtRestHoursNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
-            intervalOutsideCOLAtRestMinsNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
-            COLDeterminationIntervalDaysNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
-            COLDeterminationIntervalHoursNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
-            COLDeterminationIntervalMinsNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
 
 
 
@@ -417,6 +403,21 @@ namespace QUATAZA
 
             }
 
+
+            // Handlers are re-attached only after the checks, so the corrections written above
+            // do not re-run them on half-written fields.
+            intervalOutsideCOLInMotionDaysNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
+            intervalOutsideCOLInMotionHoursNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
+            intervalOutsideCOLInMotionMinsNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
+            intervalInsideCOLDaysNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
+            intervalInsideCOLHoursNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
+            intervalInsideCOLMinsNUD.ValueChanged += new System.EventHandler(this.intervalInsideCOL_NUD);
+            intervalOutsideCOLAtRestDaysNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
+            intervalOutsideCOLAtRestHoursNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
+            intervalOutsideCOLAtRestMinsNUD.ValueChanged += new System.EventHandler(this.intervalOutsideCOLAtRest_NUD);
+            COLDeterminationIntervalDaysNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
+            COLDeterminationIntervalHoursNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
+            COLDeterminationIntervalMinsNUD.ValueChanged += new System.EventHandler(this.COLDeterminationInterval_NUD);
 
             if (!loadOrReset && errors.ToString() != "")
             {

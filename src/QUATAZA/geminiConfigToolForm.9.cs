@@ -30,14 +30,15 @@ namespace QUATAZA
                         fileExtensionString = "gcfg6";
 
                     // The first byte selects the layout. An empty file makes ReadByte return -1,
-                    // which matches no branch, so the previous contents of fileReadBuffer stay in
-                    // place.
+                    // which matches no branch; the buffer is cleared first, so such a file fails
+                    // the header check below instead of reloading the previous file.
+                    Array.Clear(this.fileReadBuffer, 0, this.fileReadBuffer.Length);
                     int mode = reader.BaseStream.ReadByte();
 
                     if (mode == 0xAA)
                     {
-                        // Array.Resize keeps the existing bytes, so any byte not overwritten by
-                        // the read keeps its old value. Byte 0 is set by hand because it was
+                        // Array.Resize keeps the existing (cleared) bytes, so any byte not
+                        // overwritten by the read stays 0. Byte 0 is set by hand because it was
                         // already consumed by ReadByte.
                         Array.Resize(ref this.fileReadBuffer, 71);
                         this.fileReadBuffer[0] = 0xAA;
@@ -59,7 +60,7 @@ namespace QUATAZA
                     {
                         // Header 0xAC is sized by file extension: .gcfg5 gives a 113-byte buffer
                         // and .gcfg6 a 128-byte buffer. For an 0xAC file with any other extension
-                        // no branch runs.
+                        // no branch runs and the cleared buffer is refused.
                         Array.Resize(ref this.fileReadBuffer, 128);
                         this.fileReadBuffer[0] = 0xAC;
                         reader.BaseStream.Read(this.fileReadBuffer, 1, 127);
@@ -252,7 +253,7 @@ namespace QUATAZA
                         if (bufTemp1[0] == 0x00)
                         {
                             sensorKeyLabel.Enabled = true;
-                            esnVerify.Enabled = true;
+                            sensorKeyCheckBox.Enabled = true;
                             sensorKeyCheckBox.Checked = true;
                         }
                     }
@@ -827,7 +828,7 @@ namespace QUATAZA
                                     if (bufTemp1[0] == 0x00)
                                     {
                                         sensorKeyLabel.Enabled = true;
-                                        esnVerify.Enabled = true;
+                                        sensorKeyCheckBox.Enabled = true;
                                         sensorKeyCheckBox.Checked = true;
                                     }
 

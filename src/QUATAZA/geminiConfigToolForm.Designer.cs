@@ -223,8 +223,7 @@ namespace QUATAZA
 				FileInfo fi = new FileInfo(fileName); // get the file information
 				if ((fi.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
 					MessageBox.Show("This is a directory.");
-
-				if (fi.Name.Contains(".gcfg6") == false)
+				else if (fi.Name.Contains(".gcfg5") == false && fi.Name.Contains(".gcfg6") == false)
 				{
 					MessageBox.Show("Wrong file type");
 				}
@@ -310,8 +309,8 @@ namespace QUATAZA
 							inMotionIntervalHoursNUD.Maximum = new decimal(new int[] { 23, 0, 0, 0 });
 							inMotionIntervalMinsNUD.Maximum = new decimal(new int[] { 59, 0, 0, 0 });
 						}
-						inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((inMotionInterval - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60));
-						inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(inMotionInterval - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60)));
+						inMotionIntervalHoursNUD.Value = Math.Min(inMotionIntervalHoursNUD.Maximum, Math.Floor(Convert.ToDecimal((inMotionInterval - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60)));
+						inMotionIntervalMinsNUD.Value = Math.Min(inMotionIntervalMinsNUD.Maximum, Math.Floor(Convert.ToDecimal(inMotionInterval - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60))));
 					}
 				}
 			}
@@ -335,8 +334,8 @@ namespace QUATAZA
 			{
 				inMotionIntervalMinsNUD.Value = 5;
 			}
-			last_Regular_In_Motion_time_in_minutes = inMotionIntervalDaysNUD.Value * 45 * 60 + inMotionIntervalHoursNUD.Value * 60 + inMotionIntervalMinsNUD.Value;
-			last_Regular_At_Rest_time_in_minutes = this.daysNUD.Value * 45 * 60 + this.hoursNUD.Value * 60 + this.minsNUD.Value;
+			last_Regular_In_Motion_time_in_minutes = inMotionIntervalDaysNUD.Value * 24 * 60 + inMotionIntervalHoursNUD.Value * 60 + inMotionIntervalMinsNUD.Value;
+			last_Regular_At_Rest_time_in_minutes = this.daysNUD.Value * 24 * 60 + this.hoursNUD.Value * 60 + this.minsNUD.Value;
 			decimal undState = inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value;
 			decimal inMotion = inMotionIntervalDaysNUD.Value * 60 * 24 + inMotionIntervalHoursNUD.Value * 60 + inMotionIntervalMinsNUD.Value;
 			if (input1Interval_EnabledCheckBox.Checked || input2Interval_EnabledCheckBox.Checked || vibInterval_EnabledCheckBox.Checked)

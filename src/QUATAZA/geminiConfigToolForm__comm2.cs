@@ -815,7 +815,12 @@ namespace QUATAZA
                     // A state change message and an interval message for vibration exclude each
                     // other, so enabling one disables the other.
                     vibInterval_EnabledCheckBox.Enabled = false;
-                    InputIntervalWhilePanel.Enabled = false;
+                    // The shared "while" panel stays enabled while either input interval message
+                    // is still on.
+                    if (!input1Interval_EnabledCheckBox.Checked && !input2Interval_EnabledCheckBox.Checked)
+                    {
+                        InputIntervalWhilePanel.Enabled = false;
+                    }
                 }
             }
         }

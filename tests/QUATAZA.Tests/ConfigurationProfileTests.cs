@@ -78,15 +78,33 @@ namespace QUATAZA.Tests
             }
         }
 
-        [Fact]
-        public void ProfileGivenAsTheArgumentShowsTheSavedValues()
+        /// <summary>
+        /// The argument takes both profile types a drop takes. A .gcfg5 profile (the first 110
+        /// bytes with their own CRC24) holds no health check or later options, so only the edits
+        /// before them are compared.
+        /// </summary>
+        [Theory]
+        [InlineData(".gcfg6", 20)]
+        [InlineData(".gcfg5", 12)]
+        public void ProfileGivenAsTheArgumentShowsTheSavedValues(string extension, int compared)
         {
             Dictionary<string, string> saved;
             string path = SaveEdited(EditTimesOfDay, TimesOfDayEdits, out saved);
-            geminiConfigToolForm again = Ui.OpenMainWindow(path);
+            if (extension == ".gcfg5")
+            {
+                byte[] profile = File.ReadAllBytes(path).Take(113).ToArray();
+                uint crc = CRCFunctions.CalcCRC24(profile, 110);
+                profile[110] = (byte)crc;
+                profile[111] = (byte)(crc >> 8);
+                profile[112] = (byte)(crc >> 16);
+                File.WriteAllBytes(path = Path.ChangeExtension(path, extension), profile);
+            }
+            geminiConfigToolForm again = null;
+            Assert.Empty(Ui.Finish(Ui.Start(() => again = Ui.OpenMainWindow(path))));
             try
             {
-                Assert.Equal(saved, Values(again, TimesOfDayEdits));
+                string[] edits = TimesOfDayEdits.Take(compared).ToArray();
+                Assert.Equal(saved.Where(p => edits.Contains(p.Key)), Values(again, edits));
             }
             finally
             {
@@ -109,6 +127,10 @@ namespace QUATAZA.Tests
                 // 500 yards come back as the 457 metres the profile holds.
                 Assert.Equal(new[] { "meters", "457" }, Ui.Run(() => new[] {
                     Ui.Get<ComboBox>(form, "insideSquareDistanceComboBox").Text, Ui.Get<NumericUpDown>(form, "insideSquareDistanceNUD").Value.ToString() }));
+
+                // An empty file chosen next is refused, not taken for the profile loaded before.
+                File.WriteAllBytes(path, new byte[0]);
+                Assert.Equal(new[] { "Error" }, Ui.Finish(StartLoad(form, path)));
             }
             finally
             {
@@ -248,6 +270,41 @@ namespace QUATAZA.Tests
                 Ui.Click(form, "changeOfLocationModeRadioButton");
                 Set(form, "intervalInsideCOLDaysNUD", 0);
                 Assert.Equal(before + 1, warnings());
+            }
+            finally
+            {
+                Ui.Run(() => form.Dispose());
+            }
+        }
+
+        /// <summary>
+        /// The interval fields keep their rules through the corrections the handlers write: the
+        /// steps click a control (a bare name) or set a field (name=value), then each named field,
+        /// or minute total, shows its value.
+        /// </summary>
+        [Theory]
+        [InlineData("wMotionReportingRadioButton input1Interval_EnabledCheckBox inputIntervalHoursNUD=1 inputIntervalMinsNUD=40",
+            "inputIntervalHoursNUD=0 inputIntervalMinsNUD=10")]                                  // second undesired state edit clamped too
+        [InlineData("wMotionReportingRadioButton daysNUD=2 inMotionIntervalDaysNUD=1",
+            "last_Regular_In_Motion_time_in_minutes=1440 last_Regular_At_Rest_time_in_minutes=3600")] // 24-hour days
+        [InlineData("wMotionReportingRadioButton clearButton inMotionIntervalDaysNUD=2 daysNUD=1 hoursNUD=2 addButton inMotionIntervalDaysNUD=0",
+            "inMotionIntervalHoursNUD=0 inMotionIntervalMinsNUD=5")]                             // clamped to 1 day, rules kept
+        [InlineData("changeOfLocationModeRadioButton intervalOutsideCOLAtRestDaysNUD=2 intervalOutsideCOLInMotionDaysNUD=1 intervalOutsideCOLAtRestDaysNUD=0",
+            "intervalOutsideCOLInMotionDaysNUD=0 intervalOutsideCOLInMotionHoursNUD=0 intervalOutsideCOLInMotionMinsNUD=34")]   // under at-rest 35
+        [InlineData("changeOfLocationModeRadioButton intervalInsideCOLDaysNUD=0 intervalInsideCOLHoursNUD=12 intervalOutsideCOLInMotionDaysNUD=1",
+            "intervalOutsideCOLInMotionDaysNUD=0 intervalOutsideCOLInMotionHoursNUD=12 intervalOutsideCOLInMotionMinsNUD=35")]  // the inside interval
+        public void IntervalCorrectionsKeepEachFieldWithinItsRules(string steps, string shown)
+        {
+            geminiConfigToolForm form = Ui.OpenMainWindow();
+            try
+            {
+                foreach (string[] step in steps.Split(' ').Select(s => s.Split('=')))
+                {
+                    if (step.Length == 1) Ui.Click(form, step[0]);
+                    else Set(form, step[0], decimal.Parse(step[1]));
+                }
+                Assert.Equal(shown, string.Join(" ", shown.Split(' ').Select(s => s.Split('=')[0]).Select(name => name + "=" +
+                    Ui.Run(() => { object field = Ui.Get<object>(form, name); return (field as NumericUpDown)?.Value ?? (decimal)field; }))));
             }
             finally
             {
