@@ -57,8 +57,8 @@ namespace Bluetooth
                 // what decides whether the connection worked.
                 NordicServiceDiscovered.WaitOne(new TimeSpan(0, 0, 5));
 
-                // The handles are not cleared between units here, so a unit that fails discovery
-                // may be queried with the handles of the previous unit.
+                // The disconnect below clears each queried unit's handles, so a unit that fails
+                // discovery is not queried with the handles of the previous unit.
                 if (this.txCharateristicConfigHandle > 0 && this.rxCharateristicHandle > 0)
                 {
                     attrWriteCommandQueue = CommandQueueUtil.getQueryESNCommands(new ConnectionProperties(this.connectionHandle, this.txCharateristicConfigHandle, this.rxCharateristicHandle, this.dfuCharacteristicHandle));
@@ -69,7 +69,7 @@ namespace Bluetooth
                     // up to 20 seconds.
                     FirmwareVersionRetrieved.WaitOne(new TimeSpan(0, 0, 10));
 
-                    bglib.SendCommand(this.serialPort, bglib.BLECommandConnectionDisconnect(connectionHandle));
+                    this.disconnect(this.serialPort);
 
                     logger.generalLogWriting("connectedDeviceESN: " + connectedDeviceESN);
                     // If the firmware reply never arrived, the row shows "?". The row never shows
@@ -359,7 +359,7 @@ namespace Bluetooth
                     // normally runs its full 5 seconds.
                     DataRetrieved.WaitOne(new TimeSpan(0, 0, 5));
 
-                    bglib.SendCommand(this.serialPort, bglib.BLECommandConnectionDisconnect(connectionHandle));
+                    this.disconnect(this.serialPort);
 
                     this.onUpdateProgressBar();
                     unsubscribeBGLibEvents();
@@ -603,6 +603,7 @@ namespace Bluetooth
             this.discoveredDevicesDictionary = new Dictionary<int, ScanResponseEventArgs>();
             this.esnFirmwareDictionary = new Dictionary<int, List<string>>();
             this.fimwareListByESN = new Dictionary<int, bool>();
+            this.latestReleaseBLE = true;
             this.masterDictionary = new Dictionary<string, Dictionary<string, string>>();
             this.deviceNames = new List<int>();
 
@@ -637,6 +638,7 @@ namespace Bluetooth
             this.txCharateristicHandle = 0;
             this.txCharateristicConfigHandle = 0;
             this.rxCharateristicHandle = 0;
+            this.dfuCharacteristicHandle = 0;
 
             // New wait events each scan, so a leftover Set cannot end the next wait early.
             FirmwareVersionRetrieved = new AutoResetEvent(false);
@@ -743,7 +745,7 @@ namespace Bluetooth
         private void GAPScanResponseEvent(object sender, ScanResponseEventArgs e)
         {
             string data = Encoding.ASCII.GetString(e.data).Trim();
-            string address = Encoding.ASCII.GetString(e.sender);
+            string address = this.ByteArrayToHexString(e.sender);
 
             // Process Advertisement & Beaconing Packets to check for ESN
             if (e.packet_type == PACKET_TYPE_ADVERTISEMENT || e.packet_type == PACKET_TYPE_BEACONING)
@@ -778,7 +780,7 @@ namespace Bluetooth
                 && e.data[2] == RenleDexCompanyID[1] && e.data[3] == RenleDexCompanyID[0])
             {
                 Console.WriteLine("Scan Response Data: " + this.ByteArrayToHexString(e.data));
-                string address2 = Encoding.ASCII.GetString(e.sender);
+                string address2 = this.ByteArrayToHexString(e.sender);
 
                 Dictionary<string, string> deviceDictionary = new Dictionary<string, string>();
                 if (masterDictionary.TryGetValue(address2, out deviceDictionary))

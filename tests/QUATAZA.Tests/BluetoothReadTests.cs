@@ -155,7 +155,7 @@ namespace QUATAZA.Tests
         /// <summary>
         /// An advertisement naming the ESN, then the scan response: company 0x0576, flags at byte 10,
         /// firmware in the last 4 bytes. A unit before firmware 2 marks the scan as not on the latest
-        /// release, until the next Refresh starts a new scan.
+        /// release, until the next scan. Units are told apart by their whole address.
         /// </summary>
         [Fact]
         public void ScanDataGivesEsnFirmwareAndMode()
@@ -168,19 +168,28 @@ namespace QUATAZA.Tests
             Assert.Equal(new[] { "2.1.0.5", "CONNECTABLE" }, Scan(command, 0x00, new byte[] { 2, 1, 0, 5 }));
             Assert.True(command.getFimmwareList(2370002));
             Assert.True(command.latestReleaseBLE);
-            Assert.Same(Address, Ui.Get<System.Collections.Generic.Dictionary<int, ScanResponseEventArgs>>(command, "discoveredDevicesDictionary")[2370002].sender);
+            byte[] other = { 0x51, 0x2A, 0x09, 0x01, 0xBC, 0x04 };
+            Report(command, other, (byte)'3', 0x00, new byte[] { 2, 1, 0, 5 });
+            System.Collections.Generic.Dictionary<int, ScanResponseEventArgs> found = Ui.Get<System.Collections.Generic.Dictionary<int, ScanResponseEventArgs>>(command, "discoveredDevicesDictionary");
+            Assert.Same(Address, found[2370002].sender);
+            Assert.Same(other, found[2370003].sender);
         }
 
-        /// <summary>Starts a scan as Refresh ESNs does and gives what the unit's scan data says of ESN 2370002.</summary>
+        /// <summary>Starts a scan as every command does and gives what the unit's scan data says of ESN 2370002.</summary>
         private static System.Collections.Generic.List<string> Scan(BluetoothCommand command, byte flags, byte[] firmware)
         {
-            command.latestReleaseBLE = true;
             Ui.Call(command, "init");
-            byte[] name = { 2, 0x01, 0x06, 10, 0x09, (byte)'0', (byte)'-', (byte)'2', (byte)'3', (byte)'7', (byte)'0', (byte)'0', (byte)'0', (byte)'2' };
-            byte[] scanResponse = new byte[] { 14, 0xFF, 0x76, 0x05, 0x00, 0x24, 0x29, 0xD2, 0, 0, flags }.Concat(firmware).ToArray();
-            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(0, Address, 0, name));
-            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(4, Address, 0, scanResponse));
+            Report(command, Address, (byte)'2', flags, firmware);
             return Ui.Get<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>>(command, "esnFirmwareDictionary")[2370002];
+        }
+
+        /// <summary>A unit at the address advertises ESN 237000 and the last digit, then sends its scan response.</summary>
+        private static void Report(BluetoothCommand command, byte[] address, byte last, byte flags, byte[] firmware)
+        {
+            byte[] name = { 2, 0x01, 0x06, 10, 0x09, (byte)'0', (byte)'-', (byte)'2', (byte)'3', (byte)'7', (byte)'0', (byte)'0', (byte)'0', last };
+            byte[] scanResponse = new byte[] { 14, 0xFF, 0x76, 0x05, 0x00, 0x24, 0x29, 0xD2, 0, 0, flags }.Concat(firmware).ToArray();
+            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(0, address, 0, name));
+            Ui.Call(command, "GAPScanResponseEvent", command, new ScanResponseEventArgs(4, address, 0, scanResponse));
         }
 
         /// <summary>
