@@ -10,7 +10,7 @@ using System.IO.Ports;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -62,10 +62,17 @@ namespace System.Management
             }
             return result;
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : List<ManagementObject>
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementObject

@@ -60,37 +60,40 @@ namespace QUATAZA.Bluetooth.Utils
             GeneralLogWrite.getInstance().generalLogWriting("Search for Bluegiga BLE Dongle");
             
             // retrieve a list of the serialports using WMI
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            // Takes the first port whose WMI Description equals BluegigaBLEDescription exactly,
-            // using a case-sensitive match.
-            foreach (ManagementObject sObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort"))
+            using (ManagementObjectCollection ports = searcher.Get())
             {
-                // if the Bluegiga BLE Dongle exists, create a SerialPort object and return it
-                if (sObject["Description"].ToString().Equals(BluegigaBLEDescription))
+                // Takes the first port whose WMI Description equals BluegigaBLEDescription exactly,
+                // using a case-sensitive match.
+                foreach (ManagementObject sObject in ports)
                 {
-                    GeneralLogWrite.getInstance().generalLogWriting("Bluegiga BLE Dongle Detected");
-
-                    // The port is configured but not opened here, so the caller must call Open
-                    // before any command is sent.
-                    serialPort = new SerialPort();
-                    serialPort.BaudRate = 115200;
-                    serialPort.DataBits = 8;
-                    serialPort.StopBits = StopBits.One;
-                    serialPort.Parity = Parity.None;
-                    // Received bytes always go to the bglib stored at construction, so that one
-                    // parser sees every response from this port.
-                    serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
-                    // Mono never raises DataReceived, so there a thread hands the received bytes to
-                    // the same handler.
-                    if (Type.GetType("Mono.Runtime") != null)
+                    // if the Bluegiga BLE Dongle exists, create a SerialPort object and return it
+                    if (sObject["Description"].ToString().Equals(BluegigaBLEDescription))
                     {
-                        polledPort = serialPort;
-                        new Thread(() => pollPort(serialPort)) { IsBackground = true }.Start();
-                    }
-                    // For Win32_SerialPort, DeviceID holds the COM port name, such as COM3.
-                    serialPort.PortName = sObject["DeviceID"].ToString();
+                        GeneralLogWrite.getInstance().generalLogWriting("Bluegiga BLE Dongle Detected");
+
+                        // The port is configured but not opened here, so the caller must call Open
+                        // before any command is sent.
+                        serialPort = new SerialPort();
+                        serialPort.BaudRate = 115200;
+                        serialPort.DataBits = 8;
+                        serialPort.StopBits = StopBits.One;
+                        serialPort.Parity = Parity.None;
+                        // Received bytes always go to the bglib stored at construction, so that one
+                        // parser sees every response from this port.
+                        serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
+                        // Mono never raises DataReceived, so there a thread hands the received bytes to
+                        // the same handler.
+                        if (Type.GetType("Mono.Runtime") != null)
+                        {
+                            polledPort = serialPort;
+                            new Thread(() => pollPort(serialPort)) { IsBackground = true }.Start();
+                        }
+                        // For Win32_SerialPort, DeviceID holds the COM port name, such as COM3.
+                        serialPort.PortName = sObject["DeviceID"].ToString();
                     
-                    return serialPort;
+                        return serialPort;
+                    }
                 }
             }
 
