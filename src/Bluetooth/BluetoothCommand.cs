@@ -1253,7 +1253,7 @@ namespace Bluetooth
             if (this.deviceProgrammedEvent != null)
             {
                 Thread.Sleep(100);
-                this.deviceProgrammedEvent(this, new DeviceSuccessfullyProgrammedEventEventArgs(esn));
+                this.deviceProgrammedEvent(this, new DeviceSuccessfullyProgrammedEventArgs(esn));
             }
         }
 
