@@ -82,36 +82,36 @@ namespace QUATAZA.Bluetooth.Utils
                 new byte[] { 0xaa, 0x05, 0xcf, 0x22, 0xfa })); 
 
             // Bytes 3 and 4 start at zero and are filled below from what Program.GetChecksum
-            // returns when given program, 0 and 3.
-            byte[] program = new byte[] { 0xaa, 0x05, 0xcd, 0x00 , 0x00 };
-            int checksum = Program.GetChecksum(program, 0, 3);
+            // returns when given readPowerOnOffCommand, 0 and 3.
+            byte[] readPowerOnOffCommand = new byte[] { 0xaa, 0x05, 0xcd, 0x00 , 0x00 };
+            int checksum = Program.GetChecksum(readPowerOnOffCommand, 0, 3);
             // Low byte first. A checksum of 0x1A2B stores 0x2B at index 3 and 0x1A at index 4, and
             // any bits above 16 are dropped.
-            program[3] = Convert.ToByte(checksum & 0xff);
-            program[4] = Convert.ToByte((checksum >> 8) & 0xff);
+            readPowerOnOffCommand[3] = Convert.ToByte(checksum & 0xff);
+            readPowerOnOffCommand[4] = Convert.ToByte((checksum >> 8) & 0xff);
 
             commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(),
                 connection.getRxHandle(),
-                program));
+                readPowerOnOffCommand));
 
             // These five writes are added only when latestReleaseBLE is true, and always after the
-            // program frame.
+            // power on/off frame.
             if (latestReleaseBLE)
             {
-                byte[] setMotionSensitivityCommand = new byte[] { 0xaa, 0x05, 0xcb, 0x06 , 0xbc }; // aa 05 cb 06 bc ex esn 18112500000166 >aa05cb06bc 0f
-                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), setMotionSensitivityCommand));
+                byte[] readSensorStringIdCommand = new byte[] { 0xaa, 0x05, 0xcb, 0x06 , 0xbc }; // aa 05 cb 06 bc ex esn 18112500000166 >aa05cb06bc 0f
+                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), readSensorStringIdCommand));
 
-                byte[] waitSecsData = new byte[] { 0xaa, 0x05, 0xdb, 0x87, 0xac }; // aa 05  db 87 ac  ex esn 18112500000166 > aa05db87ac 0f
-                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), waitSecsData));
+                byte[] readEsnVerificationCommand = new byte[] { 0xaa, 0x05, 0xdb, 0x87, 0xac }; // aa 05  db 87 ac  ex esn 18112500000166 > aa05db87ac 0f
+                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), readEsnVerificationCommand));
 
-                byte[] wait_counts = new byte[] { 0xaa, 0x05, 0xd9, 0x95, 0x8f }; // aa 05 d9 95 8f ex esn 18112500000166 0f
-                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), wait_counts));
+                byte[] readSensorKeyCommand = new byte[] { 0xaa, 0x05, 0xd9, 0x95, 0x8f }; // aa 05 d9 95 8f ex esn 18112500000166 0f
+                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), readSensorKeyCommand));
 
-                byte[] max_idle_secs = new byte[] { 0xaa, 0x05, 0xdd, 0xb1, 0xc9 }; // aa 05 dd b1 c9 ex esn 18112500000166 > aa05ddb1c9 0f
-                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), max_idle_secs));
+                byte[] readBeaconingIntervalCommand = new byte[] { 0xaa, 0x05, 0xdd, 0xb1, 0xc9 }; // aa 05 dd b1 c9 ex esn 18112500000166 > aa05ddb1c9 0f
+                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), readBeaconingIntervalCommand));
 
-                byte[] beacon_timeout = new byte[] { 0xaa, 0x05, 0xf3, 0xcd, 0x01 };
-                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), beacon_timeout));                
+                byte[] readHealthCheckIntervalCommand = new byte[] { 0xaa, 0x05, 0xf3, 0xcd, 0x01 };
+                commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(), connection.getRxHandle(), readHealthCheckIntervalCommand));                
             }
 
             return commandQueue;
