@@ -25,7 +25,6 @@ namespace QUATAZA.Bluetooth.Utils
         public static Queue<AttributeWriteParam> getQueryESNCommands(ConnectionProperties connection)
         {
             Queue<AttributeWriteParam> commandQueue = new Queue<AttributeWriteParam>();
-            BGLib bglib = new BGLib();
 
             // Written to a client configuration descriptor, 01 00 is the little-endian value
             // 0x0001 that turns on notifications. It always goes before the Rx writes.
@@ -53,7 +52,6 @@ namespace QUATAZA.Bluetooth.Utils
         public static Queue<AttributeWriteParam> getConfigurationCommands(ConnectionProperties connection, bool latestReleaseBLE)
         {
             Queue<AttributeWriteParam> commandQueue = new Queue<AttributeWriteParam>();
-            BGLib bglib = new BGLib();
 
             // This is the same first write as in getQueryESNCommands.
             commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(),
@@ -144,7 +142,6 @@ namespace QUATAZA.Bluetooth.Utils
         public static Queue<AttributeWriteParam> getProgramConfigurationCommands(ConnectionProperties connection, ConfigurationBytes configuration)
         {
             Queue<AttributeWriteParam> commandQueue = new Queue<AttributeWriteParam>();
-            BGLib bglib = new BGLib();
 
             
             // Queue order is the Tx config write, six sections, the optional sensor and beacon
@@ -228,7 +225,6 @@ namespace QUATAZA.Bluetooth.Utils
         public static Queue<AttributeWriteParam> getSendMessageCommands(ConnectionProperties connection, byte[] message)
         {
             Queue<AttributeWriteParam> commandQueue = new Queue<AttributeWriteParam>();
-            BGLib bglib = new BGLib();
 
             commandQueue.Enqueue(new AttributeWriteParam(connection.getConnectionHandle(),
                 connection.getTxConfigHandle(),
