@@ -98,29 +98,29 @@ namespace Bluetooth
 
         private bool isBeaconing(ScanResponseEventArgs deviceValue)
         {
-            bool getValue = false;
+            bool beaconing = false;
             byte[] getData = deviceValue.data;
 
             // Scan response data is logged as space-separated lowercase hex pairs.
             Console.WriteLine("Device's Scan Response Data: " + ByteArrayToHexString(getData));
 
-            byte[] sample = new byte[2];
+            byte[] flagBytes = new byte[2];
             // Takes bytes 9 and 10 of the scan response data, so the data must hold at least 11
             // bytes or Array.Copy throws.
-            Array.Copy(getData, 9, sample, 0, 2);
+            Array.Copy(getData, 9, flagBytes, 0, 2);
 
             // BitArray numbers bits from the least significant bit of the first byte, so index 8
             // is the lowest bit of byte 10.
-            BitArray b2 = new BitArray(sample);
+            BitArray flagBits = new BitArray(flagBytes);
 
             // The beaconing flag is that lowest bit of byte 10; a set bit reports the unit as
             // beaconing.
-            if (!b2.Get(8).ToString().Equals("False"))
+            if (!flagBits.Get(8).ToString().Equals("False"))
             {
-                getValue = true;
+                beaconing = true;
             }
 
-            return getValue;
+            return beaconing;
         }
 
         /*
@@ -788,31 +788,31 @@ namespace Bluetooth
 
                     // The ESN is the number after the dash in the advertised name, e.g. "0-123456"
                     // gives 123456. Only the first key of the per-address dictionary is used.
-                    int getESN = Convert.ToInt32(new List<string>(deviceDictionary.Keys).First().Split('-')[1]);
+                    int esn = Convert.ToInt32(new List<string>(deviceDictionary.Keys).First().Split('-')[1]);
 
-                    if (!deviceNames.Contains(getESN))
+                    if (!deviceNames.Contains(esn))
                     {
                         Dictionary<string, string> deviceDictionaryTemp = new Dictionary<string, string>();
 
                         if (masterDictionary.TryGetValue(address2, out deviceDictionaryTemp))
                         {
-                            deviceNames.Add(getESN);
+                            deviceNames.Add(esn);
 
-                            byte[] tempSample = new byte[4];
-                            Array.Copy(e.data, e.data.Length - 4, tempSample, 0, 4);
-                            GeneralLogWrite.getInstance().generalLogWriting("Firmare version" + tempSample[0] + tempSample[1] + tempSample[2]);
-                            string firmwareVersion = this.ParseFirmwareVersion(tempSample);
+                            byte[] firmwareBytes = new byte[4];
+                            Array.Copy(e.data, e.data.Length - 4, firmwareBytes, 0, 4);
+                            GeneralLogWrite.getInstance().generalLogWriting("Firmare version" + firmwareBytes[0] + firmwareBytes[1] + firmwareBytes[2]);
+                            string firmwareVersion = this.ParseFirmwareVersion(firmwareBytes);
 
-                            Console.WriteLine("ESN: " + getESN + ", Firmware: " + firmwareVersion);
+                            Console.WriteLine("ESN: " + esn + ", Firmware: " + firmwareVersion);
 
                             List<string> deviceDetails = new List<string>();
                             deviceDetails.Add(firmwareVersion);
 
                             // The first firmware byte is the major version; any value below 2
                             // marks the unit as not on the latest release.
-                            byte checkFirmware = tempSample[0];
-                            byte firmwareN = 2;
-                            if (checkFirmware.CompareTo(firmwareN) < 0)
+                            byte firmwareMajor = firmwareBytes[0];
+                            byte latestFirmwareMajor = 2;
+                            if (firmwareMajor.CompareTo(latestFirmwareMajor) < 0)
                             {
                                 // latestReleaseBLE is only ever cleared here and reset in init, so
                                 // one older unit in a scan marks the whole scan as not latest.
@@ -821,23 +821,23 @@ namespace Bluetooth
                             }
 
                             deviceDetails.Add(isBeaconing(e)? DEVICE_MODE_BEACONING : DEVICE_MODE_CONNECTABLE);
-                            bool checkIsFirmware = checkFirmware.CompareTo(firmwareN) < 0 ? false : true;
+                            bool isLatestFirmware = firmwareMajor.CompareTo(latestFirmwareMajor) < 0 ? false : true;
                             // These Add calls never see a repeated ESN because deviceNames is
                             // checked first; a repeat would throw.
-                            fimwareListByESN.Add(getESN, checkIsFirmware);
-                            esnFirmwareDictionary.Add(getESN, deviceDetails);
+                            fimwareListByESN.Add(esn, isLatestFirmware);
+                            esnFirmwareDictionary.Add(esn, deviceDetails);
 
                             // Only the first matching scan response per ESN is stored with its
                             // firmware details; later ones only fill discoveredDevicesDictionary
                             // when it is missing the ESN.
-                            this.discoveredDevicesDictionary.Add(getESN, e);
+                            this.discoveredDevicesDictionary.Add(esn, e);
                         }
                     }
                     else
                     {
-                        if (!this.discoveredDevicesDictionary.Keys.Contains(getESN))
+                        if (!this.discoveredDevicesDictionary.Keys.Contains(esn))
                         {
-                            this.discoveredDevicesDictionary.Add(getESN, e);
+                            this.discoveredDevicesDictionary.Add(esn, e);
                         }
                     }
                 }
