@@ -99,15 +99,14 @@ namespace Bluetooth
         private bool isBeaconing(ScanResponseEventArgs deviceValue)
         {
             bool beaconing = false;
-            byte[] getData = deviceValue.data;
 
             // Scan response data is logged as space-separated lowercase hex pairs.
-            Console.WriteLine("Device's Scan Response Data: " + ByteArrayToHexString(getData));
+            Console.WriteLine("Device's Scan Response Data: " + ByteArrayToHexString(deviceValue.data));
 
             byte[] flagBytes = new byte[2];
             // Takes bytes 9 and 10 of the scan response data, so the data must hold at least 11
             // bytes or Array.Copy throws.
-            Array.Copy(getData, 9, flagBytes, 0, 2);
+            Array.Copy(deviceValue.data, 9, flagBytes, 0, 2);
 
             // BitArray numbers bits from the least significant bit of the first byte, so index 8
             // is the lowest bit of byte 10.
@@ -780,10 +779,9 @@ namespace Bluetooth
                 && e.data[2] == RenleDexCompanyID[1] && e.data[3] == RenleDexCompanyID[0])
             {
                 Console.WriteLine("Scan Response Data: " + this.ByteArrayToHexString(e.data));
-                string address2 = this.ByteArrayToHexString(e.sender);
 
                 Dictionary<string, string> deviceDictionary = new Dictionary<string, string>();
-                if (masterDictionary.TryGetValue(address2, out deviceDictionary))
+                if (masterDictionary.TryGetValue(address, out deviceDictionary))
                 {
 
                     // The ESN is the number after the dash in the advertised name, e.g. "0-123456"
@@ -794,7 +792,7 @@ namespace Bluetooth
                     {
                         Dictionary<string, string> deviceDictionaryTemp = new Dictionary<string, string>();
 
-                        if (masterDictionary.TryGetValue(address2, out deviceDictionaryTemp))
+                        if (masterDictionary.TryGetValue(address, out deviceDictionaryTemp))
                         {
                             deviceNames.Add(esn);
 
@@ -866,8 +864,7 @@ namespace Bluetooth
 
                 // Reads all primary services across the full handle range 0x0001 to 0xffff; 0x2800
                 // is the primary service type, sent little-endian.
-                byte[] message = this.bglib.BLECommandATTClientReadByGroupType(e.connection, 0x0001, 0xffff, new byte[] { 0x00, 0x28 });
-                this.bglib.SendCommand(this.serialPort, message);
+                this.bglib.SendCommand(this.serialPort, this.bglib.BLECommandATTClientReadByGroupType(e.connection, 0x0001, 0xffff, new byte[] { 0x00, 0x28 }));
             }
         }
 
