@@ -224,9 +224,9 @@ namespace Bluetooth
             // error.
             this.scanDevices(BluetoothCommandType.SaveConfiguration, ScanIntervalInSeconds);
 
-            foreach (uint temp in targetESNs)
+            foreach (uint esn in targetESNs)
             {
-                int targetESN = (int)temp;
+                int targetESN = (int)esn;
 
                 subscribeBGLibEvents();
 
@@ -1259,18 +1259,18 @@ namespace Bluetooth
             if (this.messageSentEvent != null)
             {
                 // Only state and vibration queries return data; other message types report null.
-                byte[] sentMessage = null;
+                byte[] returnMsg = null;
 
                 if (commandType == BluetoothCommandType.QueryState)
                 {
                     Console.WriteLine("State Information: " + this.ByteArrayToHexString(this.stateInformation));
-                    sentMessage = this.stateInformation;
+                    returnMsg = this.stateInformation;
                 }
                 else if (commandType == BluetoothCommandType.QueryVibrationSensitivity)
                 {
-                    sentMessage = this.vibrationSensorStatus;
+                    returnMsg = this.vibrationSensorStatus;
                 }
-                this.messageSentEvent(this, new MessageSentEventArgs(commandType, sentMessage));
+                this.messageSentEvent(this, new MessageSentEventArgs(commandType, returnMsg));
             }
         }
     }
