@@ -114,7 +114,7 @@ namespace Bluetooth
 
             // The beaconing flag is that lowest bit of byte 10; a set bit reports the unit as
             // beaconing.
-            if (!flagBits.Get(8).ToString().Equals("False"))
+            if (flagBits.Get(8))
             {
                 beaconing = true;
             }
@@ -920,7 +920,7 @@ namespace Bluetooth
         */
         public void ATTClientProcedureCompletedEvent(object sender, ProcedureCompletedEventArgs e)
         {
-            logger.generalLogWriting("Completed Event Triggered: " + Convert.ToString(e.chrhandle));
+            logger.generalLogWriting("Completed Event Triggered: " + e.chrhandle);
 
             // Write Config Characteristic Handle (Running Second)
             if (e.chrhandle == this.txCharateristicConfigHandle)
