@@ -98,29 +98,28 @@ namespace Bluetooth
 
         private bool isBeaconing(ScanResponseEventArgs deviceValue)
         {
-            bool getValue = false;
-            byte[] getData = deviceValue.data;
+            bool beaconing = false;
 
             // Scan response data is logged as space-separated lowercase hex pairs.
-            Console.WriteLine("Device's Scan Response Data: " + ByteArrayToHexString(getData));
+            Console.WriteLine("Device's Scan Response Data: " + ByteArrayToHexString(deviceValue.data));
 
-            byte[] sample = new byte[2];
+            byte[] flagBytes = new byte[2];
             // Takes bytes 9 and 10 of the scan response data, so the data must hold at least 11
             // bytes or Array.Copy throws.
-            Array.Copy(getData, 9, sample, 0, 2);
+            Array.Copy(deviceValue.data, 9, flagBytes, 0, 2);
 
             // BitArray numbers bits from the least significant bit of the first byte, so index 8
             // is the lowest bit of byte 10.
-            BitArray b2 = new BitArray(sample);
+            BitArray flagBits = new BitArray(flagBytes);
 
             // The beaconing flag is that lowest bit of byte 10; a set bit reports the unit as
             // beaconing.
-            if (!b2.Get(8).ToString().Equals("False"))
+            if (flagBits.Get(8))
             {
-                getValue = true;
+                beaconing = true;
             }
 
-            return getValue;
+            return beaconing;
         }
 
         /*
@@ -225,9 +224,9 @@ namespace Bluetooth
             // error.
             this.scanDevices(BluetoothCommandType.SaveConfiguration, ScanIntervalInSeconds);
 
-            foreach (uint temp in targetESNs)
+            foreach (uint esn in targetESNs)
             {
-                int targetESN = (int)temp;
+                int targetESN = (int)esn;
 
                 subscribeBGLibEvents();
 
@@ -780,39 +779,38 @@ namespace Bluetooth
                 && e.data[2] == RenleDexCompanyID[1] && e.data[3] == RenleDexCompanyID[0])
             {
                 Console.WriteLine("Scan Response Data: " + this.ByteArrayToHexString(e.data));
-                string address2 = this.ByteArrayToHexString(e.sender);
 
                 Dictionary<string, string> deviceDictionary = new Dictionary<string, string>();
-                if (masterDictionary.TryGetValue(address2, out deviceDictionary))
+                if (masterDictionary.TryGetValue(address, out deviceDictionary))
                 {
 
                     // The ESN is the number after the dash in the advertised name, e.g. "0-123456"
                     // gives 123456. Only the first key of the per-address dictionary is used.
-                    int getESN = Convert.ToInt32(new List<string>(deviceDictionary.Keys).First().Split('-')[1]);
+                    int esn = Convert.ToInt32(new List<string>(deviceDictionary.Keys).First().Split('-')[1]);
 
-                    if (!deviceNames.Contains(getESN))
+                    if (!deviceNames.Contains(esn))
                     {
                         Dictionary<string, string> deviceDictionaryTemp = new Dictionary<string, string>();
 
-                        if (masterDictionary.TryGetValue(address2, out deviceDictionaryTemp))
+                        if (masterDictionary.TryGetValue(address, out deviceDictionaryTemp))
                         {
-                            deviceNames.Add(getESN);
+                            deviceNames.Add(esn);
 
-                            byte[] tempSample = new byte[4];
-                            Array.Copy(e.data, e.data.Length - 4, tempSample, 0, 4);
-                            GeneralLogWrite.getInstance().generalLogWriting("Firmare version" + tempSample[0] + tempSample[1] + tempSample[2]);
-                            string firmwareVersion = this.ParseFirmwareVersion(tempSample);
+                            byte[] firmwareBytes = new byte[4];
+                            Array.Copy(e.data, e.data.Length - 4, firmwareBytes, 0, 4);
+                            GeneralLogWrite.getInstance().generalLogWriting("Firmare version" + firmwareBytes[0] + firmwareBytes[1] + firmwareBytes[2]);
+                            string firmwareVersion = this.ParseFirmwareVersion(firmwareBytes);
 
-                            Console.WriteLine("ESN: " + getESN + ", Firmware: " + firmwareVersion);
+                            Console.WriteLine("ESN: " + esn + ", Firmware: " + firmwareVersion);
 
                             List<string> deviceDetails = new List<string>();
                             deviceDetails.Add(firmwareVersion);
 
                             // The first firmware byte is the major version; any value below 2
                             // marks the unit as not on the latest release.
-                            byte checkFirmware = tempSample[0];
-                            byte firmwareN = 2;
-                            if (checkFirmware.CompareTo(firmwareN) < 0)
+                            byte firmwareMajor = firmwareBytes[0];
+                            byte latestFirmwareMajor = 2;
+                            if (firmwareMajor.CompareTo(latestFirmwareMajor) < 0)
                             {
                                 // latestReleaseBLE is only ever cleared here and reset in init, so
                                 // one older unit in a scan marks the whole scan as not latest.
@@ -821,23 +819,23 @@ namespace Bluetooth
                             }
 
                             deviceDetails.Add(isBeaconing(e)? DEVICE_MODE_BEACONING : DEVICE_MODE_CONNECTABLE);
-                            bool checkIsFirmware = checkFirmware.CompareTo(firmwareN) < 0 ? false : true;
+                            bool isLatestFirmware = firmwareMajor.CompareTo(latestFirmwareMajor) < 0 ? false : true;
                             // These Add calls never see a repeated ESN because deviceNames is
                             // checked first; a repeat would throw.
-                            fimwareListByESN.Add(getESN, checkIsFirmware);
-                            esnFirmwareDictionary.Add(getESN, deviceDetails);
+                            fimwareListByESN.Add(esn, isLatestFirmware);
+                            esnFirmwareDictionary.Add(esn, deviceDetails);
 
                             // Only the first matching scan response per ESN is stored with its
                             // firmware details; later ones only fill discoveredDevicesDictionary
                             // when it is missing the ESN.
-                            this.discoveredDevicesDictionary.Add(getESN, e);
+                            this.discoveredDevicesDictionary.Add(esn, e);
                         }
                     }
                     else
                     {
-                        if (!this.discoveredDevicesDictionary.Keys.Contains(getESN))
+                        if (!this.discoveredDevicesDictionary.Keys.Contains(esn))
                         {
-                            this.discoveredDevicesDictionary.Add(getESN, e);
+                            this.discoveredDevicesDictionary.Add(esn, e);
                         }
                     }
                 }
@@ -866,8 +864,7 @@ namespace Bluetooth
 
                 // Reads all primary services across the full handle range 0x0001 to 0xffff; 0x2800
                 // is the primary service type, sent little-endian.
-                byte[] message = this.bglib.BLECommandATTClientReadByGroupType(e.connection, 0x0001, 0xffff, new byte[] { 0x00, 0x28 });
-                this.bglib.SendCommand(this.serialPort, message);
+                this.bglib.SendCommand(this.serialPort, this.bglib.BLECommandATTClientReadByGroupType(e.connection, 0x0001, 0xffff, new byte[] { 0x00, 0x28 }));
             }
         }
 
@@ -923,7 +920,7 @@ namespace Bluetooth
         */
         public void ATTClientProcedureCompletedEvent(object sender, ProcedureCompletedEventArgs e)
         {
-            logger.generalLogWriting("Completed Event Triggered: " + Convert.ToString(e.chrhandle));
+            logger.generalLogWriting("Completed Event Triggered: " + e.chrhandle);
 
             // Write Config Characteristic Handle (Running Second)
             if (e.chrhandle == this.txCharateristicConfigHandle)
@@ -1253,7 +1250,7 @@ namespace Bluetooth
             if (this.deviceProgrammedEvent != null)
             {
                 Thread.Sleep(100);
-                this.deviceProgrammedEvent(this, new DeviceSuccessfullyProgrammedEventEventArgs(esn));
+                this.deviceProgrammedEvent(this, new DeviceSuccessfullyProgrammedEventArgs(esn));
             }
         }
 
@@ -1262,18 +1259,18 @@ namespace Bluetooth
             if (this.messageSentEvent != null)
             {
                 // Only state and vibration queries return data; other message types report null.
-                byte[] sentMessage = null;
+                byte[] returnMsg = null;
 
                 if (commandType == BluetoothCommandType.QueryState)
                 {
                     Console.WriteLine("State Information: " + this.ByteArrayToHexString(this.stateInformation));
-                    sentMessage = this.stateInformation;
+                    returnMsg = this.stateInformation;
                 }
                 else if (commandType == BluetoothCommandType.QueryVibrationSensitivity)
                 {
-                    sentMessage = this.vibrationSensorStatus;
+                    returnMsg = this.vibrationSensorStatus;
                 }
-                this.messageSentEvent(this, new MessageSentEventArgs(commandType, sentMessage));
+                this.messageSentEvent(this, new MessageSentEventArgs(commandType, returnMsg));
             }
         }
     }
