@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ns
+namespace QUATAZA
 {
 	/// <summary>
 	/// Compares port names in natural order, so "COM2" comes before "COM10": runs of digits
@@ -40,9 +40,4 @@ namespace ns
 			return (x.Length - i) - (y.Length - j);
 		}
 	}
-}
-
-// geminiConfigToolForm_FirmwareTab.cs imports this namespace; nothing in it is used.
-namespace COMMON_CLASSES.Utilities
-{
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management;
 using System.Threading;
 using System.Windows.Forms;
-using ns;
 
 namespace QUATAZA
 {

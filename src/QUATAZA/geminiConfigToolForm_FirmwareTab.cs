@@ -1,6 +1,3 @@
-using COMMON_CLASSES.Utilities;
-using STRINGLOGICALCOMPARE = ns;
-
 namespace QUATAZA
 {
     public partial class geminiConfigToolForm : System.Windows.Forms.Form
@@ -304,7 +301,7 @@ namespace QUATAZA
                             cnt++;
                         }
                     });
-                    System.Array.Sort(thisCOMSArray, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                    System.Array.Sort(thisCOMSArray, StringLogicalComparer.Default);
                     if (cnt > 0)
                     {
                         System.Array.Resize(ref thisCOMSArray, thisCOMSArray.Length - cnt);
@@ -329,7 +326,7 @@ namespace QUATAZA
             }
             if (COMS.Length > 1)
             {
-                System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                System.Array.Sort(COMS, StringLogicalComparer.Default);
             }
             else if (COMS.Length == 0)
             {
@@ -353,7 +350,7 @@ namespace QUATAZA
             }
             if (highVal > 0)
             {
-                System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                System.Array.Sort(COMS, StringLogicalComparer.Default);
                 System.Array.Resize(ref COMS, COMS.Length - highVal);
             }
             sCOMSError.setArraySize(COMS.Length);
@@ -532,7 +529,7 @@ namespace QUATAZA
                             // trimmed. The next port slides into this slot, and the index
                             // decrement makes the loop revisit the slot.
                             COMS[COM_index1] = "DDDDDDD";
-                            System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                            System.Array.Sort(COMS, StringLogicalComparer.Default);
                             System.Array.Resize(ref COMS, COMS.Length - 1);
                             COM_index1 -= 1;
                         }
@@ -562,7 +559,7 @@ namespace QUATAZA
                 }
             }
             sCOMSError.setArraySize(COMS.Length);
-            System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+            System.Array.Sort(COMS, StringLogicalComparer.Default);
 
             if (_shouldStop)
             {
@@ -745,7 +742,7 @@ namespace QUATAZA
                                     {
 
                                         COMS[COM_index1] = "DDDDDDD";
-                                        System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                                        System.Array.Sort(COMS, StringLogicalComparer.Default);
 
                                         System.Array.Resize(ref COMS, COMS.Length - 1);
                                         COM_index1 -= 1;
@@ -755,7 +752,7 @@ namespace QUATAZA
                                         i1 -= 1;
                                         COM_LEN1 -= 1;
                                     }
-                                    System.Array.Sort(COMS, STRINGLOGICALCOMPARE.StringLogicalComparer.Default);
+                                    System.Array.Sort(COMS, StringLogicalComparer.Default);
                                     // A success advances progress by 3 and a failure by 1, against
                                     // the 3-per-port stage set before the first pass.
                                     progressBarIncrement(3, System.Convert.ToInt32(prgBarEsnStage));

@@ -38,7 +38,7 @@ namespace QUATAZA.Tests
         public void PortNamesSortInNaturalOrderWithFillersAndNullsLast()
         {
             string[] ports = { "DDDDDD", "COM10", null, "/dev/ttyUSB10", "COM2", "/dev/ttyUSB2", "DDDDDDD" };
-            Array.Sort(ports, ns.StringLogicalComparer.Default);
+            Array.Sort(ports, StringLogicalComparer.Default);
             Assert.Equal(new[] { "/dev/ttyUSB2", "/dev/ttyUSB10", "COM2", "COM10", "DDDDDD", "DDDDDDD", null }, ports);
         }
 
