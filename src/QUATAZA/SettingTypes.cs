@@ -1,7 +1,3 @@
-using System.IO.Ports;
-using System.Windows.Forms;
-using System.Resources;
-
 namespace QUATAZA
 {
     /// <summary>
