@@ -1,5 +1,4 @@
 using System;
-using QUATAZA;
 
 namespace QUATAZA
 {
@@ -79,7 +78,7 @@ namespace QUATAZA
         /// </summary>
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -127,7 +126,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -159,7 +158,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -192,7 +191,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -241,7 +240,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class BLEStringIDConfiguration : ICloneable
@@ -281,7 +280,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class ReservedBlock: ICloneable
@@ -309,7 +308,7 @@ namespace QUATAZA
 
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -346,14 +345,14 @@ namespace QUATAZA
 
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class myProgrammingInfo : ICloneable
     {
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
         /// <summary>
         /// Clone on this class is shallow: every parameter object and the ListViewItem array stay
@@ -382,7 +381,6 @@ namespace QUATAZA
             byte i;
             UInt16 j;
             UInt16 x = 0xFFFF;
-            x = 0xFFFF;
             if (length == 0x00)
             {
                 // An empty range yields 0 rather than the inverted initial value, so a zero length
@@ -398,11 +396,11 @@ namespace QUATAZA
                 x = Convert.ToUInt16(x ^ j);
                 for (j = 8; j > 0; j--)
                 {
-                    if ((x & Convert.ToUInt16(0x0001)) != 0x0000)
+                    if ((x & 0x0001) != 0x0000)
                     {
                         // Reflected CRC-16 step: 0x8408 is the bit-reversed form of polynomial
                         // 0x1021, with the register starting at 0xFFFF and inverted at the end.
-                        x = (Convert.ToUInt16((x >> 1) ^ Convert.ToUInt16(0x8408)));
+                        x = Convert.ToUInt16((x >> 1) ^ 0x8408);
                     }
                     else
                     {
@@ -457,8 +455,8 @@ namespace QUATAZA
             RX_crc = crc16_lsb(buffer, Convert.ToUInt16(len - 2));
             // The stored CRC is read low byte at len-2 and high byte at len-1, matching how the
             // builders write it.
-            UInt16 hi = Convert.ToUInt16(buffer[(int)(buffer[1] - 1)] << 8);
-            hi += buffer[(int)(buffer[1] - 2)];
+            UInt16 hi = Convert.ToUInt16(buffer[buffer[1] - 1] << 8);
+            hi += buffer[buffer[1] - 2];
             if (RX_crc == hi)
             {
                 return true;

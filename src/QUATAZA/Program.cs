@@ -204,7 +204,7 @@ namespace QUATAZA
             }
             // The final inversion means a buffer of all-zero data still gives a nonzero checksum.
             crc = (ushort)~crc;
-            return (ushort)crc;
+            return crc;
         }
     }
 }
