@@ -55,11 +55,11 @@ namespace QUATAZA
                 // The checksum covers every byte before itself: with a length byte of 41 it runs
                 // over indices 0..38 and lands in 39 and 40. If LengthOfCommand does not equal the
                 // array length, the CRC covers the wrong span and 39/40 may not be its true place.
-                UInt16 i = CRCFunctions.crc16_lsb(geminiOperationalConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                UInt16 crc = CRCFunctions.crc16_lsb(geminiOperationalConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
                 // The CRC goes low byte first, the opposite of the big-endian interval fields
                 // above; Check16CRC reads it back in the same order.
-                geminiOperationalConfiguration[39] = Convert.ToByte(i & 0xFF);
-                geminiOperationalConfiguration[40] = Convert.ToByte((i >> 8) & 0xFF);
+                geminiOperationalConfiguration[39] = Convert.ToByte(crc & 0xFF);
+                geminiOperationalConfiguration[40] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         /// <summary>
@@ -112,9 +112,9 @@ namespace QUATAZA
                 motionCOLConfiguration[19] = Parameters.TXTimesHighPriority;
                 // Here the length byte should be 22, giving a CRC over indices 0..19 stored in 20
                 // and 21.
-                UInt16 i = CRCFunctions.crc16_lsb(motionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                motionCOLConfiguration[20] = Convert.ToByte(i & 0xFF);
-                motionCOLConfiguration[21] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(motionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                motionCOLConfiguration[20] = Convert.ToByte(crc & 0xFF);
+                motionCOLConfiguration[21] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public byte[] Get()
@@ -143,9 +143,9 @@ namespace QUATAZA
                 healthCheckIntervalConfig[3] = Convert.ToByte((Parameters.healthCheckIntervalhex >> 8) & 0xFF);
                 healthCheckIntervalConfig[4] = Convert.ToByte(Parameters.healthCheckIntervalhex & 0xFF);
                 // Expects a length byte of 7: CRC over indices 0..4, stored in 5 and 6.
-                UInt16 i = CRCFunctions.crc16_lsb(healthCheckIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                healthCheckIntervalConfig[5] = Convert.ToByte(i & 0xFF);
-                healthCheckIntervalConfig[6] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(healthCheckIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                healthCheckIntervalConfig[5] = Convert.ToByte(crc & 0xFF);
+                healthCheckIntervalConfig[6] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -176,9 +176,9 @@ namespace QUATAZA
                 // above 255, since it is not masked.
                 beaconingIntervalConfig[3] = Convert.ToByte((Parameters.beaconingIntervalhex));
                 // Expects a length byte of 6: CRC over indices 0..3, stored in 4 and 5.
-                UInt16 i = CRCFunctions.crc16_lsb(beaconingIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                beaconingIntervalConfig[4] = Convert.ToByte(i & 0xFF);
-                beaconingIntervalConfig[5] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(beaconingIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                beaconingIntervalConfig[4] = Convert.ToByte(crc & 0xFF);
+                beaconingIntervalConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -225,9 +225,9 @@ namespace QUATAZA
                 s1CmotionCOLConfiguration[17] = Convert.ToByte((Parameters.COLSquareSize >> 8) & 0xFF);
                 s1CmotionCOLConfiguration[18] = Convert.ToByte(Parameters.COLSquareSize & 0xFF);
                 s1CmotionCOLConfiguration[19] = Parameters.TXTimesHighPriority;
-                UInt16 i = CRCFunctions.crc16_lsb(s1CmotionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                s1CmotionCOLConfiguration[20] = Convert.ToByte(i & 0xFF);
-                s1CmotionCOLConfiguration[21] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(s1CmotionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                s1CmotionCOLConfiguration[20] = Convert.ToByte(crc & 0xFF);
+                s1CmotionCOLConfiguration[21] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -330,9 +330,9 @@ namespace QUATAZA
                 gallaZoCAccelerometerConfiguration[5] = Parameters.TwoAxesInt;
                 gallaZoCAccelerometerConfiguration[6] = Parameters.TwoAxesDec;
                 // Expects a length byte of 9: CRC over indices 0..6, stored in 7 and 8.
-                UInt16 i = CRCFunctions.crc16_lsb(gallaZoCAccelerometerConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                gallaZoCAccelerometerConfiguration[7] = Convert.ToByte(i & 0xFF);
-                gallaZoCAccelerometerConfiguration[8] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(gallaZoCAccelerometerConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                gallaZoCAccelerometerConfiguration[7] = Convert.ToByte(crc & 0xFF);
+                gallaZoCAccelerometerConfiguration[8] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public byte[] Get()
@@ -455,9 +455,9 @@ namespace QUATAZA
             RX_crc = crc16_lsb(buffer, Convert.ToUInt16(len - 2));
             // The stored CRC is read low byte at len-2 and high byte at len-1, matching how the
             // builders write it.
-            UInt16 hi = Convert.ToUInt16(buffer[buffer[1] - 1] << 8);
-            hi += buffer[buffer[1] - 2];
-            if (RX_crc == hi)
+            UInt16 storedCrc = Convert.ToUInt16(buffer[buffer[1] - 1] << 8);
+            storedCrc += buffer[buffer[1] - 2];
+            if (RX_crc == storedCrc)
             {
                 return true;
             }

@@ -39,11 +39,11 @@ namespace QUATAZA
                 // The checksum covers LengthOfCommand - 2 bytes, so LengthOfCommand must be 22
                 // here or the checksum lands on the wrong bytes. A LengthOfCommand below 2 makes
                 // the conversion to UInt16 throw.
-                int cson = CRCFunctions.crc16_lsb(accumCountConfig, Convert.ToUInt16(lclOb.AccumParameters.LengthOfCommand - 2));
+                int crc = CRCFunctions.crc16_lsb(accumCountConfig, Convert.ToUInt16(lclOb.AccumParameters.LengthOfCommand - 2));
                 // The checksum is stored low byte first, the opposite order to the two-byte
                 // payload fields above.
-                accumCountConfig[20] = Convert.ToByte((cson) & 0x00FF);
-                accumCountConfig[21] = Convert.ToByte((cson >> 8) & 0x00FF);
+                accumCountConfig[20] = Convert.ToByte((crc) & 0x00FF);
+                accumCountConfig[21] = Convert.ToByte((crc >> 8) & 0x00FF);
             }
         }
         /// <summary>
@@ -96,9 +96,9 @@ namespace QUATAZA
                 gemOpCfg[38] = Convert.ToByte((lclOb.OpParameters.Interval12) & 0xFF);
                 // LengthOfCommand must be 41 so that the checksum covers bytes 0 to 38 and sits in
                 // bytes 39 and 40.
-                int cson = CRCFunctions.crc16_lsb(gemOpCfg, Convert.ToUInt16(lclOb.OpParameters.LengthOfCommand - 2));
-                gemOpCfg[39] = Convert.ToByte((cson) & 0xff);
-                gemOpCfg[40] = Convert.ToByte((cson >> 8) & 0xff);
+                int crc = CRCFunctions.crc16_lsb(gemOpCfg, Convert.ToUInt16(lclOb.OpParameters.LengthOfCommand - 2));
+                gemOpCfg[39] = Convert.ToByte((crc) & 0xff);
+                gemOpCfg[40] = Convert.ToByte((crc >> 8) & 0xff);
 
             }
 
@@ -132,9 +132,9 @@ namespace QUATAZA
                 motCfg[17] = Convert.ToByte((lclOb.MotionParameters.COLSquareSize >> 8) & 0xFF);
                 motCfg[18] = Convert.ToByte((lclOb.MotionParameters.COLSquareSize) & 0xFF);
                 motCfg[19] = lclOb.MotionParameters.TXTimesHighPriority;
-                int cson = CRCFunctions.crc16_lsb(motCfg, Convert.ToUInt16(lclOb.MotionParameters.LengthOfCommand - 2));
-                motCfg[20] = Convert.ToByte((cson) & 0xFF);
-                motCfg[21] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(motCfg, Convert.ToUInt16(lclOb.MotionParameters.LengthOfCommand - 2));
+                motCfg[20] = Convert.ToByte((crc) & 0xFF);
+                motCfg[21] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -154,9 +154,9 @@ namespace QUATAZA
                 // Convert.ToByte throws OverflowException if the interval is above 255, because
                 // only one payload byte is sent.
                 beaconingIntCfg[3] = Convert.ToByte((lclOb.BeaconingIntervalParameters.beaconingIntervalhex));
-                int cson = CRCFunctions.crc16_lsb(beaconingIntCfg, Convert.ToUInt16(lclOb.BeaconingIntervalParameters.LengthOfCommand - 2));
-                beaconingIntCfg[4] = Convert.ToByte((cson) & 0xFF);
-                beaconingIntCfg[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(beaconingIntCfg, Convert.ToUInt16(lclOb.BeaconingIntervalParameters.LengthOfCommand - 2));
+                beaconingIntCfg[4] = Convert.ToByte((crc) & 0xFF);
+                beaconingIntCfg[5] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -174,9 +174,9 @@ namespace QUATAZA
                 healthCheckIntCfg[2] = lclOb.HealthCheckIntervalParameters.Command;
                 healthCheckIntCfg[3] = Convert.ToByte((lclOb.HealthCheckIntervalParameters.healthCheckIntervalhex >> 8) & 0xFF);
                 healthCheckIntCfg[4] = Convert.ToByte((lclOb.HealthCheckIntervalParameters.healthCheckIntervalhex) & 0xFF);
-                int cson = CRCFunctions.crc16_lsb(healthCheckIntCfg, Convert.ToUInt16(lclOb.HealthCheckIntervalParameters.LengthOfCommand - 2));
-                healthCheckIntCfg[5] = Convert.ToByte((cson) & 0xFF);
-                healthCheckIntCfg[6] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(healthCheckIntCfg, Convert.ToUInt16(lclOb.HealthCheckIntervalParameters.LengthOfCommand - 2));
+                healthCheckIntCfg[5] = Convert.ToByte((crc) & 0xFF);
+                healthCheckIntCfg[6] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -210,9 +210,9 @@ namespace QUATAZA
                 motCfgC[17] = Convert.ToByte((lclOb.s1CMotionParameters.COLSquareSize >> 8) & 0xFF);
                 motCfgC[18] = Convert.ToByte((lclOb.s1CMotionParameters.COLSquareSize) & 0xFF);
                 motCfgC[19] = lclOb.s1CMotionParameters.TXTimesHighPriority;
-                int cson = CRCFunctions.crc16_lsb(motCfgC, Convert.ToUInt16(lclOb.s1CMotionParameters.LengthOfCommand - 2));
-                motCfgC[20] = Convert.ToByte((cson) & 0xFF);
-                motCfgC[21] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(motCfgC, Convert.ToUInt16(lclOb.s1CMotionParameters.LengthOfCommand - 2));
+                motCfgC[20] = Convert.ToByte((crc) & 0xFF);
+                motCfgC[21] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -232,9 +232,9 @@ namespace QUATAZA
                 AccConfig[4] = lclOb.AccelerometerParameters.OneAxisDec;
                 AccConfig[5] = lclOb.AccelerometerParameters.TwoAxesInt;
                 AccConfig[6] = lclOb.AccelerometerParameters.TwoAxesDec;
-                int cson = CRCFunctions.crc16_lsb(AccConfig, Convert.ToUInt16(lclOb.AccelerometerParameters.LengthOfCommand - 2));
-                AccConfig[7] = Convert.ToByte((cson) & 0xFF);
-                AccConfig[8] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(AccConfig, Convert.ToUInt16(lclOb.AccelerometerParameters.LengthOfCommand - 2));
+                AccConfig[7] = Convert.ToByte((crc) & 0xFF);
+                AccConfig[8] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -277,9 +277,9 @@ namespace QUATAZA
                 sensorKeyConfig[2] = lclOb.gallazoSensorKeyParameter.Command;
                 sensorKeyConfig[3] = lclOb.gallazoSensorKeyParameter.Enabled;
 
-                int cson = Program.GetChecksum(sensorKeyConfig, 0, sensorKeyConfig.Length - 2);
-                sensorKeyConfig[4] = Convert.ToByte((cson) & 0xFF);
-                sensorKeyConfig[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(sensorKeyConfig, 0, sensorKeyConfig.Length - 2);
+                sensorKeyConfig[4] = Convert.ToByte((crc) & 0xFF);
+                sensorKeyConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public static void updateUserConfigurationPositionCheck()
@@ -292,9 +292,9 @@ namespace QUATAZA
                 userConfiguration[2] = lclOb.userConfigurationParameters.Command;
                 userConfiguration[3] = lclOb.userConfigurationParameters.NumberOfChecks;
 
-                int cson = Program.GetChecksum(userConfiguration, 0, userConfiguration.Length - 2);
-                userConfiguration[4] = Convert.ToByte((cson) & 0xFF);
-                userConfiguration[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(userConfiguration, 0, userConfiguration.Length - 2);
+                userConfiguration[4] = Convert.ToByte((crc) & 0xFF);
+                userConfiguration[5] = Convert.ToByte((crc >> 8) & 0xFF);
 
             }
         }
@@ -308,9 +308,9 @@ namespace QUATAZA
                 inputTrigger[2] = lclOb.inputTriggerParameters.Command;
                 inputTrigger[3] = lclOb.inputTriggerParameters.InputMessage;
 
-                int cson = Program.GetChecksum(inputTrigger, 0, inputTrigger.Length - 2);
-                inputTrigger[4] = Convert.ToByte((cson) & 0xFF);
-                inputTrigger[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(inputTrigger, 0, inputTrigger.Length - 2);
+                inputTrigger[4] = Convert.ToByte((crc) & 0xFF);
+                inputTrigger[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         /// <summary>
@@ -340,9 +340,9 @@ namespace QUATAZA
                 PowerOnOffConfig[2] = lclOb.PowerOnOffParameter.Command;
                 PowerOnOffConfig[3] = lclOb.PowerOnOffParameter.Enabled;
 
-                int cson = Program.GetChecksum(PowerOnOffConfig, 0, PowerOnOffConfig.Length - 2);
-                PowerOnOffConfig[4] = Convert.ToByte((cson) & 0xFF);
-                PowerOnOffConfig[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(PowerOnOffConfig, 0, PowerOnOffConfig.Length - 2);
+                PowerOnOffConfig[4] = Convert.ToByte((crc) & 0xFF);
+                PowerOnOffConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public static void updateESNVerificationStatus()
@@ -355,9 +355,9 @@ namespace QUATAZA
                 esnVerificationConfig[2] = lclOb.esnVerificationStatusParamenter.Command;
                 esnVerificationConfig[3] = lclOb.esnVerificationStatusParamenter.Enabled;
 
-                int cson = Program.GetChecksum(esnVerificationConfig, 0, esnVerificationConfig.Length - 2);
-                esnVerificationConfig[4] = Convert.ToByte((cson) & 0xFF);
-                esnVerificationConfig[5] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(esnVerificationConfig, 0, esnVerificationConfig.Length - 2);
+                esnVerificationConfig[4] = Convert.ToByte((crc) & 0xFF);
+                esnVerificationConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         /// <summary>
@@ -384,9 +384,9 @@ namespace QUATAZA
                     bluetoothSensorStringIDConfig, 5, Convert.ToUInt16(StringLength));
                 // The checksum spans LengthOfCommand - 2 bytes but is always written at bytes 15
                 // and 16. These agree only when LengthOfCommand is 17.
-                int cson = Program.GetChecksum(bluetoothSensorStringIDConfig, 0, Convert.ToUInt16(lclOb.bluetoothSensorStringIDParameter.LengthOfCommand - 2));
-                bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 2] = Convert.ToByte((cson) & 0xFF);
-                bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 1] = Convert.ToByte((cson >> 8) & 0xFF);
+                int crc = Program.GetChecksum(bluetoothSensorStringIDConfig, 0, Convert.ToUInt16(lclOb.bluetoothSensorStringIDParameter.LengthOfCommand - 2));
+                bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 2] = Convert.ToByte((crc) & 0xFF);
+                bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 1] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         /// <summary>
