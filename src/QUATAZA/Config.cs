@@ -320,7 +320,6 @@ namespace QUATAZA
         {
             lock (gallaZoCAccelerometerConfiguration)
             {
-                GeneralLogWrite.getInstance();
                 gallaZoCAccelerometerConfiguration[0] = Parameters.Preamble;
                 gallaZoCAccelerometerConfiguration[1] = Parameters.LengthOfCommand;
                 gallaZoCAccelerometerConfiguration[2] = Parameters.Command;

@@ -75,8 +75,6 @@ namespace QUATAZA
 			return MemberwiseClone();
 		}
 
-		private GeneralLogWrite logWrite = GeneralLogWrite.getInstance();
-
 		public cGeminiConfigParameters()
 		{
 		}

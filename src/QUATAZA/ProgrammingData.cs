@@ -52,7 +52,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateOpCfg()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (gemOpCfg)
             {
                 gemOpCfg[0] = lclOb.OpParameters.Preamble;
@@ -109,7 +108,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateMotCfg()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (motCfg)
             {
                 motCfg[0] = lclOb.MotionParameters.Preamble;
@@ -145,7 +143,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateBeaconingInterval()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (motCfg)
             {
                 beaconingIntCfg[0] = lclOb.BeaconingIntervalParameters.Preamble;
@@ -166,7 +163,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateHealthCheckInterval()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (motCfg)
             {
                 healthCheckIntCfg[0] = lclOb.HealthCheckIntervalParameters.Preamble;
@@ -187,7 +183,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateMotCfgC()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (motCfgC)
             {
                 motCfgC[0] = lclOb.s1CMotionParameters.Preamble;
@@ -222,7 +217,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateAccConfig()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (AccConfig)
             {
                 AccConfig[0] = lclOb.AccelerometerParameters.Preamble;
@@ -245,7 +239,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateSpeedAndHeadingConfig()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (SpeedAndHeadingConfig)
             {
                 SpeedAndHeadingConfig[0] = lclOb.SpeedAndHeadingParameter.Preamble;
@@ -253,13 +246,9 @@ namespace QUATAZA
                 SpeedAndHeadingConfig[2] = lclOb.SpeedAndHeadingParameter.Command;
                 SpeedAndHeadingConfig[3] = lclOb.SpeedAndHeadingParameter.Enabled;
 
-                byte[] buffer = new byte[6] { 0xAA, 0x06, 0xCE, 0x01, 0xA7, 0x15 };
-                // This result is overwritten on the next line, so the fixed sample buffer has no
-                // effect on the packet.
-                int cson1 = Program.GetChecksum(buffer, 0, buffer.Length - 2);
-                cson1 = Program.GetChecksum(SpeedAndHeadingConfig, 0, SpeedAndHeadingConfig.Length - 2);
-                SpeedAndHeadingConfig[4] = Convert.ToByte((cson1) & 0xFF);
-                SpeedAndHeadingConfig[5] = Convert.ToByte((cson1 >> 8) & 0xFF);
+                int crc = Program.GetChecksum(SpeedAndHeadingConfig, 0, SpeedAndHeadingConfig.Length - 2);
+                SpeedAndHeadingConfig[4] = Convert.ToByte((crc) & 0xFF);
+                SpeedAndHeadingConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -269,7 +258,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateSensorKeyConfig()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (sensorKeyConfig)
             {
                 sensorKeyConfig[0] = lclOb.gallazoSensorKeyParameter.Preamble;
@@ -284,7 +272,6 @@ namespace QUATAZA
         }
         public static void updateUserConfigurationPositionCheck()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (userConfiguration)
             {
                 userConfiguration[0] = lclOb.userConfigurationParameters.Preamble;
@@ -300,7 +287,6 @@ namespace QUATAZA
         }
         public static void updateInputTriggerConfig()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (inputTrigger)
             {
                 inputTrigger[0] = lclOb.inputTriggerParameters.Preamble;
@@ -332,7 +318,6 @@ namespace QUATAZA
         }
         public static void updatepowerOnOffConfig()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (PowerOnOffConfig)
             {
                 PowerOnOffConfig[0] = lclOb.PowerOnOffParameter.Preamble;
@@ -347,7 +332,6 @@ namespace QUATAZA
         }
         public static void updateESNVerificationStatus()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (esnVerificationConfig)
             {
                 esnVerificationConfig[0] = lclOb.esnVerificationStatusParamenter.Preamble;
@@ -366,7 +350,6 @@ namespace QUATAZA
         /// </summary>
         public static void updateBluetoothSensorStringId()
         {
-            GeneralLogWrite glw = GeneralLogWrite.getInstance();
             lock (bluetoothSensorStringIDConfig)
             {
                 bluetoothSensorStringIDConfig[0] = lclOb.bluetoothSensorStringIDParameter.Preamble;

@@ -42,8 +42,6 @@ namespace QUATAZA
         private int minutes;
         private int hours;
 
-        private System.TimeSpan myspan;
-
         /// <summary>
         /// Kept separate from the shared scratch values, so the health check split cannot be
         /// disturbed by the interval sections above it.
@@ -104,9 +102,6 @@ namespace QUATAZA
             // Under Mono the box's window must exist before text is appended: made afterwards, a
             // second summary in the same run throws in Mono's shared text-measure cache.
             IntPtr textBoxHandle = parametersDisplayRichTextBox.Handle;
-
-            /* Grab the local UTC offset */
-            myspan = System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
 
             // The low two bits of the motion flags give the operating state, 0 to 3. For example,
             // MotionBitFlags 0xB1 gives 0x01. Because of the mask, exactly one of the three mode
