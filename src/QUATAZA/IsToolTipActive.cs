@@ -11,9 +11,9 @@ namespace QUATAZA
         /// <summary>
         /// A plain static flag with no synchronisation.
         /// </summary>
-        public static void Set(Boolean here)
+        public static void Set(Boolean active)
         {
-            value = here;
+            value = active;
         }
         public static Boolean Get()
         {

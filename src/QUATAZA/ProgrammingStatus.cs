@@ -10,17 +10,17 @@ namespace QUATAZA
         /// <summary>
         /// Plain static flags with no locking. Readers on another thread may see stale values.
         /// </summary>
-        public static void SetProgrammingStatus(Boolean dummy)
+        public static void SetProgrammingStatus(Boolean isDone)
         {
-            IsDone = dummy;
+            IsDone = isDone;
         }
         public static Boolean GetProgrammingStatus()
         {
             return IsDone;
         }
-        public static void SetHasStarted(Boolean dummy)
+        public static void SetHasStarted(Boolean hasStarted)
         {
-            HasStarted = dummy;
+            HasStarted = hasStarted;
         }
         public static Boolean GetHasStarted()
         {

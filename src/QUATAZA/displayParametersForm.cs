@@ -78,7 +78,7 @@ namespace QUATAZA
                                      cS1CMotionCOLParameters passedS1CMotionCOLParameters,
                                      cAccumCountParameters passedAccumCountParameters,
                                      cGallaZoCAccelerometerParameters passedGallaZoCAccelerometerParameters,
-                                     bool shouldShouldSpeedAndHeading,
+                                     bool showSpeedAndHeading,
                                      bool isInput1Wet,
                                      bool isInput2Wet,
                                      bool isPinPowerSelected,
@@ -144,7 +144,7 @@ namespace QUATAZA
                 // minutes, not 2.5.
                 this.parametersDisplayRichTextBox.AppendText("   " + ((byte)(passedGeminiConfigParameters.Hysteresis >> 2)) + " min(s) \n\n");   // Hysteresis is in 15-second intervals.  Show in minutes to customer so divide by 4.
 
-                if (shouldShouldSpeedAndHeading)
+                if (showSpeedAndHeading)
                 {
                     this.parametersDisplayRichTextBox.AppendText("Speed and Heading is enabled." + "\n\n");
                 }

@@ -681,13 +681,13 @@ namespace QUATAZA
                     {
                         try
                         {
-                            Console.WriteLine("Selected: " + myProgHistFrom.count);
+                            Console.WriteLine("Selected: " + myProgHistFrom.selectedLine);
 
-                            // count indexes the split lines. A value past the last line throws
+                            // selectedLine indexes the split lines. A value past the last line throws
                             // IndexOutOfRangeException, which lands in the catch below.
-                            if (!string.IsNullOrEmpty(fileLines[myProgHistFrom.count]))
+                            if (!string.IsNullOrEmpty(fileLines[myProgHistFrom.selectedLine]))
                             {
-                                string[] lineData = fileLines[myProgHistFrom.count].Split(',');
+                                string[] lineData = fileLines[myProgHistFrom.selectedLine].Split(',');
 
                                 string date = lineData[0];
                                 string esn = lineData[1];

@@ -30,7 +30,7 @@ namespace QUATAZA
 			this.OKButton.ForeColor = System.Drawing.Color.Black;
 			this.OKButton.Name = "OKButton";
 			this.OKButton.UseVisualStyleBackColor = true;
-			this.OKButton.Click += new System.EventHandler(this.vibrationFormButton_Click);
+			this.OKButton.Click += new System.EventHandler(this.OKButton_Click);
 			// 
 			// myMessageBoxLabel
 			// 

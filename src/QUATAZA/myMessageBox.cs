@@ -43,7 +43,7 @@ namespace QUATAZA
 		/// <summary>
 		/// OKButton is also the form's CancelButton, so pressing Esc runs this handler too.
 		/// </summary>
-		private void vibrationFormButton_Click(object sender, EventArgs e)
+		private void OKButton_Click(object sender, EventArgs e)
 		{
 			base.Dispose();
 		}

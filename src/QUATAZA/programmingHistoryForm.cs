@@ -5,11 +5,11 @@ namespace QUATAZA
 {
 	/// <summary>
 	/// Lists the lines of the programming history (date, ESN, master ESN, product type, product ID);
-	/// on OK, count is the chosen line's index in the file, split on '\n' as the caller splits it.
+	/// on OK, selectedLine is the chosen line's index in the file, split on '\n' as the caller splits it.
 	/// </summary>
 	public partial class programmingHistoryForm : Form
 	{
-		public int count;
+		public int selectedLine;
 
 		public programmingHistoryForm()
 		{
@@ -34,7 +34,7 @@ namespace QUATAZA
 			okButton.Enabled = historyListView.SelectedItems.Count == 1;
 			if (okButton.Enabled)
 			{
-				count = (int)historyListView.SelectedItems[0].Tag;
+				selectedLine = (int)historyListView.SelectedItems[0].Tag;
 			}
 		}
 	}

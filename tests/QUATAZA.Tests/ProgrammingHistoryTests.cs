@@ -58,7 +58,7 @@ namespace QUATAZA.Tests
                 Ui.Run(() => Ui.Get<Button>(history, "okButton").PerformClick());
                 Assert.Same(opened, await Task.WhenAny(opened, Task.Delay(20000)));
 
-                Assert.Equal(2, Ui.Run(() => history.count));
+                Assert.Equal(2, Ui.Run(() => history.selectedLine));
                 Assert.Equal(11, Ui.Run(() => hysteresisNUD.Value));
                 Assert.Equal(new[] { "90", "True" }, Ui.Run(() => new[] { beaconingNUD.Value.ToString(), esnVerify.Checked.ToString() }));
                 Assert.Equal(alertsBefore, Alerts(form));
