@@ -357,7 +357,7 @@ namespace QUATAZA
         /// Clone on this class is shallow: every parameter object and the ListViewItem array stay
         /// shared with the original.
         /// </summary>
-        public System.Windows.Forms.ListViewItem[] pLVIA = new System.Windows.Forms.ListViewItem[0];
+        public System.Windows.Forms.ListViewItem[] unitRows = new System.Windows.Forms.ListViewItem[0];
         public cGeminiConfigParameters OpParameters = new cGeminiConfigParameters();
         public cMotionCOLParameters MotionParameters = new cMotionCOLParameters();
         public beaconingInterval BeaconingIntervalParameters = new beaconingInterval();

@@ -86,7 +86,7 @@ namespace QUATAZA
             Boolean createdNew;
             // The named mutex is shared by every process in the session. When createdNew is false,
             // another copy already owns it.
-            using (Mutex m = new Mutex(true, "QUATAZA", out createdNew))
+            using (Mutex mutex = new Mutex(true, "QUATAZA", out createdNew))
             {
                 if (!createdNew)
                 {
@@ -111,7 +111,7 @@ namespace QUATAZA
                         geminiConfigToolFormObj.fileName = Convert.ToString(args[0]);
                         // Keeps the mutex reachable until Run returns, so it cannot be collected
                         // and released while the form is open.
-                        GC.KeepAlive(m);
+                        GC.KeepAlive(mutex);
                         Application.Run(geminiConfigToolFormObj);
                     }
                     catch (Exception ex)
@@ -141,7 +141,7 @@ namespace QUATAZA
                         Application.EnableVisualStyles();//gemini style controls for the software.
                         Application.SetCompatibleTextRenderingDefault(false);
                         geminiConfigToolForm geminiConfigToolFormObj = new geminiConfigToolForm();
-                        GC.KeepAlive(m);
+                        GC.KeepAlive(mutex);
                         Application.Run(geminiConfigToolFormObj);
                     }
                     catch (Exception ex)

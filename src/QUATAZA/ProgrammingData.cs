@@ -376,11 +376,11 @@ namespace QUATAZA
         /// Replaces the shared object. The lock is taken on the old instance, so a caller already
         /// locking the new one is not excluded.
         /// </summary>
-        public static void Set(myProgrammingInfo hOb)//called only by programming application
+        public static void Set(myProgrammingInfo info)//called only by programming application
         {
             lock (lclOb)
             {
-                lclOb = hOb;
+                lclOb = info;
             }
 
         }

@@ -954,9 +954,9 @@ namespace QUATAZA
         /// Replaces the style outright rather than toggling it, keeping the current font family. It
         /// affects only text appended after the call.
         /// </summary>
-        private void ModifyRTBFont(float size, FontStyle myFS)
+        private void ModifyRTBFont(float size, FontStyle style)
         {
-            this.parametersDisplayRichTextBox.SelectionFont = new Font(parametersDisplayRichTextBox.SelectionFont.FontFamily, size, myFS);
+            this.parametersDisplayRichTextBox.SelectionFont = new Font(parametersDisplayRichTextBox.SelectionFont.FontFamily, size, style);
         }
 
         /// <summary>

@@ -506,7 +506,7 @@ namespace QUATAZA
             Console.WriteLine("GallaZoPinConfig: " + gallaZoSolarPowerOnOffParameter.Enabled);
 
 
-            programminginfo.pLVIA = latestLVIA;
+            programminginfo.unitRows = latestLVIA;
             programminginfo.OpParameters = geminiOperationalConfigParameters;
             programminginfo.MotionParameters = geminiMotionCOLParameters;                       // SRS-GEM-IGN-35
             programminginfo.BeaconingIntervalParameters = this.becaoningIntervalParameters;

@@ -50,7 +50,7 @@ namespace QUATAZA
 			BluetoothCommand bc = BluetoothCommand.getInstance();
 			bool bleSensors = bluetooth && main.getBluetoothSensorCheckBox().Checked;
 
-			ListViewItem[] rows = ProgrammingData.Get().pLVIA;
+			ListViewItem[] rows = ProgrammingData.Get().unitRows;
 			deviceTestingForm.listUnits(unitListView, rows, 3);
 			for (int i = 0; i < rows.Length; i++)
 			{
@@ -133,9 +133,9 @@ namespace QUATAZA
 		{
 			List<byte[]> frames = new List<byte[]>();
 			bool solar = main.isGallaZoSolar(esn);
-			bool c = main.isGallaZoC(esn);
+			bool gallaZoC = main.isGallaZoC(esn);
 			frames.Add(ProgrammingData.gemOpCfg);
-			frames.Add((solar || c) ? ProgrammingData.motCfgC : ProgrammingData.motCfg);
+			frames.Add((solar || gallaZoC) ? ProgrammingData.motCfgC : ProgrammingData.motCfg);
 			frames.Add(ProgrammingData.accumCountConfig);
 			frames.Add(ProgrammingData.AccConfig);
 			if (solar)
@@ -158,7 +158,7 @@ namespace QUATAZA
 				}
 				frames.Add(ProgrammingData.healthCheckIntCfg);
 			}
-			else if (c)
+			else if (gallaZoC)
 			{
 				frames.Add(ProgrammingData.inputTrigger);
 			}
