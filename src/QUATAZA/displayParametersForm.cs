@@ -754,14 +754,11 @@ namespace QUATAZA
                     
                     if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
                     {
-                        if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
-                        {
-                            this.parametersDisplayRichTextBox.AppendText("   Accumulate Message Interval:  ");
-                            days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) / 1440));
-                            hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440)) / 60));
-                            minutes = Convert.ToInt32(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440) - (hours * 60));
-                            this.parametersDisplayRichTextBox.AppendText(days + " day(s), " + hours + " hour(s), " + minutes + " min(s)\n\n");
-                        }
+                        this.parametersDisplayRichTextBox.AppendText("   Accumulate Message Interval:  ");
+                        days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) / 1440));
+                        hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440)) / 60));
+                        minutes = Convert.ToInt32(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440) - (hours * 60));
+                        this.parametersDisplayRichTextBox.AppendText(days + " day(s), " + hours + " hour(s), " + minutes + " min(s)\n\n");
                     }
                     else if ((passedAccumCountParameters.MessageTypeToD01 > 0) || (passedAccumCountParameters.MessageTypeToD23 > 0) || (passedAccumCountParameters.MessageTypeToD45 > 0) || (passedAccumCountParameters.MessageTypeToD67 > 0) ||
                              (passedAccumCountParameters.MessageTypeToD89 > 0) || (passedAccumCountParameters.MessageTypeToD1011 > 0))
