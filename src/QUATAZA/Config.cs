@@ -379,7 +379,7 @@ namespace QUATAZA
         {
             byte i;
             UInt16 j;
-            UInt16 x = 0xFFFF;
+            UInt16 crc = 0xFFFF;
             if (length == 0x00)
             {
                 // An empty range yields 0 rather than the inverted initial value, so a zero length
@@ -392,23 +392,23 @@ namespace QUATAZA
             for (i = 0; i < length; i++)
             {
                 j = Convert.ToUInt16((0x00FF & pData[i]));
-                x = Convert.ToUInt16(x ^ j);
+                crc = Convert.ToUInt16(crc ^ j);
                 for (j = 8; j > 0; j--)
                 {
-                    if ((x & 0x0001) != 0x0000)
+                    if ((crc & 0x0001) != 0x0000)
                     {
                         // Reflected CRC-16 step: 0x8408 is the bit-reversed form of polynomial
                         // 0x1021, with the register starting at 0xFFFF and inverted at the end.
-                        x = Convert.ToUInt16((x >> 1) ^ 0x8408);
+                        crc = Convert.ToUInt16((crc >> 1) ^ 0x8408);
                     }
                     else
                     {
-                        x >>= 1;
+                        crc >>= 1;
                     }
                 }
             }
-            x = Convert.ToUInt16(~x & 0xFFFF);
-            return x;
+            crc = Convert.ToUInt16(~crc & 0xFFFF);
+            return crc;
         }
         /// <summary>
         /// Only the low 6 bits of the first byte enter the CRC, so its top two bits never affect
@@ -417,7 +417,7 @@ namespace QUATAZA
         public static UInt32 CalcCRC24(byte[] pData, UInt16 length)
         {
             UInt32 lCRC = 0x00FFFFFF;
-            int xen;
+            int bit;
             if (length == 0)
                 return 0;
             for (int i = 0; i < length; i++)
@@ -426,7 +426,7 @@ namespace QUATAZA
                 if (i == 0)
                     data = data & 0x3F;
                 lCRC ^= ((UInt32)data << 16);
-                for (xen = 0; xen < 8; xen++)
+                for (bit = 0; bit < 8; bit++)
                 {
                     lCRC <<= 1;
                     // Bit 24 is the bit shifted out of the 24-bit register; XORing 0x06D142D7

@@ -9,11 +9,11 @@ namespace QUATAZA
 		/// <summary>
 		/// Sizes the window from the label: same width, and 100 extra pixels of height below it.
 		/// </summary>
-		public myMessageBox(string message, string label, bool buttonShow)
+		public myMessageBox(string message, string title, bool buttonShow)
 		{
 			InitializeComponent();
 			StartPosition = FormStartPosition.CenterParent;
-			this.Text = label;
+			this.Text = title;
 			myMessageBoxLabel.Text = message;
 			this.Width = myMessageBoxLabel.Width;
 			this.Height = myMessageBoxLabel.Height + 100;
@@ -24,11 +24,11 @@ namespace QUATAZA
 		/// <summary>
 		/// textAlignment 1 aligns the text top-left; any other value keeps the designer alignment.
 		/// </summary>
-		public myMessageBox(string message, string label, bool buttonShow, int textAlignment)
+		public myMessageBox(string message, string title, bool buttonShow, int textAlignment)
 		{
 			InitializeComponent();
 			StartPosition = FormStartPosition.CenterParent;
-			this.Text = label;
+			this.Text = title;
 			myMessageBoxLabel.Text = message;
 			this.Width = myMessageBoxLabel.Width;
 			this.Height = myMessageBoxLabel.Height + 100;
