@@ -50,14 +50,13 @@ namespace QUATAZA
 					{
 						// Line format is "<short date>,HH:mm:ss,message", e.g. "...,14:05:09,Port
 						// closed". The date part follows the current culture.
-						string newLine = writer.NewLine;
 						DateTime now = DateTime.Now;
 						now = now.Date;
 						writer.Write(now.ToShortDateString() + ",");
 						now = DateTime.Now;
 						now = now.ToLocalTime();
 						writer.Write(now.ToString("HH:mm:ss") + ",");
-						writer.Write(Message + newLine);
+						writer.Write(Message + writer.NewLine);
 					}
 				}
 				catch (Exception ex)
