@@ -16,30 +16,30 @@ namespace QUATAZA
         {
             lock (accumCountConfig)
             {
-                accumCountConfig[0] = lclOb.AccumParameters.Preamble;
-                accumCountConfig[1] = lclOb.AccumParameters.LengthOfCommand;
-                accumCountConfig[2] = lclOb.AccumParameters.Command;
-                accumCountConfig[3] = Convert.ToByte((lclOb.AccumParameters.Contact1AccumModulo >> 8) & 0xFF);
-                accumCountConfig[4] = Convert.ToByte((lclOb.AccumParameters.Contact1AccumModulo) & 0xFF);
-                accumCountConfig[5] = Convert.ToByte((lclOb.AccumParameters.Contact2AccumModulo >> 8) & 0xFF);
-                accumCountConfig[6] = Convert.ToByte((lclOb.AccumParameters.Contact2AccumModulo) & 0xFF);
-                accumCountConfig[7] = Convert.ToByte((lclOb.AccumParameters.VibrationAccumModulo >> 8) & 0xFF);
-                accumCountConfig[8] = Convert.ToByte((lclOb.AccumParameters.VibrationAccumModulo) & 0xFF);
-                accumCountConfig[9] = lclOb.AccumParameters.Contact1CountModulo;
-                accumCountConfig[10] = lclOb.AccumParameters.Contact2CountModulo;
-                accumCountConfig[11] = Convert.ToByte((lclOb.AccumParameters.AccumTXRate >> 8) & 0xFF);
-                accumCountConfig[12] = Convert.ToByte((lclOb.AccumParameters.AccumTXRate) & 0xFF);
-                accumCountConfig[13] = lclOb.AccumParameters.MessageTypeToD01;
-                accumCountConfig[14] = lclOb.AccumParameters.MessageTypeToD23;
-                accumCountConfig[15] = lclOb.AccumParameters.MessageTypeToD45;
-                accumCountConfig[16] = lclOb.AccumParameters.MessageTypeToD67;
-                accumCountConfig[17] = lclOb.AccumParameters.MessageTypeToD89;
-                accumCountConfig[18] = lclOb.AccumParameters.MessageTypeToD1011;
-                accumCountConfig[19] = lclOb.AccumParameters.VibInputSetup;
+                accumCountConfig[0] = programmingInfo.AccumParameters.Preamble;
+                accumCountConfig[1] = programmingInfo.AccumParameters.LengthOfCommand;
+                accumCountConfig[2] = programmingInfo.AccumParameters.Command;
+                accumCountConfig[3] = Convert.ToByte((programmingInfo.AccumParameters.Contact1AccumModulo >> 8) & 0xFF);
+                accumCountConfig[4] = Convert.ToByte((programmingInfo.AccumParameters.Contact1AccumModulo) & 0xFF);
+                accumCountConfig[5] = Convert.ToByte((programmingInfo.AccumParameters.Contact2AccumModulo >> 8) & 0xFF);
+                accumCountConfig[6] = Convert.ToByte((programmingInfo.AccumParameters.Contact2AccumModulo) & 0xFF);
+                accumCountConfig[7] = Convert.ToByte((programmingInfo.AccumParameters.VibrationAccumModulo >> 8) & 0xFF);
+                accumCountConfig[8] = Convert.ToByte((programmingInfo.AccumParameters.VibrationAccumModulo) & 0xFF);
+                accumCountConfig[9] = programmingInfo.AccumParameters.Contact1CountModulo;
+                accumCountConfig[10] = programmingInfo.AccumParameters.Contact2CountModulo;
+                accumCountConfig[11] = Convert.ToByte((programmingInfo.AccumParameters.AccumTXRate >> 8) & 0xFF);
+                accumCountConfig[12] = Convert.ToByte((programmingInfo.AccumParameters.AccumTXRate) & 0xFF);
+                accumCountConfig[13] = programmingInfo.AccumParameters.MessageTypeToD01;
+                accumCountConfig[14] = programmingInfo.AccumParameters.MessageTypeToD23;
+                accumCountConfig[15] = programmingInfo.AccumParameters.MessageTypeToD45;
+                accumCountConfig[16] = programmingInfo.AccumParameters.MessageTypeToD67;
+                accumCountConfig[17] = programmingInfo.AccumParameters.MessageTypeToD89;
+                accumCountConfig[18] = programmingInfo.AccumParameters.MessageTypeToD1011;
+                accumCountConfig[19] = programmingInfo.AccumParameters.VibInputSetup;
                 // The checksum covers LengthOfCommand - 2 bytes, so LengthOfCommand must be 22
                 // here or the checksum lands on the wrong bytes. A LengthOfCommand below 2 makes
                 // the conversion to UInt16 throw.
-                int crc = CRCFunctions.crc16_lsb(accumCountConfig, Convert.ToUInt16(lclOb.AccumParameters.LengthOfCommand - 2));
+                int crc = CRCFunctions.crc16_lsb(accumCountConfig, Convert.ToUInt16(programmingInfo.AccumParameters.LengthOfCommand - 2));
                 // The checksum is stored low byte first, the opposite order to the two-byte
                 // payload fields above.
                 accumCountConfig[20] = Convert.ToByte((crc) & 0x00FF);
@@ -54,48 +54,48 @@ namespace QUATAZA
         {
             lock (gemOpCfg)
             {
-                gemOpCfg[0] = lclOb.OpParameters.Preamble;
-                gemOpCfg[1] = lclOb.OpParameters.LengthOfCommand;
-                gemOpCfg[2] = lclOb.OpParameters.Command;
-                gemOpCfg[3] = lclOb.OpParameters.Channel_Interval;
-                gemOpCfg[4] = lclOb.OpParameters.NumTries;
-                gemOpCfg[5] = lclOb.OpParameters.MinInterval;
-                gemOpCfg[6] = lclOb.OpParameters.MaxInterval;
-                gemOpCfg[7] = lclOb.OpParameters.Dither;
-                gemOpCfg[8] = lclOb.OpParameters.Hysteresis;
-                gemOpCfg[9] = lclOb.OpParameters.Input1Setup;
-                gemOpCfg[10] = lclOb.OpParameters.Input2Setup;
-                gemOpCfg[11] = Convert.ToByte((lclOb.OpParameters.ContactNotNormalInterval >> 8) & 0xFF);
-                gemOpCfg[12] = Convert.ToByte((lclOb.OpParameters.ContactNotNormalInterval) & 0xFF);
-                gemOpCfg[13] = Convert.ToByte((lclOb.OpParameters.DelayToStart >> 8) & 0xFF);
-                gemOpCfg[14] = Convert.ToByte((lclOb.OpParameters.DelayToStart) & 0xFF);
-                gemOpCfg[15] = Convert.ToByte((lclOb.OpParameters.Interval1 >> 8) & 0xFF);
-                gemOpCfg[16] = Convert.ToByte((lclOb.OpParameters.Interval1) & 0xFF);
-                gemOpCfg[17] = Convert.ToByte((lclOb.OpParameters.Interval2 >> 8) & 0xFF);
-                gemOpCfg[18] = Convert.ToByte((lclOb.OpParameters.Interval2) & 0xFF);
-                gemOpCfg[19] = Convert.ToByte((lclOb.OpParameters.Interval3 >> 8) & 0xFF);
-                gemOpCfg[20] = Convert.ToByte((lclOb.OpParameters.Interval3) & 0xFF);
-                gemOpCfg[21] = Convert.ToByte((lclOb.OpParameters.Interval4 >> 8) & 0xFF);
-                gemOpCfg[22] = Convert.ToByte((lclOb.OpParameters.Interval4) & 0xFF);
-                gemOpCfg[23] = Convert.ToByte((lclOb.OpParameters.Interval5 >> 8) & 0xFF);
-                gemOpCfg[24] = Convert.ToByte((lclOb.OpParameters.Interval5) & 0xFF);
-                gemOpCfg[25] = Convert.ToByte((lclOb.OpParameters.Interval6 >> 8) & 0xFF);
-                gemOpCfg[26] = Convert.ToByte((lclOb.OpParameters.Interval6) & 0xFF);
-                gemOpCfg[27] = Convert.ToByte((lclOb.OpParameters.Interval7 >> 8) & 0xFF);
-                gemOpCfg[28] = Convert.ToByte((lclOb.OpParameters.Interval7) & 0xFF);
-                gemOpCfg[29] = Convert.ToByte((lclOb.OpParameters.Interval8 >> 8) & 0xFF);
-                gemOpCfg[30] = Convert.ToByte((lclOb.OpParameters.Interval8) & 0xFF);
-                gemOpCfg[31] = Convert.ToByte((lclOb.OpParameters.Interval9 >> 8) & 0xFF);
-                gemOpCfg[32] = Convert.ToByte((lclOb.OpParameters.Interval9) & 0xFF);
-                gemOpCfg[33] = Convert.ToByte((lclOb.OpParameters.Interval10 >> 8) & 0xFF);
-                gemOpCfg[34] = Convert.ToByte((lclOb.OpParameters.Interval10) & 0xFF);
-                gemOpCfg[35] = Convert.ToByte((lclOb.OpParameters.Interval11 >> 8) & 0xFF);
-                gemOpCfg[36] = Convert.ToByte((lclOb.OpParameters.Interval11) & 0xFF);
-                gemOpCfg[37] = Convert.ToByte((lclOb.OpParameters.Interval12 >> 8) & 0xFF);
-                gemOpCfg[38] = Convert.ToByte((lclOb.OpParameters.Interval12) & 0xFF);
+                gemOpCfg[0] = programmingInfo.OpParameters.Preamble;
+                gemOpCfg[1] = programmingInfo.OpParameters.LengthOfCommand;
+                gemOpCfg[2] = programmingInfo.OpParameters.Command;
+                gemOpCfg[3] = programmingInfo.OpParameters.Channel_Interval;
+                gemOpCfg[4] = programmingInfo.OpParameters.NumTries;
+                gemOpCfg[5] = programmingInfo.OpParameters.MinInterval;
+                gemOpCfg[6] = programmingInfo.OpParameters.MaxInterval;
+                gemOpCfg[7] = programmingInfo.OpParameters.Dither;
+                gemOpCfg[8] = programmingInfo.OpParameters.Hysteresis;
+                gemOpCfg[9] = programmingInfo.OpParameters.Input1Setup;
+                gemOpCfg[10] = programmingInfo.OpParameters.Input2Setup;
+                gemOpCfg[11] = Convert.ToByte((programmingInfo.OpParameters.ContactNotNormalInterval >> 8) & 0xFF);
+                gemOpCfg[12] = Convert.ToByte((programmingInfo.OpParameters.ContactNotNormalInterval) & 0xFF);
+                gemOpCfg[13] = Convert.ToByte((programmingInfo.OpParameters.DelayToStart >> 8) & 0xFF);
+                gemOpCfg[14] = Convert.ToByte((programmingInfo.OpParameters.DelayToStart) & 0xFF);
+                gemOpCfg[15] = Convert.ToByte((programmingInfo.OpParameters.Interval1 >> 8) & 0xFF);
+                gemOpCfg[16] = Convert.ToByte((programmingInfo.OpParameters.Interval1) & 0xFF);
+                gemOpCfg[17] = Convert.ToByte((programmingInfo.OpParameters.Interval2 >> 8) & 0xFF);
+                gemOpCfg[18] = Convert.ToByte((programmingInfo.OpParameters.Interval2) & 0xFF);
+                gemOpCfg[19] = Convert.ToByte((programmingInfo.OpParameters.Interval3 >> 8) & 0xFF);
+                gemOpCfg[20] = Convert.ToByte((programmingInfo.OpParameters.Interval3) & 0xFF);
+                gemOpCfg[21] = Convert.ToByte((programmingInfo.OpParameters.Interval4 >> 8) & 0xFF);
+                gemOpCfg[22] = Convert.ToByte((programmingInfo.OpParameters.Interval4) & 0xFF);
+                gemOpCfg[23] = Convert.ToByte((programmingInfo.OpParameters.Interval5 >> 8) & 0xFF);
+                gemOpCfg[24] = Convert.ToByte((programmingInfo.OpParameters.Interval5) & 0xFF);
+                gemOpCfg[25] = Convert.ToByte((programmingInfo.OpParameters.Interval6 >> 8) & 0xFF);
+                gemOpCfg[26] = Convert.ToByte((programmingInfo.OpParameters.Interval6) & 0xFF);
+                gemOpCfg[27] = Convert.ToByte((programmingInfo.OpParameters.Interval7 >> 8) & 0xFF);
+                gemOpCfg[28] = Convert.ToByte((programmingInfo.OpParameters.Interval7) & 0xFF);
+                gemOpCfg[29] = Convert.ToByte((programmingInfo.OpParameters.Interval8 >> 8) & 0xFF);
+                gemOpCfg[30] = Convert.ToByte((programmingInfo.OpParameters.Interval8) & 0xFF);
+                gemOpCfg[31] = Convert.ToByte((programmingInfo.OpParameters.Interval9 >> 8) & 0xFF);
+                gemOpCfg[32] = Convert.ToByte((programmingInfo.OpParameters.Interval9) & 0xFF);
+                gemOpCfg[33] = Convert.ToByte((programmingInfo.OpParameters.Interval10 >> 8) & 0xFF);
+                gemOpCfg[34] = Convert.ToByte((programmingInfo.OpParameters.Interval10) & 0xFF);
+                gemOpCfg[35] = Convert.ToByte((programmingInfo.OpParameters.Interval11 >> 8) & 0xFF);
+                gemOpCfg[36] = Convert.ToByte((programmingInfo.OpParameters.Interval11) & 0xFF);
+                gemOpCfg[37] = Convert.ToByte((programmingInfo.OpParameters.Interval12 >> 8) & 0xFF);
+                gemOpCfg[38] = Convert.ToByte((programmingInfo.OpParameters.Interval12) & 0xFF);
                 // LengthOfCommand must be 41 so that the checksum covers bytes 0 to 38 and sits in
                 // bytes 39 and 40.
-                int crc = CRCFunctions.crc16_lsb(gemOpCfg, Convert.ToUInt16(lclOb.OpParameters.LengthOfCommand - 2));
+                int crc = CRCFunctions.crc16_lsb(gemOpCfg, Convert.ToUInt16(programmingInfo.OpParameters.LengthOfCommand - 2));
                 gemOpCfg[39] = Convert.ToByte((crc) & 0xff);
                 gemOpCfg[40] = Convert.ToByte((crc >> 8) & 0xff);
 
@@ -110,27 +110,27 @@ namespace QUATAZA
         {
             lock (motCfg)
             {
-                motCfg[0] = lclOb.MotionParameters.Preamble;
-                motCfg[1] = lclOb.MotionParameters.LengthOfCommand;
-                motCfg[2] = lclOb.MotionParameters.Command;
-                motCfg[3] = Convert.ToByte((lclOb.MotionParameters.InMotionInterval >> 8) & 0xFF);
-                motCfg[4] = Convert.ToByte((lclOb.MotionParameters.InMotionInterval) & 0xFF);
-                motCfg[5] = Convert.ToByte((lclOb.MotionParameters.StatisticsInterval >> 8) & 0xFF);
-                motCfg[6] = Convert.ToByte((lclOb.MotionParameters.StatisticsInterval) & 0xFF);
-                motCfg[7] = Convert.ToByte((lclOb.MotionParameters.ReplaceBatteryInterval >> 8) & 0xFF);
-                motCfg[8] = Convert.ToByte((lclOb.MotionParameters.ReplaceBatteryInterval) & 0xFF);
-                motCfg[9] = Convert.ToByte((lclOb.MotionParameters.InCOLSOLVInterval >> 8) & 0xFF);
-                motCfg[10] = Convert.ToByte((lclOb.MotionParameters.InCOLSOLVInterval) & 0xFF);
-                motCfg[11] = Convert.ToByte((lclOb.MotionParameters.InCOLSOVInterval >> 8) & 0xFF);
-                motCfg[12] = Convert.ToByte((lclOb.MotionParameters.InCOLSOVInterval) & 0xFF);
-                motCfg[13] = lclOb.MotionParameters.MotionBitFlags;
-                motCfg[14] = lclOb.MotionParameters.Attack;
-                motCfg[15] = lclOb.MotionParameters.Decay;
-                motCfg[16] = lclOb.MotionParameters.MotionSquareSize;
-                motCfg[17] = Convert.ToByte((lclOb.MotionParameters.COLSquareSize >> 8) & 0xFF);
-                motCfg[18] = Convert.ToByte((lclOb.MotionParameters.COLSquareSize) & 0xFF);
-                motCfg[19] = lclOb.MotionParameters.TXTimesHighPriority;
-                int crc = CRCFunctions.crc16_lsb(motCfg, Convert.ToUInt16(lclOb.MotionParameters.LengthOfCommand - 2));
+                motCfg[0] = programmingInfo.MotionParameters.Preamble;
+                motCfg[1] = programmingInfo.MotionParameters.LengthOfCommand;
+                motCfg[2] = programmingInfo.MotionParameters.Command;
+                motCfg[3] = Convert.ToByte((programmingInfo.MotionParameters.InMotionInterval >> 8) & 0xFF);
+                motCfg[4] = Convert.ToByte((programmingInfo.MotionParameters.InMotionInterval) & 0xFF);
+                motCfg[5] = Convert.ToByte((programmingInfo.MotionParameters.StatisticsInterval >> 8) & 0xFF);
+                motCfg[6] = Convert.ToByte((programmingInfo.MotionParameters.StatisticsInterval) & 0xFF);
+                motCfg[7] = Convert.ToByte((programmingInfo.MotionParameters.ReplaceBatteryInterval >> 8) & 0xFF);
+                motCfg[8] = Convert.ToByte((programmingInfo.MotionParameters.ReplaceBatteryInterval) & 0xFF);
+                motCfg[9] = Convert.ToByte((programmingInfo.MotionParameters.InCOLSOLVInterval >> 8) & 0xFF);
+                motCfg[10] = Convert.ToByte((programmingInfo.MotionParameters.InCOLSOLVInterval) & 0xFF);
+                motCfg[11] = Convert.ToByte((programmingInfo.MotionParameters.InCOLSOVInterval >> 8) & 0xFF);
+                motCfg[12] = Convert.ToByte((programmingInfo.MotionParameters.InCOLSOVInterval) & 0xFF);
+                motCfg[13] = programmingInfo.MotionParameters.MotionBitFlags;
+                motCfg[14] = programmingInfo.MotionParameters.Attack;
+                motCfg[15] = programmingInfo.MotionParameters.Decay;
+                motCfg[16] = programmingInfo.MotionParameters.MotionSquareSize;
+                motCfg[17] = Convert.ToByte((programmingInfo.MotionParameters.COLSquareSize >> 8) & 0xFF);
+                motCfg[18] = Convert.ToByte((programmingInfo.MotionParameters.COLSquareSize) & 0xFF);
+                motCfg[19] = programmingInfo.MotionParameters.TXTimesHighPriority;
+                int crc = CRCFunctions.crc16_lsb(motCfg, Convert.ToUInt16(programmingInfo.MotionParameters.LengthOfCommand - 2));
                 motCfg[20] = Convert.ToByte((crc) & 0xFF);
                 motCfg[21] = Convert.ToByte((crc >> 8) & 0xFF);
 
@@ -145,13 +145,13 @@ namespace QUATAZA
         {
             lock (motCfg)
             {
-                beaconingIntCfg[0] = lclOb.BeaconingIntervalParameters.Preamble;
-                beaconingIntCfg[1] = lclOb.BeaconingIntervalParameters.LengthOfCommand;
-                beaconingIntCfg[2] = lclOb.BeaconingIntervalParameters.Command;
+                beaconingIntCfg[0] = programmingInfo.BeaconingIntervalParameters.Preamble;
+                beaconingIntCfg[1] = programmingInfo.BeaconingIntervalParameters.LengthOfCommand;
+                beaconingIntCfg[2] = programmingInfo.BeaconingIntervalParameters.Command;
                 // Convert.ToByte throws OverflowException if the interval is above 255, because
                 // only one payload byte is sent.
-                beaconingIntCfg[3] = Convert.ToByte((lclOb.BeaconingIntervalParameters.beaconingIntervalhex));
-                int crc = CRCFunctions.crc16_lsb(beaconingIntCfg, Convert.ToUInt16(lclOb.BeaconingIntervalParameters.LengthOfCommand - 2));
+                beaconingIntCfg[3] = Convert.ToByte((programmingInfo.BeaconingIntervalParameters.beaconingIntervalhex));
+                int crc = CRCFunctions.crc16_lsb(beaconingIntCfg, Convert.ToUInt16(programmingInfo.BeaconingIntervalParameters.LengthOfCommand - 2));
                 beaconingIntCfg[4] = Convert.ToByte((crc) & 0xFF);
                 beaconingIntCfg[5] = Convert.ToByte((crc >> 8) & 0xFF);
 
@@ -165,12 +165,12 @@ namespace QUATAZA
         {
             lock (motCfg)
             {
-                healthCheckIntCfg[0] = lclOb.HealthCheckIntervalParameters.Preamble;
-                healthCheckIntCfg[1] = lclOb.HealthCheckIntervalParameters.LengthOfCommand;
-                healthCheckIntCfg[2] = lclOb.HealthCheckIntervalParameters.Command;
-                healthCheckIntCfg[3] = Convert.ToByte((lclOb.HealthCheckIntervalParameters.healthCheckIntervalhex >> 8) & 0xFF);
-                healthCheckIntCfg[4] = Convert.ToByte((lclOb.HealthCheckIntervalParameters.healthCheckIntervalhex) & 0xFF);
-                int crc = CRCFunctions.crc16_lsb(healthCheckIntCfg, Convert.ToUInt16(lclOb.HealthCheckIntervalParameters.LengthOfCommand - 2));
+                healthCheckIntCfg[0] = programmingInfo.HealthCheckIntervalParameters.Preamble;
+                healthCheckIntCfg[1] = programmingInfo.HealthCheckIntervalParameters.LengthOfCommand;
+                healthCheckIntCfg[2] = programmingInfo.HealthCheckIntervalParameters.Command;
+                healthCheckIntCfg[3] = Convert.ToByte((programmingInfo.HealthCheckIntervalParameters.healthCheckIntervalhex >> 8) & 0xFF);
+                healthCheckIntCfg[4] = Convert.ToByte((programmingInfo.HealthCheckIntervalParameters.healthCheckIntervalhex) & 0xFF);
+                int crc = CRCFunctions.crc16_lsb(healthCheckIntCfg, Convert.ToUInt16(programmingInfo.HealthCheckIntervalParameters.LengthOfCommand - 2));
                 healthCheckIntCfg[5] = Convert.ToByte((crc) & 0xFF);
                 healthCheckIntCfg[6] = Convert.ToByte((crc >> 8) & 0xFF);
 
@@ -185,27 +185,27 @@ namespace QUATAZA
         {
             lock (motCfgC)
             {
-                motCfgC[0] = lclOb.s1CMotionParameters.Preamble;
-                motCfgC[1] = lclOb.s1CMotionParameters.LengthOfCommand;
-                motCfgC[2] = lclOb.s1CMotionParameters.Command;
-                motCfgC[3] = Convert.ToByte((lclOb.s1CMotionParameters.InMotionInterval >> 8) & 0xFF);
-                motCfgC[4] = Convert.ToByte((lclOb.s1CMotionParameters.InMotionInterval) & 0xFF);
-                motCfgC[5] = Convert.ToByte((lclOb.s1CMotionParameters.StatisticsInterval >> 8) & 0xFF);
-                motCfgC[6] = Convert.ToByte((lclOb.s1CMotionParameters.StatisticsInterval) & 0xFF);
-                motCfgC[7] = Convert.ToByte((lclOb.s1CMotionParameters.ReplaceBatteryInterval >> 8) & 0xFF);
-                motCfgC[8] = Convert.ToByte((lclOb.s1CMotionParameters.ReplaceBatteryInterval) & 0xFF);
-                motCfgC[9] = Convert.ToByte((lclOb.s1CMotionParameters.InCOLSOLVInterval >> 8) & 0xFF);
-                motCfgC[10] = Convert.ToByte((lclOb.s1CMotionParameters.InCOLSOLVInterval) & 0xFF);
-                motCfgC[11] = Convert.ToByte((lclOb.s1CMotionParameters.InCOLSOVInterval >> 8) & 0xFF);
-                motCfgC[12] = Convert.ToByte((lclOb.s1CMotionParameters.InCOLSOVInterval) & 0xFF);
-                motCfgC[13] = lclOb.s1CMotionParameters.MotionBitFlagsC;
-                motCfgC[14] = lclOb.s1CMotionParameters.Attack;
-                motCfgC[15] = lclOb.s1CMotionParameters.Decay;
-                motCfgC[16] = lclOb.s1CMotionParameters.MotionSquareSize;
-                motCfgC[17] = Convert.ToByte((lclOb.s1CMotionParameters.COLSquareSize >> 8) & 0xFF);
-                motCfgC[18] = Convert.ToByte((lclOb.s1CMotionParameters.COLSquareSize) & 0xFF);
-                motCfgC[19] = lclOb.s1CMotionParameters.TXTimesHighPriority;
-                int crc = CRCFunctions.crc16_lsb(motCfgC, Convert.ToUInt16(lclOb.s1CMotionParameters.LengthOfCommand - 2));
+                motCfgC[0] = programmingInfo.s1CMotionParameters.Preamble;
+                motCfgC[1] = programmingInfo.s1CMotionParameters.LengthOfCommand;
+                motCfgC[2] = programmingInfo.s1CMotionParameters.Command;
+                motCfgC[3] = Convert.ToByte((programmingInfo.s1CMotionParameters.InMotionInterval >> 8) & 0xFF);
+                motCfgC[4] = Convert.ToByte((programmingInfo.s1CMotionParameters.InMotionInterval) & 0xFF);
+                motCfgC[5] = Convert.ToByte((programmingInfo.s1CMotionParameters.StatisticsInterval >> 8) & 0xFF);
+                motCfgC[6] = Convert.ToByte((programmingInfo.s1CMotionParameters.StatisticsInterval) & 0xFF);
+                motCfgC[7] = Convert.ToByte((programmingInfo.s1CMotionParameters.ReplaceBatteryInterval >> 8) & 0xFF);
+                motCfgC[8] = Convert.ToByte((programmingInfo.s1CMotionParameters.ReplaceBatteryInterval) & 0xFF);
+                motCfgC[9] = Convert.ToByte((programmingInfo.s1CMotionParameters.InCOLSOLVInterval >> 8) & 0xFF);
+                motCfgC[10] = Convert.ToByte((programmingInfo.s1CMotionParameters.InCOLSOLVInterval) & 0xFF);
+                motCfgC[11] = Convert.ToByte((programmingInfo.s1CMotionParameters.InCOLSOVInterval >> 8) & 0xFF);
+                motCfgC[12] = Convert.ToByte((programmingInfo.s1CMotionParameters.InCOLSOVInterval) & 0xFF);
+                motCfgC[13] = programmingInfo.s1CMotionParameters.MotionBitFlagsC;
+                motCfgC[14] = programmingInfo.s1CMotionParameters.Attack;
+                motCfgC[15] = programmingInfo.s1CMotionParameters.Decay;
+                motCfgC[16] = programmingInfo.s1CMotionParameters.MotionSquareSize;
+                motCfgC[17] = Convert.ToByte((programmingInfo.s1CMotionParameters.COLSquareSize >> 8) & 0xFF);
+                motCfgC[18] = Convert.ToByte((programmingInfo.s1CMotionParameters.COLSquareSize) & 0xFF);
+                motCfgC[19] = programmingInfo.s1CMotionParameters.TXTimesHighPriority;
+                int crc = CRCFunctions.crc16_lsb(motCfgC, Convert.ToUInt16(programmingInfo.s1CMotionParameters.LengthOfCommand - 2));
                 motCfgC[20] = Convert.ToByte((crc) & 0xFF);
                 motCfgC[21] = Convert.ToByte((crc >> 8) & 0xFF);
 
@@ -219,14 +219,14 @@ namespace QUATAZA
         {
             lock (AccConfig)
             {
-                AccConfig[0] = lclOb.AccelerometerParameters.Preamble;
-                AccConfig[1] = lclOb.AccelerometerParameters.LengthOfCommand;
-                AccConfig[2] = lclOb.AccelerometerParameters.Command;
-                AccConfig[3] = lclOb.AccelerometerParameters.OneAxisInt;
-                AccConfig[4] = lclOb.AccelerometerParameters.OneAxisDec;
-                AccConfig[5] = lclOb.AccelerometerParameters.TwoAxesInt;
-                AccConfig[6] = lclOb.AccelerometerParameters.TwoAxesDec;
-                int crc = CRCFunctions.crc16_lsb(AccConfig, Convert.ToUInt16(lclOb.AccelerometerParameters.LengthOfCommand - 2));
+                AccConfig[0] = programmingInfo.AccelerometerParameters.Preamble;
+                AccConfig[1] = programmingInfo.AccelerometerParameters.LengthOfCommand;
+                AccConfig[2] = programmingInfo.AccelerometerParameters.Command;
+                AccConfig[3] = programmingInfo.AccelerometerParameters.OneAxisInt;
+                AccConfig[4] = programmingInfo.AccelerometerParameters.OneAxisDec;
+                AccConfig[5] = programmingInfo.AccelerometerParameters.TwoAxesInt;
+                AccConfig[6] = programmingInfo.AccelerometerParameters.TwoAxesDec;
+                int crc = CRCFunctions.crc16_lsb(AccConfig, Convert.ToUInt16(programmingInfo.AccelerometerParameters.LengthOfCommand - 2));
                 AccConfig[7] = Convert.ToByte((crc) & 0xFF);
                 AccConfig[8] = Convert.ToByte((crc >> 8) & 0xFF);
 
@@ -241,10 +241,10 @@ namespace QUATAZA
         {
             lock (SpeedAndHeadingConfig)
             {
-                SpeedAndHeadingConfig[0] = lclOb.SpeedAndHeadingParameter.Preamble;
-                SpeedAndHeadingConfig[1] = lclOb.SpeedAndHeadingParameter.LengthOfCommand;
-                SpeedAndHeadingConfig[2] = lclOb.SpeedAndHeadingParameter.Command;
-                SpeedAndHeadingConfig[3] = lclOb.SpeedAndHeadingParameter.Enabled;
+                SpeedAndHeadingConfig[0] = programmingInfo.SpeedAndHeadingParameter.Preamble;
+                SpeedAndHeadingConfig[1] = programmingInfo.SpeedAndHeadingParameter.LengthOfCommand;
+                SpeedAndHeadingConfig[2] = programmingInfo.SpeedAndHeadingParameter.Command;
+                SpeedAndHeadingConfig[3] = programmingInfo.SpeedAndHeadingParameter.Enabled;
 
                 int crc = Program.GetChecksum(SpeedAndHeadingConfig, 0, SpeedAndHeadingConfig.Length - 2);
                 SpeedAndHeadingConfig[4] = Convert.ToByte((crc) & 0xFF);
@@ -260,10 +260,10 @@ namespace QUATAZA
         {
             lock (sensorKeyConfig)
             {
-                sensorKeyConfig[0] = lclOb.gallazoSensorKeyParameter.Preamble;
-                sensorKeyConfig[1] = lclOb.gallazoSensorKeyParameter.LengthOfCommand;
-                sensorKeyConfig[2] = lclOb.gallazoSensorKeyParameter.Command;
-                sensorKeyConfig[3] = lclOb.gallazoSensorKeyParameter.Enabled;
+                sensorKeyConfig[0] = programmingInfo.gallazoSensorKeyParameter.Preamble;
+                sensorKeyConfig[1] = programmingInfo.gallazoSensorKeyParameter.LengthOfCommand;
+                sensorKeyConfig[2] = programmingInfo.gallazoSensorKeyParameter.Command;
+                sensorKeyConfig[3] = programmingInfo.gallazoSensorKeyParameter.Enabled;
 
                 int crc = Program.GetChecksum(sensorKeyConfig, 0, sensorKeyConfig.Length - 2);
                 sensorKeyConfig[4] = Convert.ToByte((crc) & 0xFF);
@@ -274,10 +274,10 @@ namespace QUATAZA
         {
             lock (userConfiguration)
             {
-                userConfiguration[0] = lclOb.userConfigurationParameters.Preamble;
-                userConfiguration[1] = lclOb.userConfigurationParameters.LengthOfCommand;
-                userConfiguration[2] = lclOb.userConfigurationParameters.Command;
-                userConfiguration[3] = lclOb.userConfigurationParameters.NumberOfChecks;
+                userConfiguration[0] = programmingInfo.userConfigurationParameters.Preamble;
+                userConfiguration[1] = programmingInfo.userConfigurationParameters.LengthOfCommand;
+                userConfiguration[2] = programmingInfo.userConfigurationParameters.Command;
+                userConfiguration[3] = programmingInfo.userConfigurationParameters.NumberOfChecks;
 
                 int crc = Program.GetChecksum(userConfiguration, 0, userConfiguration.Length - 2);
                 userConfiguration[4] = Convert.ToByte((crc) & 0xFF);
@@ -289,10 +289,10 @@ namespace QUATAZA
         {
             lock (inputTrigger)
             {
-                inputTrigger[0] = lclOb.inputTriggerParameters.Preamble;
-                inputTrigger[1] = lclOb.inputTriggerParameters.LengthOfCommand;
-                inputTrigger[2] = lclOb.inputTriggerParameters.Command;
-                inputTrigger[3] = lclOb.inputTriggerParameters.InputMessage;
+                inputTrigger[0] = programmingInfo.inputTriggerParameters.Preamble;
+                inputTrigger[1] = programmingInfo.inputTriggerParameters.LengthOfCommand;
+                inputTrigger[2] = programmingInfo.inputTriggerParameters.Command;
+                inputTrigger[3] = programmingInfo.inputTriggerParameters.InputMessage;
 
                 int crc = Program.GetChecksum(inputTrigger, 0, inputTrigger.Length - 2);
                 inputTrigger[4] = Convert.ToByte((crc) & 0xFF);
@@ -320,10 +320,10 @@ namespace QUATAZA
         {
             lock (PowerOnOffConfig)
             {
-                PowerOnOffConfig[0] = lclOb.PowerOnOffParameter.Preamble;
-                PowerOnOffConfig[1] = lclOb.PowerOnOffParameter.LengthOfCommand;
-                PowerOnOffConfig[2] = lclOb.PowerOnOffParameter.Command;
-                PowerOnOffConfig[3] = lclOb.PowerOnOffParameter.Enabled;
+                PowerOnOffConfig[0] = programmingInfo.PowerOnOffParameter.Preamble;
+                PowerOnOffConfig[1] = programmingInfo.PowerOnOffParameter.LengthOfCommand;
+                PowerOnOffConfig[2] = programmingInfo.PowerOnOffParameter.Command;
+                PowerOnOffConfig[3] = programmingInfo.PowerOnOffParameter.Enabled;
 
                 int crc = Program.GetChecksum(PowerOnOffConfig, 0, PowerOnOffConfig.Length - 2);
                 PowerOnOffConfig[4] = Convert.ToByte((crc) & 0xFF);
@@ -334,10 +334,10 @@ namespace QUATAZA
         {
             lock (esnVerificationConfig)
             {
-                esnVerificationConfig[0] = lclOb.esnVerificationStatusParamenter.Preamble;
-                esnVerificationConfig[1] = lclOb.esnVerificationStatusParamenter.LengthOfCommand;
-                esnVerificationConfig[2] = lclOb.esnVerificationStatusParamenter.Command;
-                esnVerificationConfig[3] = lclOb.esnVerificationStatusParamenter.Enabled;
+                esnVerificationConfig[0] = programmingInfo.esnVerificationStatusParamenter.Preamble;
+                esnVerificationConfig[1] = programmingInfo.esnVerificationStatusParamenter.LengthOfCommand;
+                esnVerificationConfig[2] = programmingInfo.esnVerificationStatusParamenter.Command;
+                esnVerificationConfig[3] = programmingInfo.esnVerificationStatusParamenter.Enabled;
 
                 int crc = Program.GetChecksum(esnVerificationConfig, 0, esnVerificationConfig.Length - 2);
                 esnVerificationConfig[4] = Convert.ToByte((crc) & 0xFF);
@@ -352,22 +352,22 @@ namespace QUATAZA
         {
             lock (bluetoothSensorStringIDConfig)
             {
-                bluetoothSensorStringIDConfig[0] = lclOb.bluetoothSensorStringIDParameter.Preamble;
-                bluetoothSensorStringIDConfig[1] = lclOb.bluetoothSensorStringIDParameter.LengthOfCommand;
-                bluetoothSensorStringIDConfig[2] = lclOb.bluetoothSensorStringIDParameter.Command;
-                bluetoothSensorStringIDConfig[3] = lclOb.bluetoothSensorStringIDParameter.DefaultStringIDEnabled;
+                bluetoothSensorStringIDConfig[0] = programmingInfo.bluetoothSensorStringIDParameter.Preamble;
+                bluetoothSensorStringIDConfig[1] = programmingInfo.bluetoothSensorStringIDParameter.LengthOfCommand;
+                bluetoothSensorStringIDConfig[2] = programmingInfo.bluetoothSensorStringIDParameter.Command;
+                bluetoothSensorStringIDConfig[3] = programmingInfo.bluetoothSensorStringIDParameter.DefaultStringIDEnabled;
 
                 // The cast keeps only the low 8 bits of the length. BlockCopy throws if the string
                 // runs past the buffer, and a string longer than 10 bytes overlaps the checksum
                 // bytes.
-                byte StringLength = (byte)lclOb.bluetoothSensorStringIDParameter.StringId.Length;
+                byte StringLength = (byte)programmingInfo.bluetoothSensorStringIDParameter.StringId.Length;
 
                 bluetoothSensorStringIDConfig[4] = StringLength;
-                Buffer.BlockCopy(lclOb.bluetoothSensorStringIDParameter.StringId, 0,
+                Buffer.BlockCopy(programmingInfo.bluetoothSensorStringIDParameter.StringId, 0,
                     bluetoothSensorStringIDConfig, 5, Convert.ToUInt16(StringLength));
                 // The checksum spans LengthOfCommand - 2 bytes but is always written at bytes 15
                 // and 16. These agree only when LengthOfCommand is 17.
-                int crc = Program.GetChecksum(bluetoothSensorStringIDConfig, 0, Convert.ToUInt16(lclOb.bluetoothSensorStringIDParameter.LengthOfCommand - 2));
+                int crc = Program.GetChecksum(bluetoothSensorStringIDConfig, 0, Convert.ToUInt16(programmingInfo.bluetoothSensorStringIDParameter.LengthOfCommand - 2));
                 bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 2] = Convert.ToByte((crc) & 0xFF);
                 bluetoothSensorStringIDConfig[bluetoothSensorStringIDConfig.Length - 1] = Convert.ToByte((crc >> 8) & 0xFF);
             }
@@ -378,9 +378,9 @@ namespace QUATAZA
         /// </summary>
         public static void Set(myProgrammingInfo info)//called only by programming application
         {
-            lock (lclOb)
+            lock (programmingInfo)
             {
-                lclOb = info;
+                programmingInfo = info;
             }
 
         }
@@ -390,9 +390,9 @@ namespace QUATAZA
         /// </summary>
         public static myProgrammingInfo Get()//called only by programming application
         {
-            lock (lclOb)
+            lock (programmingInfo)
             {
-                return lclOb;
+                return programmingInfo;
             }
         }
 
@@ -400,7 +400,7 @@ namespace QUATAZA
         /// Every update method reads its values from this object. The byte arrays below are public
         /// and are rebuilt in place.
         /// </summary>
-        private static myProgrammingInfo lclOb = new myProgrammingInfo(); //Stores the config data of a gemini device
+        private static myProgrammingInfo programmingInfo = new myProgrammingInfo(); //Stores the config data of a gemini device
         public static byte[] accumCountConfig = new byte[22];
         public static byte[] gemOpCfg = new byte[41];
         public static byte[] motCfg = new byte[22];
