@@ -1,5 +1,4 @@
 using System;
-using QUATAZA;
 
 namespace QUATAZA
 {
@@ -56,11 +55,11 @@ namespace QUATAZA
                 // The checksum covers every byte before itself: with a length byte of 41 it runs
                 // over indices 0..38 and lands in 39 and 40. If LengthOfCommand does not equal the
                 // array length, the CRC covers the wrong span and 39/40 may not be its true place.
-                UInt16 i = CRCFunctions.crc16_lsb(geminiOperationalConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                UInt16 crc = CRCFunctions.crc16_lsb(geminiOperationalConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
                 // The CRC goes low byte first, the opposite of the big-endian interval fields
                 // above; Check16CRC reads it back in the same order.
-                geminiOperationalConfiguration[39] = Convert.ToByte(i & 0xFF);
-                geminiOperationalConfiguration[40] = Convert.ToByte((i >> 8) & 0xFF);
+                geminiOperationalConfiguration[39] = Convert.ToByte(crc & 0xFF);
+                geminiOperationalConfiguration[40] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         /// <summary>
@@ -79,7 +78,7 @@ namespace QUATAZA
         /// </summary>
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -113,9 +112,9 @@ namespace QUATAZA
                 motionCOLConfiguration[19] = Parameters.TXTimesHighPriority;
                 // Here the length byte should be 22, giving a CRC over indices 0..19 stored in 20
                 // and 21.
-                UInt16 i = CRCFunctions.crc16_lsb(motionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                motionCOLConfiguration[20] = Convert.ToByte(i & 0xFF);
-                motionCOLConfiguration[21] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(motionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                motionCOLConfiguration[20] = Convert.ToByte(crc & 0xFF);
+                motionCOLConfiguration[21] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public byte[] Get()
@@ -127,7 +126,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -144,9 +143,9 @@ namespace QUATAZA
                 healthCheckIntervalConfig[3] = Convert.ToByte((Parameters.healthCheckIntervalhex >> 8) & 0xFF);
                 healthCheckIntervalConfig[4] = Convert.ToByte(Parameters.healthCheckIntervalhex & 0xFF);
                 // Expects a length byte of 7: CRC over indices 0..4, stored in 5 and 6.
-                UInt16 i = CRCFunctions.crc16_lsb(healthCheckIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                healthCheckIntervalConfig[5] = Convert.ToByte(i & 0xFF);
-                healthCheckIntervalConfig[6] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(healthCheckIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                healthCheckIntervalConfig[5] = Convert.ToByte(crc & 0xFF);
+                healthCheckIntervalConfig[6] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -159,7 +158,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -177,9 +176,9 @@ namespace QUATAZA
                 // above 255, since it is not masked.
                 beaconingIntervalConfig[3] = Convert.ToByte((Parameters.beaconingIntervalhex));
                 // Expects a length byte of 6: CRC over indices 0..3, stored in 4 and 5.
-                UInt16 i = CRCFunctions.crc16_lsb(beaconingIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                beaconingIntervalConfig[4] = Convert.ToByte(i & 0xFF);
-                beaconingIntervalConfig[5] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(beaconingIntervalConfig, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                beaconingIntervalConfig[4] = Convert.ToByte(crc & 0xFF);
+                beaconingIntervalConfig[5] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -192,7 +191,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -226,9 +225,9 @@ namespace QUATAZA
                 s1CmotionCOLConfiguration[17] = Convert.ToByte((Parameters.COLSquareSize >> 8) & 0xFF);
                 s1CmotionCOLConfiguration[18] = Convert.ToByte(Parameters.COLSquareSize & 0xFF);
                 s1CmotionCOLConfiguration[19] = Parameters.TXTimesHighPriority;
-                UInt16 i = CRCFunctions.crc16_lsb(s1CmotionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                s1CmotionCOLConfiguration[20] = Convert.ToByte(i & 0xFF);
-                s1CmotionCOLConfiguration[21] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(s1CmotionCOLConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                s1CmotionCOLConfiguration[20] = Convert.ToByte(crc & 0xFF);
+                s1CmotionCOLConfiguration[21] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
 
@@ -241,7 +240,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class BLEStringIDConfiguration : ICloneable
@@ -281,7 +280,7 @@ namespace QUATAZA
         }
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class ReservedBlock: ICloneable
@@ -309,7 +308,7 @@ namespace QUATAZA
 
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 
@@ -321,7 +320,6 @@ namespace QUATAZA
         {
             lock (gallaZoCAccelerometerConfiguration)
             {
-                GeneralLogWrite.getInstance();
                 gallaZoCAccelerometerConfiguration[0] = Parameters.Preamble;
                 gallaZoCAccelerometerConfiguration[1] = Parameters.LengthOfCommand;
                 gallaZoCAccelerometerConfiguration[2] = Parameters.Command;
@@ -331,9 +329,9 @@ namespace QUATAZA
                 gallaZoCAccelerometerConfiguration[5] = Parameters.TwoAxesInt;
                 gallaZoCAccelerometerConfiguration[6] = Parameters.TwoAxesDec;
                 // Expects a length byte of 9: CRC over indices 0..6, stored in 7 and 8.
-                UInt16 i = CRCFunctions.crc16_lsb(gallaZoCAccelerometerConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
-                gallaZoCAccelerometerConfiguration[7] = Convert.ToByte(i & 0xFF);
-                gallaZoCAccelerometerConfiguration[8] = Convert.ToByte((i >> 8) & 0xFF);
+                UInt16 crc = CRCFunctions.crc16_lsb(gallaZoCAccelerometerConfiguration, Convert.ToUInt16(Parameters.LengthOfCommand - 2));
+                gallaZoCAccelerometerConfiguration[7] = Convert.ToByte(crc & 0xFF);
+                gallaZoCAccelerometerConfiguration[8] = Convert.ToByte((crc >> 8) & 0xFF);
             }
         }
         public byte[] Get()
@@ -346,20 +344,20 @@ namespace QUATAZA
 
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
     public class myProgrammingInfo : ICloneable
     {
         public object Clone()
         {
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
         /// <summary>
         /// Clone on this class is shallow: every parameter object and the ListViewItem array stay
         /// shared with the original.
         /// </summary>
-        public System.Windows.Forms.ListViewItem[] pLVIA = new System.Windows.Forms.ListViewItem[0];
+        public System.Windows.Forms.ListViewItem[] unitRows = new System.Windows.Forms.ListViewItem[0];
         public cGeminiConfigParameters OpParameters = new cGeminiConfigParameters();
         public cMotionCOLParameters MotionParameters = new cMotionCOLParameters();
         public beaconingInterval BeaconingIntervalParameters = new beaconingInterval();
@@ -381,8 +379,7 @@ namespace QUATAZA
         {
             byte i;
             UInt16 j;
-            UInt16 x = 0xFFFF;
-            x = 0xFFFF;
+            UInt16 crc = 0xFFFF;
             if (length == 0x00)
             {
                 // An empty range yields 0 rather than the inverted initial value, so a zero length
@@ -395,23 +392,23 @@ namespace QUATAZA
             for (i = 0; i < length; i++)
             {
                 j = Convert.ToUInt16((0x00FF & pData[i]));
-                x = Convert.ToUInt16(x ^ j);
+                crc = Convert.ToUInt16(crc ^ j);
                 for (j = 8; j > 0; j--)
                 {
-                    if ((x & Convert.ToUInt16(0x0001)) != 0x0000)
+                    if ((crc & 0x0001) != 0x0000)
                     {
                         // Reflected CRC-16 step: 0x8408 is the bit-reversed form of polynomial
                         // 0x1021, with the register starting at 0xFFFF and inverted at the end.
-                        x = (Convert.ToUInt16((x >> 1) ^ Convert.ToUInt16(0x8408)));
+                        crc = Convert.ToUInt16((crc >> 1) ^ 0x8408);
                     }
                     else
                     {
-                        x >>= 1;
+                        crc >>= 1;
                     }
                 }
             }
-            x = Convert.ToUInt16(~x & 0xFFFF);
-            return x;
+            crc = Convert.ToUInt16(~crc & 0xFFFF);
+            return crc;
         }
         /// <summary>
         /// Only the low 6 bits of the first byte enter the CRC, so its top two bits never affect
@@ -420,7 +417,7 @@ namespace QUATAZA
         public static UInt32 CalcCRC24(byte[] pData, UInt16 length)
         {
             UInt32 lCRC = 0x00FFFFFF;
-            int xen;
+            int bit;
             if (length == 0)
                 return 0;
             for (int i = 0; i < length; i++)
@@ -429,7 +426,7 @@ namespace QUATAZA
                 if (i == 0)
                     data = data & 0x3F;
                 lCRC ^= ((UInt32)data << 16);
-                for (xen = 0; xen < 8; xen++)
+                for (bit = 0; bit < 8; bit++)
                 {
                     lCRC <<= 1;
                     // Bit 24 is the bit shifted out of the 24-bit register; XORing 0x06D142D7
@@ -457,9 +454,9 @@ namespace QUATAZA
             RX_crc = crc16_lsb(buffer, Convert.ToUInt16(len - 2));
             // The stored CRC is read low byte at len-2 and high byte at len-1, matching how the
             // builders write it.
-            UInt16 hi = Convert.ToUInt16(buffer[(int)(buffer[1] - 1)] << 8);
-            hi += buffer[(int)(buffer[1] - 2)];
-            if (RX_crc == hi)
+            UInt16 storedCrc = Convert.ToUInt16(buffer[buffer[1] - 1] << 8);
+            storedCrc += buffer[buffer[1] - 2];
+            if (RX_crc == storedCrc)
             {
                 return true;
             }

@@ -42,8 +42,6 @@ namespace QUATAZA
         private int minutes;
         private int hours;
 
-        private System.TimeSpan myspan;
-
         /// <summary>
         /// Kept separate from the shared scratch values, so the health check split cannot be
         /// disturbed by the interval sections above it.
@@ -80,7 +78,7 @@ namespace QUATAZA
                                      cS1CMotionCOLParameters passedS1CMotionCOLParameters,
                                      cAccumCountParameters passedAccumCountParameters,
                                      cGallaZoCAccelerometerParameters passedGallaZoCAccelerometerParameters,
-                                     bool shouldShouldSpeedAndHeading,
+                                     bool showSpeedAndHeading,
                                      bool isInput1Wet,
                                      bool isInput2Wet,
                                      bool isPinPowerSelected,
@@ -104,9 +102,6 @@ namespace QUATAZA
             // Under Mono the box's window must exist before text is appended: made afterwards, a
             // second summary in the same run throws in Mono's shared text-measure cache.
             IntPtr textBoxHandle = parametersDisplayRichTextBox.Handle;
-
-            /* Grab the local UTC offset */
-            myspan = System.TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
 
             // The low two bits of the motion flags give the operating state, 0 to 3. For example,
             // MotionBitFlags 0xB1 gives 0x01. Because of the mask, exactly one of the three mode
@@ -149,7 +144,7 @@ namespace QUATAZA
                 // minutes, not 2.5.
                 this.parametersDisplayRichTextBox.AppendText("   " + ((byte)(passedGeminiConfigParameters.Hysteresis >> 2)) + " min(s) \n\n");   // Hysteresis is in 15-second intervals.  Show in minutes to customer so divide by 4.
 
-                if (shouldShouldSpeedAndHeading)
+                if (showSpeedAndHeading)
                 {
                     this.parametersDisplayRichTextBox.AppendText("Speed and Heading is enabled." + "\n\n");
                 }
@@ -759,14 +754,11 @@ namespace QUATAZA
                     
                     if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
                     {
-                        if ((passedAccumCountParameters.AccumTXRate > 0) && (passedAccumCountParameters.AccumTXRate < 0xFFFF))
-                        {
-                            this.parametersDisplayRichTextBox.AppendText("   Accumulate Message Interval:  ");
-                            days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) / 1440));
-                            hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440)) / 60));
-                            minutes = Convert.ToInt32(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440) - (hours * 60));
-                            this.parametersDisplayRichTextBox.AppendText(days + " day(s), " + hours + " hour(s), " + minutes + " min(s)\n\n");
-                        }
+                        this.parametersDisplayRichTextBox.AppendText("   Accumulate Message Interval:  ");
+                        days = Convert.ToInt32(Math.Floor(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) / 1440));
+                        hours = Convert.ToInt32(Math.Floor(Convert.ToDecimal(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440)) / 60));
+                        minutes = Convert.ToInt32(Convert.ToDecimal(passedAccumCountParameters.AccumTXRate) - (days * 1440) - (hours * 60));
+                        this.parametersDisplayRichTextBox.AppendText(days + " day(s), " + hours + " hour(s), " + minutes + " min(s)\n\n");
                     }
                     else if ((passedAccumCountParameters.MessageTypeToD01 > 0) || (passedAccumCountParameters.MessageTypeToD23 > 0) || (passedAccumCountParameters.MessageTypeToD45 > 0) || (passedAccumCountParameters.MessageTypeToD67 > 0) ||
                              (passedAccumCountParameters.MessageTypeToD89 > 0) || (passedAccumCountParameters.MessageTypeToD1011 > 0))
@@ -959,9 +951,9 @@ namespace QUATAZA
         /// Replaces the style outright rather than toggling it, keeping the current font family. It
         /// affects only text appended after the call.
         /// </summary>
-        private void ModifyRTBFont(float size, FontStyle myFS)
+        private void ModifyRTBFont(float size, FontStyle style)
         {
-            this.parametersDisplayRichTextBox.SelectionFont = new Font(parametersDisplayRichTextBox.SelectionFont.FontFamily, size, myFS);
+            this.parametersDisplayRichTextBox.SelectionFont = new Font(parametersDisplayRichTextBox.SelectionFont.FontFamily, size, style);
         }
 
         /// <summary>
