@@ -265,15 +265,15 @@ namespace QUATAZA {
 		string mixedProductsWithMotionTitle = "Mixed Products Alert";
 
 		/// <summary>
-		/// The Indent calls use num and num2 as initial values, so the step list sits to the right
-		/// of the heading.
+		/// The Indent calls use welcomeHeadingIndent and welcomeStepIndent as initial values, so
+		/// the step list sits to the right of the heading.
 		/// </summary>
 		string mixedProductAlertTextWelcome = "The GallaZo Configuration Software has been updated to handle using GallaZo Bs,\n GallaZo Cs and GallaZo Solars for programming.\nThis software can also read the configuration from a GallaZo B for use in programming a \nGallaZo C. \n\n" +
-			Indent(num) + "To use a GallaZo B Configuration, please perform the following steps:\n\n" +
-			Indent(num2) + "1.  Read the Configuration from the GallaZo B and save it to the new \n" +
-			Indent(num2 +6) + "compatible format. (.gcfg6)\n"+
-			Indent(num2) + "2.  Save the Configuration File for later use. \n"+
-			Indent(num2) + "3.  Program all devices as needed.";
+			Indent(welcomeHeadingIndent) + "To use a GallaZo B Configuration, please perform the following steps:\n\n" +
+			Indent(welcomeStepIndent) + "1.  Read the Configuration from the GallaZo B and save it to the new \n" +
+			Indent(welcomeStepIndent +6) + "compatible format. (.gcfg6)\n"+
+			Indent(welcomeStepIndent) + "2.  Save the Configuration File for later use. \n"+
+			Indent(welcomeStepIndent) + "3.  Program all devices as needed.";
 		
 		/// <summary>
 		/// Loads a dragged configuration profile into the form. The first byte picks the device

@@ -47,8 +47,8 @@ namespace QUATAZA
 			return esnStatus;
 		}
 
-		private static int num = 14;
-		private static int num2 = 18;
+		private static int welcomeHeadingIndent = 14;
+		private static int welcomeStepIndent = 18;
 		/// <summary>
 		/// One TextBox of this form, reused by the Airfinder and Continuous GPS unlock dialogs.
 		/// </summary>
