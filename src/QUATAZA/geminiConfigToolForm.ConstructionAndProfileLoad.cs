@@ -521,7 +521,7 @@ namespace QUATAZA {
                  {
                      groupBox5.Enabled = true;
                      label7.Enabled = true;
-                     myNUD1.Value = parameterByte[0];
+                     beaconingIntervalNUD.Value = parameterByte[0];
                      label12.Enabled = true;
                  }
              }
@@ -529,7 +529,7 @@ namespace QUATAZA {
             if (fileReadBuffer[0] == 172 && gcfgVersionValue == "gcfg6")
             {
                  // Byte 107 is the beaconing interval, read as the menu load reads it.
-                 myNUD1.Value = fileReadBuffer[107];
+                 beaconingIntervalNUD.Value = fileReadBuffer[107];
                  Array.Resize(ref parameterByte, 1);
                  Array.ConstrainedCopy(fileReadBuffer, 110, parameterByte, 0, parameterByte.Length);
                  // A trigger value of 1 selects message-on-trigger. Any other value selects

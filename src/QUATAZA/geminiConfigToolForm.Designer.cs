@@ -819,7 +819,7 @@ namespace QUATAZA
 			this.checkBoxBeaconingEnabled = new System.Windows.Forms.CheckBox();
 			this.groupBox5 = new System.Windows.Forms.GroupBox();
 			this.label7 = new System.Windows.Forms.Label();
-			this.myNUD1 = new QUATAZA.myNUD();
+			this.beaconingIntervalNUD = new QUATAZA.myNUD();
 			this.label12 = new System.Windows.Forms.Label();
 			this.labelAirfinder = new System.Windows.Forms.Label();
 			this.checkboxAirFinder = new System.Windows.Forms.CheckBox();
@@ -975,7 +975,7 @@ namespace QUATAZA
 			this.groupBox3.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisValue)).BeginInit();
 			this.groupBox5.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.myNUD1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.beaconingIntervalNUD)).BeginInit();
 			this.TalteviaMenuStrip.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisNUD)).BeginInit();
 			this.SuspendLayout();
@@ -3132,7 +3132,7 @@ namespace QUATAZA
 			// groupBox5
 			// 
 			this.groupBox5.Controls.Add(this.label7);
-			this.groupBox5.Controls.Add(this.myNUD1);
+			this.groupBox5.Controls.Add(this.beaconingIntervalNUD);
 			this.groupBox5.Controls.Add(this.label12);
 			this.groupBox5.Enabled = false;
 			this.groupBox5.Location = new System.Drawing.Point(324, 56);
@@ -3150,15 +3150,15 @@ namespace QUATAZA
 			this.label7.TabIndex = 0;
 			this.label7.Text = "Interval:";
 			// 
-			// myNUD1
+			// beaconingIntervalNUD
 			// 
-			this.myNUD1.Enabled = false;
-			this.myNUD1.Location = new System.Drawing.Point(90, 22);
-			this.myNUD1.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
-			this.myNUD1.Name = "myNUD1";
-			this.myNUD1.Size = new System.Drawing.Size(70, 20);
-			this.myNUD1.TabIndex = 1;
-			this.myNUD1.Value = new decimal(new int[] { 60, 0, 0, 0 });
+			this.beaconingIntervalNUD.Enabled = false;
+			this.beaconingIntervalNUD.Location = new System.Drawing.Point(90, 22);
+			this.beaconingIntervalNUD.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+			this.beaconingIntervalNUD.Name = "beaconingIntervalNUD";
+			this.beaconingIntervalNUD.Size = new System.Drawing.Size(70, 20);
+			this.beaconingIntervalNUD.TabIndex = 1;
+			this.beaconingIntervalNUD.Value = new decimal(new int[] { 60, 0, 0, 0 });
 			// 
 			// label12
 			// 
@@ -3766,7 +3766,7 @@ namespace QUATAZA
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisValue)).EndInit();
 			this.groupBox5.ResumeLayout(false);
 			this.groupBox5.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.myNUD1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.beaconingIntervalNUD)).EndInit();
 			this.TalteviaMenuStrip.ResumeLayout(false);
 			this.TalteviaMenuStrip.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisNUD)).EndInit();

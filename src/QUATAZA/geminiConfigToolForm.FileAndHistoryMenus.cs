@@ -309,7 +309,7 @@ namespace QUATAZA
                     Array.ConstrainedCopy(this.fileReadBuffer, (110 - 109) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
                     // NumericUpDown.Value throws ArgumentOutOfRangeException if the byte is
                     // outside the control's Minimum to Maximum range.
-                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                 }
                 if (this.fileReadBuffer[0] == 0xAC && fileExtensionString == "gcfg6")
                 {
@@ -317,7 +317,7 @@ namespace QUATAZA
                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                     // This evaluates to 1*107 + 0 = 107.
                     Array.ConstrainedCopy(this.fileReadBuffer, (108 - 107) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                 }
 
                 // updateParams gets its own copy, so later resizes of fileReadBuffer do not change
@@ -865,21 +865,21 @@ namespace QUATAZA
                                     }
                                 }
 
-                                // Both 0xAC blocks below read offset 107 into myNUD1, so the
+                                // Both 0xAC blocks below read offset 107 into beaconingIntervalNUD, so the
                                 // second write stores the same value again.
                                 if (testMessage[0] == 0xAC)
                                 {
                                     Array.Resize(ref bufTemp1, 1);
                                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                                     Array.ConstrainedCopy(testMessage, (110 - 109) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                                 }
                                 if (testMessage[0] == 0xAC)
                                 {
                                     Array.Resize(ref bufTemp1, 1);
                                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                                     Array.ConstrainedCopy(testMessage, (108 - 107) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                                 }
 
                                 // As with file loads, a copy is applied and the form is rebuilt in

@@ -29,7 +29,7 @@ namespace QUATAZA
             loadOrReset = true;
             // The caller has set the options that no parameter object holds; the mode handlers
             // below reset the options page, so they are put back at the end.
-            decimal beaconingInterval = myNUD1.Value;
+            decimal beaconingInterval = beaconingIntervalNUD.Value;
             bool esnVerifyOn = esnVerify.Checked, sensorKeyOn = sensorKeyCheckBox.Checked;
             string stringId = String_ID_Value.Text;
             try
@@ -1167,7 +1167,7 @@ namespace QUATAZA
                     healthCheckIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal) healthCheckIntervalParameters.healthCheckIntervalhex - healthCheckIntervalDaysNUD.Value * 24 * 60 - healthCheckIntervalHoursNUD.Value * 60));
                 }
 
-                myNUD1.Value = beaconingInterval;
+                beaconingIntervalNUD.Value = beaconingInterval;
                 esnVerify.Checked = esnVerifyOn;
                 String_ID_Value.Text = stringId;
                 // Put back without its warning, which the caller's setting has already shown.

@@ -499,14 +499,14 @@ namespace QUATAZA
                 {
                     groupBox5.Enabled = true;
                     label7.Enabled = true;
-                    myNUD1.Enabled = true;
+                    beaconingIntervalNUD.Enabled = true;
                     label12.Enabled = true;
                 }
                 else
                 {
                     groupBox5.Enabled = false;
                     label7.Enabled = false;
-                    myNUD1.Enabled = false;
+                    beaconingIntervalNUD.Enabled = false;
                     label12.Enabled = false;
                 }
                 // Unchecking AirFinder runs its own handler, which re-enables the beaconing and
@@ -522,7 +522,7 @@ namespace QUATAZA
                 currentConnectivityOperationOnBeaconing = ConnectivityType.BeaconingOff;
                 groupBox5.Enabled = false;
                 label7.Enabled = false;
-                myNUD1.Enabled = false;
+                beaconingIntervalNUD.Enabled = false;
                 label12.Enabled = false;
             }
             logWrite.generalLogWriting("Current Connectivity Status: " + currentConnectivityOperationOnBeaconing);
@@ -566,7 +566,7 @@ namespace QUATAZA
                 {
                     groupBox5.Enabled = true;
                     label7.Enabled = true;
-                    myNUD1.Enabled = true;
+                    beaconingIntervalNUD.Enabled = true;
                     label12.Enabled = true;
                 }
 
@@ -626,7 +626,7 @@ namespace QUATAZA
                 currentConnectivityOperartionOnBLESensor = ConnectivityType.BLESensorOff;
                 groupBox5.Enabled = false;
                 label7.Enabled = false;
-                myNUD1.Enabled = false;
+                beaconingIntervalNUD.Enabled = false;
                 label12.Enabled = false;
                 fromRead = false;
             }
@@ -665,7 +665,7 @@ namespace QUATAZA
 
         }
 
-        private void myNUD1_ValueChanged(object sender, EventArgs e)
+        private void beaconingIntervalNUD_ValueChanged(object sender, EventArgs e)
         {
 
         }

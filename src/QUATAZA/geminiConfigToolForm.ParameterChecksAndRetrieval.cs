@@ -279,7 +279,7 @@ namespace QUATAZA
             powerOnOffCheckbox.Checked = false;
             checkBoxBeaconingEnabled.Checked = false;
             bluetoothSensorCheckBox.Checked = false;
-            myNUD1.Value = 60m;
+            beaconingIntervalNUD.Value = 60m;
             healthCheckIntervalDaysNUD.Value = 30m;
             healthCheckIntervalHoursNUD.Value = 0m;
             healthCheckIntervalMinsNUD.Value = 0m;
@@ -668,7 +668,7 @@ namespace QUATAZA
             // When either box is unchecked, the previous beaconing value is left as it was.
             if (checkBoxBeaconingEnabled.Checked && bluetoothSensorCheckBox.Checked)
             {
-                becaoningIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(myNUD1.Value);
+                becaoningIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(beaconingIntervalNUD.Value);
             }
         }
         private void retrieveHealthCheckConfigParameters()

@@ -539,7 +539,7 @@ namespace QUATAZA
                 // and Maximum.
                 becaoningIntervalParameters.beaconingIntervalhex
                     = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
-                myNUD1.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
+                beaconingIntervalNUD.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
             }
             // The form was reset before the read; tracking mode is selected before
             // updateFormParametersFromDevice runs, so the values read from the device are applied

@@ -468,7 +468,7 @@ namespace QUATAZA
         private GroupBox groupBox5;
         private Label label7;
         private Label label12;
-        private myNUD myNUD1;
+        private myNUD beaconingIntervalNUD;
         private Label string_id_config;
         private CheckBox sensorKeyCheckBox;
         private Label sensorKeyLabel;

@@ -58,7 +58,7 @@ namespace QUATAZA.Tests
             Assert.True(SerialReadTests.Checked(form, "checkBoxBeaconingEnabled"));
             Assert.True(SerialReadTests.Checked(form, "bluetoothSensorCheckBox"));
             Assert.True(SerialReadTests.Checked(form, "esnVerify"));
-            Assert.Equal(90m, SerialReadTests.Value(form, "myNUD1"));
+            Assert.Equal(90m, SerialReadTests.Value(form, "beaconingIntervalNUD"));
             Assert.Equal(new[] { 1m, 1m }, new[] { SerialReadTests.Value(form, "healthCheckIntervalDaysNUD"), SerialReadTests.Value(form, "healthCheckIntervalHoursNUD") });
 
             Assert.Empty(SerialReadTests.ReadConfiguration(form, UnitsInRange.C));

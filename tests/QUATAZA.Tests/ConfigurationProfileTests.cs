@@ -23,7 +23,7 @@ namespace QUATAZA.Tests
             "input1SendMessage_ComboBox", "input2Interval_EnabledCheckBox", "inputIntervalHoursNUD", "countInput1CheckBox",
             "input1CountEventsNUD", "replaceBatteryIntervalDaysNUD", "statisticsIntervalDaysNUD", "statisticsIntervalHoursNUD",
             "healthCheckIntervalDaysNUD", "powerOnOffCheckbox", "wettedContactRadioButtonInput1", "hysteresisNUD",
-            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "myNUD1", "esnVerify" };
+            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "beaconingIntervalNUD", "esnVerify" };
 
         private static readonly string[] IntervalEdits = {
             "wMotionReportingRadioButton", "timeIntervalListBox", "inMotionIntervalHoursNUD", "inMotionIntervalMinsNUD",
@@ -34,7 +34,7 @@ namespace QUATAZA.Tests
             "changeOfLocationModeRadioButton", "intervalInsideCOLHoursNUD", "intervalOutsideCOLInMotionMinsNUD",
             "COLDeterminationIntervalHoursNUD", "input2ChangeState_EnabledCheckBox", "accumulateInput2CheckBox",
             "input2AccumHoursNUD", "replaceBatteryIntervalDaysNUD", "statisticsIntervalCheckBox",
-            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "myNUD1", "esnVerify" };
+            "bluetoothSensorCheckBox", "checkBoxBeaconingEnabled", "beaconingIntervalNUD", "esnVerify" };
 
         [Fact]
         public void NewDefaultConfigurationPutsTheDefaultsBack()
@@ -340,7 +340,7 @@ namespace QUATAZA.Tests
             Set(form, "hysteresisNUD", 7);
             Ui.Click(form, "bluetoothSensorCheckBox");
             Ui.Click(form, "checkBoxBeaconingEnabled");
-            Set(form, "myNUD1", 90);
+            Set(form, "beaconingIntervalNUD", 90);
             Ui.Click(form, "esnVerify");
         }
 
@@ -376,7 +376,7 @@ namespace QUATAZA.Tests
             Ui.Click(form, "statisticsIntervalCheckBox");
             Ui.Click(form, "bluetoothSensorCheckBox");
             Ui.Click(form, "checkBoxBeaconingEnabled");
-            Set(form, "myNUD1", 90);
+            Set(form, "beaconingIntervalNUD", 90);
             Ui.Click(form, "esnVerify");
         }
 

@@ -25,7 +25,7 @@ namespace QUATAZA.Tests
                 // Two runs program a Solar with a hysteresis of 7, then 11, both with a beaconing
                 // interval of 90 s and ESN verification; a blank line comes first in the file, so
                 // the chosen row must still name its own line of the file.
-                NumericUpDown beaconingNUD = Ui.Get<NumericUpDown>(form, "myNUD1");
+                NumericUpDown beaconingNUD = Ui.Get<NumericUpDown>(form, "beaconingIntervalNUD");
                 CheckBox esnVerify = Ui.Get<CheckBox>(form, "esnVerify");
                 Ui.Run(() => { Ui.Get<CheckBox>(form, "bluetoothSensorCheckBox").Checked = Ui.Get<CheckBox>(form, "checkBoxBeaconingEnabled").Checked = true; });
                 Ui.Run(() => { beaconingNUD.Value = 90; esnVerify.Checked = true; });

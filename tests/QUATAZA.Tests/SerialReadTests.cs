@@ -60,7 +60,7 @@ namespace QUATAZA.Tests
             Assert.True(Checked(form, "bluetoothSensorCheckBox"));
             Assert.True(Checked(form, "esnVerify"));
             Assert.False(Checked(form, "sensorKeyCheckBox"));
-            Assert.Equal(90m, Value(form, "myNUD1"));
+            Assert.Equal(90m, Value(form, "beaconingIntervalNUD"));
             Assert.Equal("ABC", Ui.Run(() => Ui.Get<Control>(form, "String_ID_Value").Text));
             Assert.Equal(new[] { 1m, 1m, 0m }, new[] { Value(form, "healthCheckIntervalDaysNUD"), Value(form, "healthCheckIntervalHoursNUD"), Value(form, "healthCheckIntervalMinsNUD") });
             Assert.Equal(30m, Value(form, "statisticsIntervalDaysNUD"));
@@ -157,13 +157,13 @@ namespace QUATAZA.Tests
                     Ui.RefreshESNs(form, "serialPortRadioButton");
                     Assert.Equal(new[] { "2370001|1.9.0.5" }, Rows(form));
                     SerialReadTests.ReadConfiguration(form, CableUnits.Solar);
-                    Assert.Equal(60m, SerialReadTests.Value(form, "myNUD1"));
+                    Assert.Equal(60m, SerialReadTests.Value(form, "beaconingIntervalNUD"));
 
                     units.Set(CableUnits.Solar, "fw", "1.2.2.1.0.5");
                     Ui.RefreshESNs(form, "serialPortRadioButton");
                     Assert.Equal(new[] { "2370001|2.1.0.5" }, Rows(form));
                     SerialReadTests.ReadConfiguration(form, CableUnits.Solar);
-                    Assert.Equal(90m, SerialReadTests.Value(form, "myNUD1"));
+                    Assert.Equal(90m, SerialReadTests.Value(form, "beaconingIntervalNUD"));
                 }
                 finally
                 {
