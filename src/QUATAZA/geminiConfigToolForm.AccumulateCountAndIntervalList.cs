@@ -488,13 +488,13 @@ namespace QUATAZA
 
 		private void backButton_Click(object sender, EventArgs e)
 		{
-			int num = MineControl1.SelectedIndex;
+			int num = mainTabControl.SelectedIndex;
 			// When the index is 0 or out of range, the first tab is selected.
-			if (num >= MineControl1.TabCount || num <= 0)
+			if (num >= mainTabControl.TabCount || num <= 0)
 			{
 				num = 1;
 			}
-			MineControl1.SelectedIndex = num - 1;
+			mainTabControl.SelectedIndex = num - 1;
 		}
 
 		private void Button_MouseEnter(object sender, EventArgs e)
@@ -637,31 +637,31 @@ namespace QUATAZA
 			{
 				if ((int)modeOfOperation == 0 || modeOfOperation == Mode_Of_Operation.StandardWO)
 				{
-					if (MineControl1.TabPages.Contains(motionSettingsTabPage))
+					if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
 					{
-						MineControl1.TabPages.Remove(motionSettingsTabPage);
+						mainTabControl.TabPages.Remove(motionSettingsTabPage);
 					}
-					if (MineControl1.TabPages.Contains(locationMessagesTabPage))
+					if (mainTabControl.TabPages.Contains(locationMessagesTabPage))
 					{
-						MineControl1.TabPages.Remove(locationMessagesTabPage);
+						mainTabControl.TabPages.Remove(locationMessagesTabPage);
 					}
-					if (MineControl1.TabPages.Contains(optionsTabPage))
+					if (mainTabControl.TabPages.Contains(optionsTabPage))
 					{
-						MineControl1.TabPages.Remove(optionsTabPage);
+						mainTabControl.TabPages.Remove(optionsTabPage);
 					}
-					if (MineControl1.TabPages.Contains(insideSquareTabPage))
+					if (mainTabControl.TabPages.Contains(insideSquareTabPage))
 					{
-						MineControl1.TabPages.Remove(insideSquareTabPage);
+						mainTabControl.TabPages.Remove(insideSquareTabPage);
 					}
-					if (MineControl1.TabPages.Contains(inputSettingsTabPage))
+					if (mainTabControl.TabPages.Contains(inputSettingsTabPage))
 					{
-						MineControl1.TabPages.Remove(inputSettingsTabPage);
+						mainTabControl.TabPages.Remove(inputSettingsTabPage);
 					}
 					// All pages are removed first and then inserted at fixed positions 1 to 3, so
 					// the order is the same whatever pages were present before.
-					MineControl1.TabPages.Insert(1, insideSquareTabPage);
-					MineControl1.TabPages.Insert(2, inputSettingsTabPage);
-					MineControl1.TabPages.Insert(3, optionsTabPage);
+					mainTabControl.TabPages.Insert(1, insideSquareTabPage);
+					mainTabControl.TabPages.Insert(2, inputSettingsTabPage);
+					mainTabControl.TabPages.Insert(3, optionsTabPage);
 					motionModePanel.Visible = false;
 					speedAndHeadingCheckbox.Visible = false;
 					groupBox2.Visible = false;

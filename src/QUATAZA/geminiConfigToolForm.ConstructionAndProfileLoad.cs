@@ -551,7 +551,7 @@ namespace QUATAZA {
             updateParams((byte[])fileReadBuffer.Clone());
 
 			// Returns to the first page before the device values are pushed into the controls.
-			MineControl1.SelectedIndex = 0;
+			mainTabControl.SelectedIndex = 0;
 			updateFormParametersFromDevice((uint)myESNVariable);
 			
 
@@ -702,22 +702,22 @@ namespace QUATAZA {
         /// <summary>
         /// Enables Back everywhere except the first page and Next everywhere except the last.
         /// </summary>
-        private void mineControlIndexProcessing()
+        private void mainTabControlIndexProcessing()
         {
 
-            int newIndex = MineControl1.SelectedIndex;
+            int newIndex = mainTabControl.SelectedIndex;
 
             if (newIndex <= 0)
             {
                 backButton.Enabled = false;
                 nextButton.Enabled = true;
             }
-            else if (newIndex > 0 && newIndex < MineControl1.TabCount - 1)
+            else if (newIndex > 0 && newIndex < mainTabControl.TabCount - 1)
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = true;
             }
-            else if (newIndex == MineControl1.TabCount - 1)
+            else if (newIndex == mainTabControl.TabCount - 1)
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = false;
@@ -726,7 +726,7 @@ namespace QUATAZA {
 			// When a motion or inside-square page is present, the vibration tabs are put back at
 			// position 2 of their three tab controls. The presence check is made on the
 			// accumulate/count control only, so a second call adds nothing.
-			if (this.MineControl1.TabPages.Contains(this.motionSettingsTabPage) || this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+			if (this.mainTabControl.TabPages.Contains(this.motionSettingsTabPage) || this.mainTabControl.TabPages.Contains(this.insideSquareTabPage))
 			{
 				if (this.accumulateCountMessageTabControl.TabPages.Contains(this.accumulateCountMessageVibTabPage))
 				{

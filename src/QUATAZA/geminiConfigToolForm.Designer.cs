@@ -164,8 +164,8 @@ namespace QUATAZA
 			cGallaZoCInputTriggerparameters.initParameters();
 			gallaZoSolarPowerOnOffParameter.initParameters();
 
-			this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
-			this.MineControl1.TabPages.Remove(this.motionSettingsTabPage);
+			this.mainTabControl.TabPages.Remove(this.insideSquareTabPage);
+			this.mainTabControl.TabPages.Remove(this.motionSettingsTabPage);
 
 			if (this.accumulateCountMessageTabControl.TabPages.Count == 3)
 			{
@@ -628,7 +628,7 @@ namespace QUATAZA
 			this.dfuButton = new System.Windows.Forms.Button();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
 			this.viewConfigSummaryButton = new System.Windows.Forms.Button();
-			this.MineControl1 = new System.Windows.Forms.TabControl();
+			this.mainTabControl = new System.Windows.Forms.TabControl();
 			this.modeOfOperationTabPage = new System.Windows.Forms.TabPage();
 			this.modeOfOperationGroupBox = new System.Windows.Forms.GroupBox();
 			this.trackingModeRadioButton = new System.Windows.Forms.RadioButton();
@@ -872,7 +872,7 @@ namespace QUATAZA
 			this.geminiLoadFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.geminiSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
 			this.panel1.SuspendLayout();
-			this.MineControl1.SuspendLayout();
+			this.mainTabControl.SuspendLayout();
 			this.modeOfOperationTabPage.SuspendLayout();
 			this.modeOfOperationGroupBox.SuspendLayout();
 			this.groupBox2.SuspendLayout();
@@ -1167,20 +1167,20 @@ namespace QUATAZA
 			this.viewConfigSummaryButton.MouseHover += new System.EventHandler(this.Button_MouseHover);
 			this.viewConfigSummaryButton.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
 			// 
-			// MineControl1
+			// mainTabControl
 			// 
-			this.MineControl1.Controls.Add(this.modeOfOperationTabPage);
-			this.MineControl1.Controls.Add(this.motionSettingsTabPage);
-			this.MineControl1.Controls.Add(this.locationMessagesTabPage);
-			this.MineControl1.Controls.Add(this.insideSquareTabPage);
-			this.MineControl1.Controls.Add(this.inputSettingsTabPage);
-			this.MineControl1.Controls.Add(this.optionsTabPage);
-			this.MineControl1.Location = new System.Drawing.Point(345, 32);
-			this.MineControl1.Name = "MineControl1";
-			this.MineControl1.SelectedIndex = 0;
-			this.MineControl1.Size = new System.Drawing.Size(643, 566);
-			this.MineControl1.TabIndex = 11;
-			this.MineControl1.SelectedIndexChanged += new System.EventHandler(this.mineControl1_SelectedIndexChanged);
+			this.mainTabControl.Controls.Add(this.modeOfOperationTabPage);
+			this.mainTabControl.Controls.Add(this.motionSettingsTabPage);
+			this.mainTabControl.Controls.Add(this.locationMessagesTabPage);
+			this.mainTabControl.Controls.Add(this.insideSquareTabPage);
+			this.mainTabControl.Controls.Add(this.inputSettingsTabPage);
+			this.mainTabControl.Controls.Add(this.optionsTabPage);
+			this.mainTabControl.Location = new System.Drawing.Point(345, 32);
+			this.mainTabControl.Name = "mainTabControl";
+			this.mainTabControl.SelectedIndex = 0;
+			this.mainTabControl.Size = new System.Drawing.Size(643, 566);
+			this.mainTabControl.TabIndex = 11;
+			this.mainTabControl.SelectedIndexChanged += new System.EventHandler(this.mainTabControl_SelectedIndexChanged);
 			// 
 			// modeOfOperationTabPage
 			// 
@@ -3587,7 +3587,7 @@ namespace QUATAZA
 			this.Controls.Add(this.dfuButton);
 			this.Controls.Add(this.progressBar1);
 			this.Controls.Add(this.viewConfigSummaryButton);
-			this.Controls.Add(this.MineControl1);
+			this.Controls.Add(this.mainTabControl);
 			this.Controls.Add(this.backButton);
 			this.Controls.Add(this.nextButton);
 			this.Controls.Add(this.TalteviaMenuStrip);
@@ -3605,7 +3605,7 @@ namespace QUATAZA
 			this.Load += new System.EventHandler(this.geminiConfigToolForm_Load);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
-			this.MineControl1.ResumeLayout(false);
+			this.mainTabControl.ResumeLayout(false);
 			this.modeOfOperationTabPage.ResumeLayout(false);
 			this.modeOfOperationTabPage.PerformLayout();
 			this.modeOfOperationGroupBox.ResumeLayout(false);

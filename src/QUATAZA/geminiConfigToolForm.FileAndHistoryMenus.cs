@@ -326,7 +326,7 @@ namespace QUATAZA
                 this.updateParams((byte[])this.fileReadBuffer.Clone());
                 logWrite.generalLogWriting("LINE 4090");
 
-                this.MineControl1.SelectedIndex = 0;
+                this.mainTabControl.SelectedIndex = 0;
                 this.updateFormParametersFromDevice(this.myESNVariable);
 
                 // IsOldParameter and IsOldParameter1 are read here after the update and cleared
@@ -571,9 +571,9 @@ namespace QUATAZA
             return hex.ToString();
         }
 
-        private void mineControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void mainTabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mineControlIndexProcessing();
+            mainTabControlIndexProcessing();
         }
 
         private void minimizeButton_Click(object sender, EventArgs e)
@@ -583,11 +583,11 @@ namespace QUATAZA
 
         private void nextButton_Click(object sender, EventArgs e)
         {
-            int currentTab = this.MineControl1.SelectedIndex;
+            int currentTab = this.mainTabControl.SelectedIndex;
             // An index outside 0 to TabCount-1 is treated as 0 before it is advanced.
-            if (currentTab >= this.MineControl1.TabCount || currentTab < 0)
+            if (currentTab >= this.mainTabControl.TabCount || currentTab < 0)
                 currentTab = 0;
-            this.MineControl1.SelectedIndex = (currentTab + 1);
+            this.mainTabControl.SelectedIndex = (currentTab + 1);
         }
 
         private void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -605,7 +605,7 @@ namespace QUATAZA
                     this.trackingModeRadioButton.Checked = true;
                     this.trackingModeRadioButton_Click(this, EventArgs.Empty);
 
-                    this.MineControl1.SelectedIndex = 0;
+                    this.mainTabControl.SelectedIndex = 0;
                 }
             }
             loadOrReset = loadingState;
@@ -886,7 +886,7 @@ namespace QUATAZA
                                 // the same order.
                                 this.updateParams((byte[])testMessage.Clone());
 
-                                this.MineControl1.SelectedIndex = 0;
+                                this.mainTabControl.SelectedIndex = 0;
                                 this.updateFormParametersFromDevice(this.myESNVariable);
 
                                 if (IsOldParameter)

@@ -35,7 +35,7 @@ namespace QUATAZA
             try
             {
                 // Starts on the first tab so every load begins from the same page.
-                MineControl1.SelectedIndex = 0;
+                mainTabControl.SelectedIndex = 0;
 
                 // Clears the list before any mode handler or interval entry is applied.
                 clearButton_Click(this, EventArgs.Empty);
@@ -1188,7 +1188,7 @@ namespace QUATAZA
             // Runs after both success and failure, then returns to the first tab and restores the
             // caller's loadOrReset.
             Refresh();
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             loadOrReset = loadOrResetLocal;
         }
     }

@@ -580,9 +580,9 @@ namespace QUATAZA
         {
             // The new page is inserted at the old page's index before the old one is removed, so
             // it takes the same place in the tab order.
-            int oldIndex = this.MineControl1.TabPages.IndexOf(oldTab);
-            this.MineControl1.TabPages.Insert(oldIndex, newTab);
-            this.MineControl1.TabPages.Remove(oldTab);
+            int oldIndex = this.mainTabControl.TabPages.IndexOf(oldTab);
+            this.mainTabControl.TabPages.Insert(oldIndex, newTab);
+            this.mainTabControl.TabPages.Remove(oldTab);
         }
 
         private void updateFileWriteBuffer()

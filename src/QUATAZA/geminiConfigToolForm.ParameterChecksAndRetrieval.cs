@@ -209,7 +209,7 @@ namespace QUATAZA
         }
         private void resetFormParameters()
         {
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             resetInputPage();
             resetOptionsPage();
             resetCOLPage();

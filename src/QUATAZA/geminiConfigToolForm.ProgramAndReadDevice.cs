@@ -258,7 +258,7 @@ namespace QUATAZA
             resetFormParameters();
             trackingModeRadioButton.Checked = true;
             trackingModeRadioButton_Click(this, EventArgs.Empty);
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             _ = new byte[36];
             if (serialPortRadioButton.Checked)
             {
@@ -408,7 +408,7 @@ namespace QUATAZA
                         // objects.
                         trackingModeRadioButton.Checked = true;
                         trackingModeRadioButton_Click(this, EventArgs.Empty);
-                        MineControl1.SelectedIndex = 0;
+                        mainTabControl.SelectedIndex = 0;
                         updateFormParametersFromDevice(myESNVariable);
                     }
                     else

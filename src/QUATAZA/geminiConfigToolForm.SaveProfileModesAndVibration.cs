@@ -89,32 +89,32 @@ namespace QUATAZA
                 if (modeOfOperation == Mode_Of_Operation.StandardW || modeOfOperation == Mode_Of_Operation.StandardWO)
                 {
                     // remove tabs if exist
-                    if (MineControl1.TabPages.Contains(motionSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
                     {
                         // Each tab is removed only if present, and the three kept tabs are
                         // inserted again at fixed indices 1 to 3, because re-adding a tab would
                         // otherwise append it at the end.
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(locationMessagesTabPage))
+                    if (mainTabControl.TabPages.Contains(locationMessagesTabPage))
                     {
-                        MineControl1.TabPages.Remove(locationMessagesTabPage);
+                        mainTabControl.TabPages.Remove(locationMessagesTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(optionsTabPage))
+                    if (mainTabControl.TabPages.Contains(optionsTabPage))
                     {
-                        MineControl1.TabPages.Remove(optionsTabPage);
+                        mainTabControl.TabPages.Remove(optionsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
                     {
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(inputSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(inputSettingsTabPage))
                     {
-                        MineControl1.TabPages.Remove(inputSettingsTabPage);
+                        mainTabControl.TabPages.Remove(inputSettingsTabPage);
                     }
-                    MineControl1.TabPages.Insert(1, insideSquareTabPage);
-                    MineControl1.TabPages.Insert(2, inputSettingsTabPage);
-                    MineControl1.TabPages.Insert(3, optionsTabPage);
+                    mainTabControl.TabPages.Insert(1, insideSquareTabPage);
+                    mainTabControl.TabPages.Insert(2, inputSettingsTabPage);
+                    mainTabControl.TabPages.Insert(3, optionsTabPage);
 
                     motionModePanel.Visible = false;
                     speedAndHeadingCheckbox.Visible = false;

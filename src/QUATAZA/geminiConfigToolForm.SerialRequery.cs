@@ -40,11 +40,11 @@ namespace QUATAZA
                     // Motion pages are added only when leaving StandardWO and only if absent, so
                     // repeated switches never insert them twice.
                     if (modeOfOperation == Mode_Of_Operation.StandardWO
-                        && !MineControl1.TabPages.Contains(motionSettingsTabPage))
+                        && !mainTabControl.TabPages.Contains(motionSettingsTabPage))
                     {
                         // Inserting at the index of locationMessagesTabPage puts the motion
                         // settings tab directly before it.
-                        MineControl1.TabPages.Insert(MineControl1.TabPages.IndexOf(locationMessagesTabPage),
+                        mainTabControl.TabPages.Insert(mainTabControl.TabPages.IndexOf(locationMessagesTabPage),
                             motionSettingsTabPage);
 
                         // Only the accumulate-count control is checked. The three vibration pages
@@ -85,8 +85,8 @@ namespace QUATAZA
                     // Setting Checked raises CheckedChanged only if the value changes. The direct
                     // call makes the interval logic run even when the button was already checked.
                     intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, System.EventArgs.Empty);
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
 
@@ -131,8 +131,8 @@ namespace QUATAZA
                     // Motion settings are removed only when leaving StandardW, which is the one
                     // mode that adds them.
                     if (modeOfOperation == Mode_Of_Operation.StandardW
-                        && MineControl1.TabPages.Contains(motionSettingsTabPage))
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
+                        && mainTabControl.TabPages.Contains(motionSettingsTabPage))
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
                     // Three pages means the vibration pages are present, since they are inserted
                     // as the third tab of each control.
                     if (accumulateCountMessageTabControl.TabPages.Count == 3)
@@ -152,8 +152,8 @@ namespace QUATAZA
                     // Unlike the motion path, intervalMessageRadioButton is not set here; only its
                     // handler is run.
                     intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, System.EventArgs.Empty);
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
 

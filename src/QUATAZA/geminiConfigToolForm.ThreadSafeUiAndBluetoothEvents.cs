@@ -549,7 +549,7 @@ namespace QUATAZA
             // Setting Checked raises CheckedChanged but not Click, so the Click handler is called
             // directly to run the layout work for tracking mode.
             trackingModeRadioButton_Click(this, EventArgs.Empty);
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
 
 
             updateFormParametersFromDevice(e.connectedDeviceESN);

@@ -146,7 +146,7 @@ namespace QUATAZA
         #region Windows Form
         private System.ComponentModel.IContainer components;
         
-        private TabControl MineControl1;
+        private TabControl mainTabControl;
         private TabPage locationMessagesTabPage;
         private TabPage motionSettingsTabPage;
         private TabPage inputSettingsTabPage;

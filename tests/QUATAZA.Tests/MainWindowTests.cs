@@ -15,7 +15,7 @@ namespace QUATAZA.Tests
             try
             {
                 Assert.True(Ui.Run(() => form.Visible));
-                TabControl pages = Ui.Get<TabControl>(form, "MineControl1");
+                TabControl pages = Ui.Get<TabControl>(form, "mainTabControl");
                 Assert.Equal(new[] { "modeOfOperationTabPage", "locationMessagesTabPage", "inputSettingsTabPage", "optionsTabPage" },
                     Ui.Run(() => NamesOf(pages)));
                 MenuStrip menu = Ui.Get<MenuStrip>(form, "TalteviaMenuStrip");
