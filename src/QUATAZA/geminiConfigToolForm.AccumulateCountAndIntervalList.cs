@@ -270,36 +270,36 @@ namespace QUATAZA
 
 		private void addButton_Click(object sender, EventArgs e)
 		{
-			decimal d = 0m;
+			decimal enteredMinutes = 0m;
 			TimeSpan utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
 			// The offset in minutes is hours*60 + minutes. For negative offsets both parts are
 			// negative, so -3:30 gives -180 + -30 = -210.
-			int value = utcOffset.Hours * 60;
+			int offsetHoursInMinutes = utcOffset.Hours * 60;
 			utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
-			decimal d2 = Convert.ToDecimal(value + utcOffset.Minutes);
-			d = daysNUD.Value * 24m * 60m + hoursNUD.Value * 60m + minsNUD.Value;
+			decimal utcOffsetMinutes = Convert.ToDecimal(offsetHoursInMinutes + utcOffset.Minutes);
+			enteredMinutes = daysNUD.Value * 24m * 60m + hoursNUD.Value * 60m + minsNUD.Value;
 			try
 			{
 				if ((int)modeOfOperation == 0 && intervalMessageRadioButton.Checked)
 				{
-					decimal num = inMotionIntervalDaysNUD.Value * 24m * 60m + inMotionIntervalHoursNUD.Value * 60m + inMotionIntervalMinsNUD.Value;
+					decimal inMotionMinutes = inMotionIntervalDaysNUD.Value * 24m * 60m + inMotionIntervalHoursNUD.Value * 60m + inMotionIntervalMinsNUD.Value;
 					// The handlers are detached so that writing the clamped values below does not
 					// re-enter inMotionInterval_NUD.
 					inMotionIntervalDaysNUD.ValueChanged -= inMotionInterval_NUD;
 					inMotionIntervalHoursNUD.ValueChanged -= inMotionInterval_NUD;
 					inMotionIntervalMinsNUD.ValueChanged -= inMotionInterval_NUD;
 					// In the first mode, the in-motion interval must be shorter than the at-rest
-					// interval d. It is clamped to d - 1 minutes. For example, at-rest 60 and
-					// in-motion 90 become 0 days, 0 hours, 59 minutes.
-					if (d <= num && d > 0m)
+					// interval enteredMinutes. It is clamped to enteredMinutes - 1 minutes. For
+					// example, at-rest 60 and in-motion 90 become 0 days, 0 hours, 59 minutes.
+					if (enteredMinutes <= inMotionMinutes && enteredMinutes > 0m)
 					{
 						displayMessage("It is invalid to have the In Motion Interval greater than or equal to the At Rest Interval.", "Invalid Settings Error");
 						errorFlaggedInMotGrtThanAtRest = true;
-						if (d > 0m)
+						if (enteredMinutes > 0m)
 						{
-							d -= 1m;
+							enteredMinutes -= 1m;
 						}
-						inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(d / 24m / 60m));
+						inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(enteredMinutes / 24m / 60m));
 						// With one or more days, hours and minutes are limited to 0, so any
 						// interval of a day or more is whole days only: 1 day 1 h 59 min
 						// becomes 1 day.
@@ -313,8 +313,8 @@ namespace QUATAZA
 							inMotionIntervalHoursNUD.Maximum = 23m;
 							inMotionIntervalMinsNUD.Maximum = 59m;
 						}
-						inMotionIntervalHoursNUD.Value = Math.Min(inMotionIntervalHoursNUD.Maximum, Math.Floor(Convert.ToDecimal((d - inMotionIntervalDaysNUD.Value * 24m * 60m) / 60m)));
-						inMotionIntervalMinsNUD.Value = Math.Min(inMotionIntervalMinsNUD.Maximum, Math.Floor(Convert.ToDecimal(d - inMotionIntervalDaysNUD.Value * 24m * 60m - inMotionIntervalHoursNUD.Value * 60m)));
+						inMotionIntervalHoursNUD.Value = Math.Min(inMotionIntervalHoursNUD.Maximum, Math.Floor(Convert.ToDecimal((enteredMinutes - inMotionIntervalDaysNUD.Value * 24m * 60m) / 60m)));
+						inMotionIntervalMinsNUD.Value = Math.Min(inMotionIntervalMinsNUD.Maximum, Math.Floor(Convert.ToDecimal(enteredMinutes - inMotionIntervalDaysNUD.Value * 24m * 60m - inMotionIntervalHoursNUD.Value * 60m)));
 					}
 					last_Regular_In_Motion_time_in_minutes = inMotionIntervalDaysNUD.Value * 24m * 60m + inMotionIntervalHoursNUD.Value * 60m + inMotionIntervalMinsNUD.Value;
 					inMotionIntervalDaysNUD.ValueChanged += inMotionInterval_NUD;
@@ -336,19 +336,18 @@ namespace QUATAZA
 			messageListBox.Visible = false;
 			if (!timesOfDayMessageRadioButton.Checked)
 			{
-				ushort[] array = timeIntervalArray;
 				// Every slot is checked, including free ones. A free slot holds 65535, which keeps
 				// it far more than 35 minutes from any entered value.
-				foreach (int num2 in array)
+				foreach (int entryMinutes in timeIntervalArray)
 				{
 					// Entries must be at least 35 minutes apart. A difference of 0 is reported
 					// separately as a duplicate below.
-					if (Math.Abs(d - num2) < 35m && Math.Abs(d - num2) > 0m)
+					if (Math.Abs(enteredMinutes - entryMinutes) < 35m && Math.Abs(enteredMinutes - entryMinutes) > 0m)
 					{
 						displayMessage("Minimum Interval is 35 minutes!", "Info");
 						return;
 					}
-					if (Math.Abs(d - num2) == 0m)
+					if (Math.Abs(enteredMinutes - entryMinutes) == 0m)
 					{
 						displayMessage("You already have this time!", "Info");
 						return;
@@ -381,7 +380,7 @@ namespace QUATAZA
 				}
 				timeIntervalListBox.Items.Add(days + " days, " + hours + " hours, " + minutes + " minutes");
 				// Interval mode allows only one entry, so it is stored without sorting.
-				timeIntervalArray[timeIntervalArrayIndex] = Convert.ToUInt16(d);
+				timeIntervalArray[timeIntervalArrayIndex] = Convert.ToUInt16(enteredMinutes);
 				last_Regular_At_Rest_time_in_minutes = daysNUD.Value * 24m * 60m + hoursNUD.Value * 60m + minsNUD.Value;
 			}
 			else
@@ -389,24 +388,23 @@ namespace QUATAZA
 				// Converts the entered local time of day to GMT minutes after midnight, wrapped
 				// once into 0..1439. For example, local 08:30 at UTC+2 gives 510 - 120 = 390
 				// (06:30 GMT), and local 01:00 at UTC+2 gives -60 + 1440 = 1380 (23:00 GMT).
-				decimal num3 = d - d2;
-				if (num3 >= 1440m)
+				decimal gmtMinutes = enteredMinutes - utcOffsetMinutes;
+				if (gmtMinutes >= 1440m)
 				{
-					num3 -= 1440m;
+					gmtMinutes -= 1440m;
 				}
-				else if (num3 < 0m)
+				else if (gmtMinutes < 0m)
 				{
-					num3 += 1440m;
+					gmtMinutes += 1440m;
 				}
-				ushort[] array2 = timeIntervalArray;
-				foreach (int num4 in array2)
+				foreach (int entryMinutes in timeIntervalArray)
 				{
-					if (Math.Abs(num3 - num4) < 35m && Math.Abs(num3 - num4) > 0m)
+					if (Math.Abs(gmtMinutes - entryMinutes) < 35m && Math.Abs(gmtMinutes - entryMinutes) > 0m)
 					{
 						MessageBox.Show("Minimum Interval is 35 minutes!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					if (Math.Abs(num3 - num4) == 0m)
+					if (Math.Abs(gmtMinutes - entryMinutes) == 0m)
 					{
 						MessageBox.Show("You already have this time!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
@@ -428,23 +426,23 @@ namespace QUATAZA
 				{
 					minutes = minsNUD.Value.ToString();
 				}
-				decimal num5 = Convert.ToDecimal(Math.Floor(num3 / 60m));
-				decimal num6 = Convert.ToDecimal(Math.Floor(num3 - num5 * 60m));
-				if (num5 < 10m)
+				decimal gmtHour = Convert.ToDecimal(Math.Floor(gmtMinutes / 60m));
+				decimal gmtMinute = Convert.ToDecimal(Math.Floor(gmtMinutes - gmtHour * 60m));
+				if (gmtHour < 10m)
 				{
-					GMThours = "0" + num5;
+					GMThours = "0" + gmtHour;
 				}
 				else
 				{
-					GMThours = num5.ToString();
+					GMThours = gmtHour.ToString();
 				}
-				if (num6 < 10m)
+				if (gmtMinute < 10m)
 				{
-					GMTmins = "0" + num6;
+					GMTmins = "0" + gmtMinute;
 				}
 				else
 				{
-					GMTmins = num6.ToString();
+					GMTmins = gmtMinute.ToString();
 				}
 				if (TimeOfDay_CB.Checked && accumulationRB.Checked)
 				{
@@ -458,7 +456,7 @@ namespace QUATAZA
 				// The GMT strings begin with a two-digit hour no higher than 23, so they sort
 				// ahead of the "65535" free-slot markers.
 				Array.Sort(GMT_TimesArray);
-				timeIntervalArray[timeIntervalArrayIndex] = Convert.ToUInt16(num3);
+				timeIntervalArray[timeIntervalArrayIndex] = Convert.ToUInt16(gmtMinutes);
 				// Sorting puts the 65535 free-slot markers last, so index Items.Count, set below,
 				// always points at an unused slot for the next add.
 				Array.Sort(timeIntervalArray);
