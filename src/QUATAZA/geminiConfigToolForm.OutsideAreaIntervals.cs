@@ -37,66 +37,65 @@ namespace QUATAZA
             try
             {
                 // Each interval is reduced to minutes as days × 1440 + hours × 60 + minutes, so 1
-                // day 2 h 30 min is 1590. x is in-motion, y at-rest, z position check and b inside
-                // area.
-                decimal x = (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
-                decimal y = (intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60 + intervalOutsideCOLAtRestHoursNUD.Value * 60 + intervalOutsideCOLAtRestMinsNUD.Value);
-                decimal z = (COLDeterminationIntervalDaysNUD.Value * 24 * 60 + COLDeterminationIntervalHoursNUD.Value * 60 + COLDeterminationIntervalMinsNUD.Value);
-                decimal b = (intervalInsideCOLDaysNUD.Value * 24 * 60 + intervalInsideCOLHoursNUD.Value * 60 + intervalInsideCOLMinsNUD.Value);
+                // day 2 h 30 min is 1590.
+                decimal inMotionMinutes = (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
+                decimal atRestMinutes = (intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60 + intervalOutsideCOLAtRestHoursNUD.Value * 60 + intervalOutsideCOLAtRestMinsNUD.Value);
+                decimal positionCheckMinutes = (COLDeterminationIntervalDaysNUD.Value * 24 * 60 + COLDeterminationIntervalHoursNUD.Value * 60 + COLDeterminationIntervalMinsNUD.Value);
+                decimal insideAreaMinutes = (intervalInsideCOLDaysNUD.Value * 24 * 60 + intervalInsideCOLHoursNUD.Value * 60 + intervalInsideCOLMinsNUD.Value);
 
                 // A zero at-rest total is compared as 35 minutes, the same floor enforced after
                 // the checks. The fields themselves are not changed here.
-                if (y == 0)
+                if (atRestMinutes == 0)
                 {
-                    y = 35;
+                    atRestMinutes = 35;
                 }
 
                 if (modeOfOperation == Mode_Of_Operation.Theft)
                 {
                     // The at-rest rule applies only while its checkbox is checked. The inside-area
                     // rule always applies in this mode.
-                    if ((x >= y && outsideCOLAtRestIntervalCheckBox.Checked) || x > b)
+                    if ((inMotionMinutes >= atRestMinutes && outsideCOLAtRestIntervalCheckBox.Checked) || inMotionMinutes > insideAreaMinutes)
                     {
-                        if (x >= y && outsideCOLAtRestIntervalCheckBox.Checked)
+                        if (inMotionMinutes >= atRestMinutes && outsideCOLAtRestIntervalCheckBox.Checked)
                         {
                             errors.AppendLine("It is invalid to have the In Motion Interval greater than or equal to the At Rest Interval.");
 
-                            if (y > 0)
+                            if (atRestMinutes > 0)
                             {
                                 // One minute is taken off so the in-motion interval ends strictly
                                 // below at-rest, and the result is then split into days, hours and
                                 // minutes. For example, at-rest 1500 gives 1499, which becomes 1
                                 // day, 0 hours and 59 minutes. At-rest 60 gives 0 days, 0 hours
                                 // and 59 minutes.
-                                y -= 1;
+                                atRestMinutes -= 1;
                             }
 
-                            intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(y / 24 / 60));
+                            intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRestMinutes / 24 / 60));
 
                             // Setting a NumericUpDown Value above its Maximum throws, and the
                             // in-motion days handler drops the hours and minutes maxima to 0. The
                             // 23/59 limits are restored first so the writes below can land. They
-                            // are restored only when the corrected at-rest total y is nonzero, so an
+                            // are restored only when the corrected atRestMinutes is nonzero, so an
                             // at-rest of all zeros, compared as 35, gives 34 minutes.
                             if (intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                             {
-                                if (y > 0)
+                                if (atRestMinutes > 0)
                                 {
                                     intervalOutsideCOLInMotionHoursNUD.Maximum = 23;
                                     intervalOutsideCOLInMotionMinsNUD.Maximum = 59;
                                 }
                             }
 
-                            intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal(((y) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)) / 60));
-                            intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((y) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + (intervalOutsideCOLInMotionHoursNUD.Value * 60))));
+                            intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal(((atRestMinutes) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)) / 60));
+                            intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((atRestMinutes) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + (intervalOutsideCOLInMotionHoursNUD.Value * 60))));
                         }
 
 
 
-                        // This uses the x read before the correction above. When both rules fail,
-                        // the inside-area values written here replace the at-rest correction, and
-                        // both messages are shown.
-                        if (x > b)
+                        // This uses the inMotionMinutes read before the correction above. When both
+                        // rules fail, the inside-area values written here replace the at-rest
+                        // correction, and both messages are shown.
+                        if (inMotionMinutes > insideAreaMinutes)
                         {
                             errors.AppendLine("It is invalid to have the In Motion Interval larger than the Message Interval inside Change of Location Area.");
 
@@ -124,7 +123,7 @@ namespace QUATAZA
 
                 // The position check rule applies in every mode and copies the inside-area fields
                 // when it fails.
-                if (z > b)
+                if (positionCheckMinutes > insideAreaMinutes)
                 {
                     errors.AppendLine("It is invalid to have the Position Check Interval larger than the Message Interval inside Change of Location Area.");
 
@@ -267,18 +266,18 @@ namespace QUATAZA
 
             // Every rule below compares these totals, read once here, so a correction made by one
             // rule is not seen by the next.
-            decimal x = (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
-            decimal y = (intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60 + intervalOutsideCOLAtRestHoursNUD.Value * 60 + intervalOutsideCOLAtRestMinsNUD.Value);
-            decimal z = (COLDeterminationIntervalDaysNUD.Value * 24 * 60 + COLDeterminationIntervalHoursNUD.Value * 60 + COLDeterminationIntervalMinsNUD.Value);
-            decimal b = (intervalInsideCOLDaysNUD.Value * 24 * 60 + intervalInsideCOLHoursNUD.Value * 60 + intervalInsideCOLMinsNUD.Value);
-            decimal a = (inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
+            decimal inMotionMinutes = (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
+            decimal atRestMinutes = (intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60 + intervalOutsideCOLAtRestHoursNUD.Value * 60 + intervalOutsideCOLAtRestMinsNUD.Value);
+            decimal positionCheckMinutes = (COLDeterminationIntervalDaysNUD.Value * 24 * 60 + COLDeterminationIntervalHoursNUD.Value * 60 + COLDeterminationIntervalMinsNUD.Value);
+            decimal insideAreaMinutes = (intervalInsideCOLDaysNUD.Value * 24 * 60 + intervalInsideCOLHoursNUD.Value * 60 + intervalInsideCOLMinsNUD.Value);
+            decimal inputIntervalMinutes = (inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
 
            
             // For comparison only, a zero or longer-than-a-day in-motion total counts as 1440
             // minutes, so 2 days (2880) is compared as 1440. The fields are not changed.
-            if (x == 0 || x > 1440)
+            if (inMotionMinutes == 0 || inMotionMinutes > 1440)
             {
-                x = 1440;
+                inMotionMinutes = 1440;
             }
 
             if (input1Interval_EnabledCheckBox.Checked || input2Interval_EnabledCheckBox.Checked || vibInterval_EnabledCheckBox.Checked)
@@ -286,7 +285,7 @@ namespace QUATAZA
                 // An in-motion interval shorter than the input interval is replaced field by field
                 // with the input interval. This sets a flag and writes a log line but adds no
                 // message, so it raises no alert.
-                if (x < a)
+                if (inMotionMinutes < inputIntervalMinutes)
                 {
                     errorFlaggedInMotLessThanUndState = true;
 
@@ -300,7 +299,7 @@ namespace QUATAZA
             // In Reduced mode, only the inside-area rule applies to the in-motion interval.
             if (modeOfOperation == Mode_Of_Operation.Reduced)
             {
-                if (x > b)
+                if (inMotionMinutes > insideAreaMinutes)
                 {
                     errors.AppendLine("It is invalid to have the In Motion Interval larger than the Message Interval inside Change of Location Area.");
 
@@ -323,22 +322,22 @@ namespace QUATAZA
                 }
             }
 
-            // In Theft mode, the same two rules apply as in the at-rest handler. Here y is used as
-            // read, with no zero-to-35 mapping.
+            // In Theft mode, the same two rules apply as in the at-rest handler. Here atRestMinutes
+            // is used as read, with no zero-to-35 mapping.
             if (modeOfOperation == Mode_Of_Operation.Theft)
             {
-                if ((x >= y && outsideCOLAtRestIntervalCheckBox.Checked) || x > b)
+                if ((inMotionMinutes >= atRestMinutes && outsideCOLAtRestIntervalCheckBox.Checked) || inMotionMinutes > insideAreaMinutes)
                 {
-                    if (x >= y && outsideCOLAtRestIntervalCheckBox.Checked)
+                    if (inMotionMinutes >= atRestMinutes && outsideCOLAtRestIntervalCheckBox.Checked)
                     {
                         errors.AppendLine("It is invalid to have the In Motion Interval greater than or equal to the At Rest Interval.");
 
-                        if (y > 0)
+                        if (atRestMinutes > 0)
                         {
-                            y -= 1;
+                            atRestMinutes -= 1;
                         }
 
-                        intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(y / 24 / 60));
+                        intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRestMinutes / 24 / 60));
 
                         if (intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                         {
@@ -349,13 +348,13 @@ namespace QUATAZA
                             }
                         }
 
-                        intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal(((y) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)) / 60));
-                        intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((y) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + (intervalOutsideCOLInMotionHoursNUD.Value * 60))));
+                        intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal(((atRestMinutes) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)) / 60));
+                        intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((atRestMinutes) - (intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 + (intervalOutsideCOLInMotionHoursNUD.Value * 60))));
                     }
 
 
 
-                    if (x > b)
+                    if (inMotionMinutes > insideAreaMinutes)
                     {
                         errors.AppendLine("It is invalid to have the In Motion Interval larger than the Message Interval inside Change of Location Area.");
 
@@ -381,7 +380,7 @@ namespace QUATAZA
                 }
             }
 
-            if (z > b)
+            if (positionCheckMinutes > insideAreaMinutes)
             {
                 errors.AppendLine("It is invalid to have the Position Check Interval larger than the Message Interval inside Change of Location Area.");
 
