@@ -486,13 +486,13 @@ namespace QUATAZA
 
 		private void backButton_Click(object sender, EventArgs e)
 		{
-			int num = mainTabControl.SelectedIndex;
+			int currentTab = mainTabControl.SelectedIndex;
 			// When the index is 0 or out of range, the first tab is selected.
-			if (num >= mainTabControl.TabCount || num <= 0)
+			if (currentTab >= mainTabControl.TabCount || currentTab <= 0)
 			{
-				num = 1;
+				currentTab = 1;
 			}
-			mainTabControl.SelectedIndex = num - 1;
+			mainTabControl.SelectedIndex = currentTab - 1;
 		}
 
 		private void Button_MouseEnter(object sender, EventArgs e)
@@ -629,7 +629,7 @@ namespace QUATAZA
 		{
 			// loadOrReset is forced true for the duration of the switch and then restored, so the
 			// caller's value is kept.
-			bool flag = loadOrReset;
+			bool loadOrResetHolder = loadOrReset;
 			loadOrReset = true;
 			if (changeOfLocationModeRadioButton.Checked && modeOfOperation != Mode_Of_Operation.Theft)
 			{
@@ -686,13 +686,13 @@ namespace QUATAZA
 				accumIntervalLabel.Text = "Message Interval for Inputs and Vibration:";
 				insideCOLIntervalEnabledCheckBox.Checked = true;
 			}
-			loadOrReset = flag;
+			loadOrReset = loadOrResetHolder;
 			gps_error_shown_once = false;
 		}
 
 		private void clearButton_Click(object sender, EventArgs e)
 		{
-			byte b = 12;
+			byte slot = 12;
 			timeIntervalListBox.Items.Clear();
 			addButton.Enabled = true;
 			daysNUD.Enabled = true;
@@ -703,10 +703,10 @@ namespace QUATAZA
 			minsLabel.Enabled = true;
 			// Post-decrement visits indices 11 down to 0. The value 65535, ushort.MaxValue, marks
 			// a free slot and sorts last.
-			while (b-- > 0)
+			while (slot-- > 0)
 			{
-				GMT_TimesArray[b] = "65535";
-				timeIntervalArray[b] = ushort.MaxValue;
+				GMT_TimesArray[slot] = "65535";
+				timeIntervalArray[slot] = ushort.MaxValue;
 			}
 			timeIntervalArrayIndex = 0;
 			messageListBox.Visible = true;

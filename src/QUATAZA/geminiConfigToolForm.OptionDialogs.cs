@@ -209,15 +209,15 @@ namespace QUATAZA
             {
                 // Any char above 0x7F marks the ID as non-ASCII. Encoding.ASCII would otherwise
                 // turn such chars into '?' bytes without warning.
-                bool flag = false;
+                bool hasNonAscii = false;
                 for (int i = 0; i < input.Length; i++)
                 {
                     if (input[i] > 0x7F)
                     {
-                        flag = true;
+                        hasNonAscii = true;
                     }
                 }
-                if (flag)
+                if (hasNonAscii)
                 {
                     MessageBox.Show("String ID must contain ASCII characters, non-ASCII characters are not allowed.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ShowInputDialogForBluetoothSensor(ref input, ref defaultStringIDEnabled);

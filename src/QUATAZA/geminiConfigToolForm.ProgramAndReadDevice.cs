@@ -193,7 +193,7 @@ namespace QUATAZA
             ListViewItem myItem = new ListViewItem();
             uint result = 0u;
             bool validESN = true;
-            bool flag = true;
+            bool latestFirmware = true;
             if (firmwareESNListView.Items.Count == 0)
             {
                 using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", true))
@@ -233,7 +233,7 @@ namespace QUATAZA
             }
             // loadOrReset is saved here, once a unit is chosen, and restored at the end, so forcing
             // it true only lasts for this read.
-            bool x = loadOrReset;
+            bool loadOrResetHolder = loadOrReset;
             loadOrReset = true;
             readyToShowError = false;
             // The third column holds the port name that the serial commands are sent to.
@@ -259,7 +259,6 @@ namespace QUATAZA
             trackingModeRadioButton.Checked = true;
             trackingModeRadioButton_Click(this, EventArgs.Empty);
             mainTabControl.SelectedIndex = 0;
-            _ = new byte[36];
             if (serialPortRadioButton.Checked)
             {
                 programButton.Enabled = false;
@@ -268,11 +267,11 @@ namespace QUATAZA
                 // String ID and ESN verification reads below.
                 if (isGallaZoC(result) || !isGallaZoSolar(result))
                 {
-                    flag = true;
+                    latestFirmware = true;
                 }
                 else
                 {
-                    flag = getFimmwareListSerial(Convert.ToInt32(result));
+                    latestFirmware = getFimmwareListSerial(Convert.ToInt32(result));
                 }
 
                 try
@@ -353,7 +352,7 @@ namespace QUATAZA
                             logWrite.generalLogWriting("UI is now set with the Health Check Status ");
                             // The beaconing interval is read only when bits 5 and 1 are both set
                             // and the firmware check passed.
-                            if (beatFlags.Get(5) && beatFlags.Get(1) && flag)
+                            if (beatFlags.Get(5) && beatFlags.Get(1) && latestFirmware)
                             {
                                 RXBuffer = QUATAZA.Serial.SerialUtil.runSerialCommand(queryGallaZoSolarBeaconingIntervalCommand, USBPort, 4, 2000, "Reading Beaconing Interval from flash.", false);
                                 if (RXBuffer == null || RXBuffer[0] == 0)
@@ -365,7 +364,7 @@ namespace QUATAZA
                             }
                             // Bit 5 alone, with the firmware check, gates the sensor key, String
                             // ID and ESN verification reads.
-                            if (beatFlags.Get(5) && flag)
+                            if (beatFlags.Get(5) && latestFirmware)
                             {
                                 RXBuffer = QUATAZA.Serial.SerialUtil.runSerialCommand(querySolarSensorKeyCommand, USBPort, 4, 2000, "Reading Sensor Key.", false);
                                 if (RXBuffer == null || RXBuffer[0] == 0)
@@ -416,10 +415,9 @@ namespace QUATAZA
                         throw new Exception("ESN is no longer connected. Please connect the GallaZo and try again.");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    displayMessage(ex2.Message, "Error 5338");
-                    ex2 = null;
+                    displayMessage(ex.Message, "Error 5338");
                 }
                 programButton.Enabled = true;
                 if (RXBuffer != null)
@@ -464,7 +462,7 @@ namespace QUATAZA
             newMessageMessBox.Hide();
             Refresh();
             // The saved loadOrReset value is restored, and error popups are allowed again.
-            loadOrReset = x;
+            loadOrReset = loadOrResetHolder;
             readyToShowError = true;
         }
         private void setAccSensitivityUi(byte[] RXBuffer)

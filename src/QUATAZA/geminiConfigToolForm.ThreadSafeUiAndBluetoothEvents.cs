@@ -22,17 +22,17 @@ namespace QUATAZA
             {
                 File.Create(@"C:/Taltevia/Files/Error.Log2").Dispose();
             }
-            using (StreamWriter text2 = new StreamWriter(@"C:/Taltevia/Files/Error.Log2", true))
+            using (StreamWriter writer = new StreamWriter(@"C:/Taltevia/Files/Error.Log2", true))
             {
-                String newLine = text2.NewLine;
+                String newLine = writer.NewLine;
 
 
                 // Each entry is one line: date, HH:mm time, message, port. A comma inside Message
                 // adds an extra field to that line.
-                text2.Write(DateTime.Now.Date.ToShortDateString() + ",");
-                text2.Write(DateTime.Now.ToLocalTime().ToString("HH:mm") + ",");
-                text2.Write(Message + ",");
-                text2.Write(COMS + newLine);
+                writer.Write(DateTime.Now.Date.ToShortDateString() + ",");
+                writer.Write(DateTime.Now.ToLocalTime().ToString("HH:mm") + ",");
+                writer.Write(Message + ",");
+                writer.Write(COMS + newLine);
             }
         }
 
