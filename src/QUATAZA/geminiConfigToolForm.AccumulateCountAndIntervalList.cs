@@ -280,7 +280,7 @@ namespace QUATAZA
 			enteredMinutes = daysNUD.Value * 24m * 60m + hoursNUD.Value * 60m + minsNUD.Value;
 			try
 			{
-				if ((int)modeOfOperation == 0 && intervalMessageRadioButton.Checked)
+				if (modeOfOperation == Mode_Of_Operation.StandardW && intervalMessageRadioButton.Checked)
 				{
 					decimal inMotionMinutes = inMotionIntervalDaysNUD.Value * 24m * 60m + inMotionIntervalHoursNUD.Value * 60m + inMotionIntervalMinsNUD.Value;
 					// The handlers are detached so that writing the clamped values below does not
@@ -288,7 +288,7 @@ namespace QUATAZA
 					inMotionIntervalDaysNUD.ValueChanged -= inMotionInterval_NUD;
 					inMotionIntervalHoursNUD.ValueChanged -= inMotionInterval_NUD;
 					inMotionIntervalMinsNUD.ValueChanged -= inMotionInterval_NUD;
-					// In the first mode, the in-motion interval must be shorter than the at-rest
+					// In StandardW mode, the in-motion interval must be shorter than the at-rest
 					// interval enteredMinutes. It is clamped to enteredMinutes - 1 minutes. For
 					// example, at-rest 60 and in-motion 90 become 0 days, 0 hours, 59 minutes.
 					if (enteredMinutes <= inMotionMinutes && enteredMinutes > 0m)
@@ -633,7 +633,7 @@ namespace QUATAZA
 			loadOrReset = true;
 			if (changeOfLocationModeRadioButton.Checked && modeOfOperation != Mode_Of_Operation.Theft)
 			{
-				if ((int)modeOfOperation == 0 || modeOfOperation == Mode_Of_Operation.StandardWO)
+				if (modeOfOperation == Mode_Of_Operation.StandardW || modeOfOperation == Mode_Of_Operation.StandardWO)
 				{
 					if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
 					{
