@@ -552,7 +552,7 @@ namespace QUATAZA {
 
 			// Returns to the first page before the device values are pushed into the controls.
 			mainTabControl.SelectedIndex = 0;
-			updateFormParametersFromDevice((uint)myESNVariable);
+			updateFormParametersFromDevice(myESNVariable);
 			
 
 			if (IsOldParameter)

@@ -239,7 +239,7 @@ namespace QUATAZA
             // The third column holds the port name that the serial commands are sent to.
             USBPort = myItem.SubItems[2].Text;
             myItem.Selected = false;
-            msgBox = (myMessageBox)displayMessageToHide("Unit attempting to retrieve GALLAZO Configuration.\nPlease wait until communication is completed.", "Connecting...", CENTERJ);
+            msgBox = displayMessageToHide("Unit attempting to retrieve GALLAZO Configuration.\nPlease wait until communication is completed.", "Connecting...", CENTERJ);
             System.Threading.Thread.Sleep(100);
             // Invoke runs Show on the thread that owns msgBox, not on this worker thread.
             new System.Threading.Thread((System.Threading.ThreadStart)delegate
