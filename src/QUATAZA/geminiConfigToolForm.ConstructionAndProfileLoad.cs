@@ -555,7 +555,7 @@ namespace QUATAZA {
 			updateFormParametersFromDevice(myESNVariable);
 			
 
-			if (IsOldParameter)
+			if (IsOldCOLRange)
 			{
 				if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
 				{
@@ -563,7 +563,7 @@ namespace QUATAZA {
                         MessageBox.Show("Change of Location Range of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);				
 				}
 			}			 
-			if (IsOldParameter1)
+			if (IsOldMotionDistance)
 			{
 				
                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -572,8 +572,8 @@ namespace QUATAZA {
 			this.Refresh();
 			// The old-parameter flags are cleared only after their warnings have been shown, so a
 			// later load does not repeat them.
-			IsOldParameter = false;
-			IsOldParameter1 = false;
+			IsOldCOLRange = false;
+			IsOldMotionDistance = false;
 			loadOrReset = loadOrResetHolder;
 		}
 

@@ -329,9 +329,9 @@ namespace QUATAZA
                 this.mainTabControl.SelectedIndex = 0;
                 this.updateFormParametersFromDevice(this.myESNVariable);
 
-                // IsOldParameter and IsOldParameter1 are read here after the update and cleared
+                // IsOldCOLRange and IsOldMotionDistance are read here after the update and cleared
                 // below, so a warning is shown once per load and not carried into the next one.
-                if (IsOldParameter)
+                if (IsOldCOLRange)
                 {
                     if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
                     {
@@ -339,14 +339,14 @@ namespace QUATAZA
                     }
                 }
 
-                if (IsOldParameter1)
+                if (IsOldMotionDistance)
                 {
                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 this.newMessageMessBox.Hide();
                 this.Refresh();
-                IsOldParameter = false;
-                IsOldParameter1 = false;
+                IsOldCOLRange = false;
+                IsOldMotionDistance = false;
             }// if filename!= ""
 
             // Restore previous state of loadOrReset
@@ -889,7 +889,7 @@ namespace QUATAZA
                                 this.mainTabControl.SelectedIndex = 0;
                                 this.updateFormParametersFromDevice(this.myESNVariable);
 
-                                if (IsOldParameter)
+                                if (IsOldCOLRange)
                                 {
                                     if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
                                     {
@@ -897,14 +897,14 @@ namespace QUATAZA
                                     }
                                 }
 
-                                if (IsOldParameter1)
+                                if (IsOldMotionDistance)
                                 {
                                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                                 this.newMessageMessBox.Hide();
                                 this.Refresh();
-                                IsOldParameter = false;
-                                IsOldParameter1 = false;
+                                IsOldCOLRange = false;
+                                IsOldMotionDistance = false;
 
                             }
                         }

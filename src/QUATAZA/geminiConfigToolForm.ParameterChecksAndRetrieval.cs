@@ -159,10 +159,10 @@ namespace QUATAZA
                     if (array[16] >= 50)
                     {
                         // This check has side effects. A byte of 50 to 99 is accepted, but
-                        // fileReadBuffer[50] is forced to 100 and IsOldParameter1 is set. Values
+                        // fileReadBuffer[50] is forced to 100 and IsOldMotionDistance is set. Values
                         // under 50 are rejected, and 100 or more pass untouched.
                         fileReadBuffer[50] = 100;
-                        IsOldParameter1 = true;
+                        IsOldMotionDistance = true;
                     }
                     else
                     {
@@ -174,10 +174,10 @@ namespace QUATAZA
                     if ((ushort)((array[17] << 8) + array[18]) >= 50)
                     {
                         // This does the same for the 16-bit value at payload bytes 14-15, patching
-                        // fileReadBuffer[52] and IsOldParameter. A false return from the later
+                        // fileReadBuffer[52] and IsOldCOLRange. A false return from the later
                         // check does not undo the patch at fileReadBuffer[50].
                         fileReadBuffer[52] = 100;
-                        IsOldParameter = true;
+                        IsOldCOLRange = true;
                     }
                     else
                     {

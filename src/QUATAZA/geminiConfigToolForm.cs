@@ -51,8 +51,8 @@ namespace QUATAZA
         /// Unsigned 32-bit, so it holds 0 to 4294967295. Negative values cannot be stored.
         /// </summary>
         private UInt32 myESNVariable;
-        private bool IsOldParameter; // boolen to hold for backwards compatibility
-        private bool IsOldParameter1; // boolen to hold for backwards compatibility
+        private bool IsOldCOLRange; // boolen to hold for backwards compatibility
+        private bool IsOldMotionDistance; // boolen to hold for backwards compatibility
         private Mode_Of_Operation modeOfOperation;
         private Input1Type input1Type;
         private Input2Type input2Type;
