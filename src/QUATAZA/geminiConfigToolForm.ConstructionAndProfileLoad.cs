@@ -59,7 +59,7 @@ namespace QUATAZA {
 		cAccumCountParameters geminiAccumCountParameters = new cAccumCountParameters();
 		cGeminiConfigParameters geminiOperationalConfigParameters = new cGeminiConfigParameters();
 		cMotionCOLParameters geminiMotionCOLParameters = new cMotionCOLParameters();
-		beaconingInterval becaoningIntervalParameters = new beaconingInterval();
+		beaconingInterval beaconingIntervalParameters = new beaconingInterval();
 		healthCheckInterval healthCheckIntervalParameters = new healthCheckInterval();
         cS1CMotionCOLParameters gallaZoCMotionCOLParameters = new cS1CMotionCOLParameters();
         cGallaZoCUserConfiguratioparameters cGallaZoCUserConfiguratioparameters = new cGallaZoCUserConfiguratioparameters();
@@ -676,7 +676,7 @@ namespace QUATAZA {
 
 				gallazoSolarESNParameters.Enabled = passedArray[106];
 
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 			}
 
 			// A length of 113 is a .gcfg5 Solar record (1 + 112). A length of 128 is a .gcfg6
@@ -686,13 +686,13 @@ namespace QUATAZA {
 				gallaZoSolarSpeedAndHeadingParameter.Enabled = passedArray[104];
 				gallaZoSolarPowerOnOffParameter.Enabled = passedArray[105];
 				gallazoSolarESNParameters.Enabled = passedArray[106];
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 			} else if (passedArray.Length == 128)
             {
 				gallaZoSolarSpeedAndHeadingParameter.Enabled = passedArray[104];
 				gallaZoSolarPowerOnOffParameter.Enabled = passedArray[105];
 				gallazoSolarESNParameters.Enabled = passedArray[106];
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 				// Health check interval as a big-endian value: bytes 0x00, 0x3C give 60.
 				healthCheckIntervalParameters.healthCheckIntervalhex = (ushort)((passedArray[111] << 8) + passedArray[112 ]);
 			}			

@@ -150,7 +150,7 @@ namespace QUATAZA
 
 			geminiOperationalConfigParameters.initParameters();
 			geminiMotionCOLParameters.initParameters();
-			becaoningIntervalParameters.initParameters();
+			beaconingIntervalParameters.initParameters();
 			healthCheckIntervalParameters.initParameters();
 			gallaZoCMotionCOLParameters.initParameters();
 

@@ -509,7 +509,7 @@ namespace QUATAZA
             programminginfo.pLVIA = latestLVIA;
             programminginfo.OpParameters = geminiOperationalConfigParameters;
             programminginfo.MotionParameters = geminiMotionCOLParameters;                       // SRS-GEM-IGN-35
-            programminginfo.BeaconingIntervalParameters = this.becaoningIntervalParameters;
+            programminginfo.BeaconingIntervalParameters = this.beaconingIntervalParameters;
             programminginfo.HealthCheckIntervalParameters = this.healthCheckIntervalParameters;
             programminginfo.s1CMotionParameters = gallaZoCMotionCOLParameters;
             programminginfo.AccumParameters = geminiAccumCountParameters;
@@ -615,7 +615,7 @@ namespace QUATAZA
             fileWriteBuffer[104] = gallaZoSolarSpeedAndHeadingParameter.Enabled;
             fileWriteBuffer[105] = gallaZoSolarPowerOnOffParameter.Enabled;
             fileWriteBuffer[106] = gallazoSolarESNParameters.Enabled;
-            fileWriteBuffer[107] = Convert.ToByte(becaoningIntervalParameters.beaconingIntervalhex);
+            fileWriteBuffer[107] = Convert.ToByte(beaconingIntervalParameters.beaconingIntervalhex);
             fileWriteBuffer[108] = gallazoSensorKeyParameter.Enabled;
             fileWriteBuffer[109] = cGallaZoCUserConfiguratioparameters.NumberOfChecks;
             fileWriteBuffer[110] = cGallaZoCInputTriggerparameters.InputMessage;

@@ -668,7 +668,7 @@ namespace QUATAZA
             // When either box is unchecked, the previous beaconing value is left as it was.
             if (checkBoxBeaconingEnabled.Checked && bluetoothSensorCheckBox.Checked)
             {
-                becaoningIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(beaconingIntervalNUD.Value);
+                beaconingIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(beaconingIntervalNUD.Value);
             }
         }
         private void retrieveHealthCheckConfigParameters()

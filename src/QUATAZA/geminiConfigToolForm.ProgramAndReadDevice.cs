@@ -535,7 +535,7 @@ namespace QUATAZA
         }
         private void setBeaconingInterval(byte[] RXBuffer)
         {
-            becaoningIntervalParameters.beaconingIntervalhex = RXBuffer[3];
+            beaconingIntervalParameters.beaconingIntervalhex = RXBuffer[3];
             beaconingIntervalNUD.Value = RXBuffer[3];
         }
         private void setHealthCheckInterval(byte[] RXBuffer)

@@ -298,7 +298,7 @@ namespace QUATAZA
 
                 myOpConfig.updateOperationalConfigParameters(geminiOperationalConfigParameters);
                 myMotionConfig.updateMotionCOLConfigParameters(geminiMotionCOLParameters);
-                beaconingConfig.updateBeaconingIntervalConfigParams(becaoningIntervalParameters);
+                beaconingConfig.updateBeaconingIntervalConfigParams(beaconingIntervalParameters);
                 healthCheckConfig.updateHealthCheckIntervalConfigParams(healthCheckIntervalParameters);
                 myAccumConfig.updateAccumCountConfigParameters(geminiAccumCountParameters);
                 myAccelerometerConfig.updateGallaZoCAccelerationParameters(gallaZoCAccelerometerParameters);
@@ -962,7 +962,7 @@ namespace QUATAZA
             retrieveInputStatusTrigger();
             using (displayParametersForm displayParametersDialog = new displayParametersForm(
                 geminiOperationalConfigParameters, GMT_TimesArray, geminiMotionCOLParameters,
-                becaoningIntervalParameters, healthCheckIntervalParameters, gallaZoCMotionCOLParameters,
+                beaconingIntervalParameters, healthCheckIntervalParameters, gallaZoCMotionCOLParameters,
                 geminiAccumCountParameters, gallaZoCAccelerometerParameters, speedAndHeadingCheckbox.Checked,
                 wettedContactRadioButtonInput1.Checked, wettedContactRadioButtonInput2.Checked, powerOnOffCheckbox.Checked,
                 checkBoxBeaconingEnabled.Checked, checkboxAirFinder.Checked, bluetoothSensorCheckBox.Checked, enteredStringID,

@@ -537,7 +537,7 @@ namespace QUATAZA
                 // Runs only when bits 5 and 1 of the power byte are both set. Assigning
                 // NumericUpDown.Value throws if the device value is outside the control's Minimum
                 // and Maximum.
-                becaoningIntervalParameters.beaconingIntervalhex
+                beaconingIntervalParameters.beaconingIntervalhex
                     = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
                 beaconingIntervalNUD.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
             }
