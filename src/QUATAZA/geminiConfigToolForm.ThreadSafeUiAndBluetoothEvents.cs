@@ -146,21 +146,21 @@ namespace QUATAZA
             }
         }
 
-        private void progressBarValue(int myInt)
+        private void progressBarValue(int value)
         {
             //invoke a delegate by a worker thread(non-main thread)
             if (progressBar1.InvokeRequired)
             {
                 SetIntCallback d = new SetIntCallback(progressBarValue);
-                this.Invoke(d, new object[] { myInt });
+                this.Invoke(d, new object[] { value });
             }
             else
             {
-                progressBar1.Value = myInt;
+                progressBar1.Value = value;
             }
         }
 
-        private void talkToDeviceEnable(Boolean myBool)
+        private void talkToDeviceEnable(Boolean enable)
         {
             //invoke a delegate by a worker thread(non-main thread)
             if (refreshESNButton.InvokeRequired
@@ -170,41 +170,41 @@ namespace QUATAZA
                 )
             {
                 SetDeviceCallback d = new SetDeviceCallback(talkToDeviceEnable);
-                this.Invoke(d, new object[] { myBool });
+                this.Invoke(d, new object[] { enable });
                 return;
             }
             else
             {
                 // While a search runs, Refresh is hidden and Abort is shown. Enabling reverses
                 // this and turns the Program button on only if devices were found.
-                if (myBool == false)
+                if (enable == false)
                 {
-                    refreshESNButton.Visible = myBool;
-                    abortSearchButton.Visible = !myBool;
+                    refreshESNButton.Visible = enable;
+                    abortSearchButton.Visible = !enable;
 
                 }
                 else
                 {
                     if (firmwareESNListView.Items.Count > 0)
                     {
-                        programButton.Enabled = myBool;
+                        programButton.Enabled = enable;
                     }
 
-                    refreshESNButton.Visible = myBool;
-                    abortSearchButton.Visible = !myBool;
+                    refreshESNButton.Visible = enable;
+                    abortSearchButton.Visible = !enable;
                     this.Cursor = Cursors.Default;
                 }
             }
 
             // On the form's thread: disabling always clears the device menu items, while enabling
             // turns them on only when at least one device is listed.
-            if (myBool == false)
+            if (enable == false)
             {
-                readConfigurationFromDeviceToolStripMenuItem.Enabled = myBool;
-                deviceTestingToolStripMenuItem.Enabled = myBool;
-                loadStatisticalInformationToolStripMenuItem.Enabled = myBool;
-                testVibrationSensorSensitivityToolStripMenuItem.Enabled = myBool;
-                test2ToolStripMenuItem.Enabled = myBool;
+                readConfigurationFromDeviceToolStripMenuItem.Enabled = enable;
+                deviceTestingToolStripMenuItem.Enabled = enable;
+                loadStatisticalInformationToolStripMenuItem.Enabled = enable;
+                testVibrationSensorSensitivityToolStripMenuItem.Enabled = enable;
+                test2ToolStripMenuItem.Enabled = enable;
                 // The second test item is shown only in the engineering build, and only while the
                 // menus are being disabled.
                 if (engrVersion)
@@ -216,11 +216,11 @@ namespace QUATAZA
             {
                 if (firmwareESNListView.Items.Count > 0)
                 {
-                    readConfigurationFromDeviceToolStripMenuItem.Enabled = myBool;
-                    deviceTestingToolStripMenuItem.Enabled = myBool;
-                    loadStatisticalInformationToolStripMenuItem.Enabled = myBool;
-                    testVibrationSensorSensitivityToolStripMenuItem.Enabled = myBool;
-                    test2ToolStripMenuItem.Enabled = myBool;
+                    readConfigurationFromDeviceToolStripMenuItem.Enabled = enable;
+                    deviceTestingToolStripMenuItem.Enabled = enable;
+                    loadStatisticalInformationToolStripMenuItem.Enabled = enable;
+                    testVibrationSensorSensitivityToolStripMenuItem.Enabled = enable;
+                    test2ToolStripMenuItem.Enabled = enable;
                 }
 
             }
