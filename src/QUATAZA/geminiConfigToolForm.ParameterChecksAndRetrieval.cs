@@ -7,13 +7,13 @@ namespace QUATAZA
         /// <summary>
         /// Returns false at the first rule broken. A null block throws on Length.
         /// </summary>
-        private bool parameterChecking(byte[] myArray1, string passedString)
+        private bool parameterChecking(byte[] block, string blockName)
         {
             // The block is copied three bytes in, so array[n] is payload byte n-3. Every index
             // below counts from that offset. The caller's byte array is never modified.
-            byte[] array = new byte[myArray1.Length + 3];
-            Array.ConstrainedCopy(myArray1, 0, array, 3, myArray1.Length);
-            if (passedString == "OpConfig")
+            byte[] array = new byte[block.Length + 3];
+            Array.ConstrainedCopy(block, 0, array, 3, block.Length);
+            if (blockName == "OpConfig")
             {
                 if ((array[3] & 0xF) == 0)
                 {
@@ -117,7 +117,7 @@ namespace QUATAZA
                     return false;
                 }
             }
-            else if (passedString == "Motion")
+            else if (blockName == "Motion")
             {
                 // Each interval word is 0 (off) or above its floor. The first and fifth words must
                 // be 5 or more, and the middle three 30 or more.
@@ -185,7 +185,7 @@ namespace QUATAZA
                     }
                 }
             }
-            else if (passedString == "Accum/Count")
+            else if (blockName == "Accum/Count")
             {
                 // The accumulation word at payload bytes 8-9 must be 0 or at least 10.
                 if ((ushort)((array[11] << 8) + array[12]) >= 1 && (ushort)((array[11] << 8) + array[12]) <= 9)
@@ -193,18 +193,18 @@ namespace QUATAZA
                     return false;
                 }
             }
-            else if (passedString == "Accelerometer")
+            else if (blockName == "Accelerometer")
             {
                 if ((ushort)((array[3] << 8) + array[4]) >= 1 && (ushort)((array[3] << 8) + array[4]) <= 9)
                 {
                     return false;
                 }
             }
-            else if (passedString == "SpeedAndHeading" && (0 > array[3] || array[3] > 1))
+            else if (blockName == "SpeedAndHeading" && (0 > array[3] || array[3] > 1))
             {
                 return false;
             }
-            // An unrecognised passedString passes every check.
+            // An unrecognised blockName passes every check.
             return true;
         }
         private void resetFormParameters()
