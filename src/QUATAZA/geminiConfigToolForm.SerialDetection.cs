@@ -37,7 +37,7 @@ namespace QUATAZA
 
             // Counts the cable ports that WMI reports. It is reused further down as the count of
             // unused slots.
-            int gI = 0;
+            int count = 0;
 
             int cRetry = 0;
             // Sized from the ports Windows lists, so tempCOMS can hold every WMI match. If WMI
@@ -48,7 +48,7 @@ namespace QUATAZA
             string[] tempCOMS = new string[comsRetries];
             // Set when WMI gives nothing usable. The scan then uses every port from GetPortNames
             // instead of only cable ports.
-            bool my = false;
+            bool useAllPorts = false;
 
             logWrite.generalLogWriting("queryESN ports: " + comsRetries);
             fimwareListByESNSerial.Clear();
@@ -79,17 +79,17 @@ namespace QUATAZA
 
                     if (instanceName.Contains("Vid_067b&Pid_2303") && activeName.Contains("True"))
                     {
-                        tempCOMS[gI] = queryObj["PortName"].ToString();
-                        gI++;
+                        tempCOMS[count] = queryObj["PortName"].ToString();
+                        count++;
                     }
                 }
 
                 // Pads the unused (null) slots with a filler string so the logical sort can run on
-                // them, then cuts them off the end. Example: 4 ports with 2 matches gives gI = 2
+                // them, then cuts them off the end. Example: 4 ports with 2 matches gives count = 2
                 // fillers, and the array is resized to 2.
-                if (gI != 0)
+                if (count != 0)
                 {
-                    gI = 0;
+                    count = 0;
                     Array.ForEach(tempCOMS, s =>
                     {
                         if (s == null)
@@ -97,33 +97,33 @@ namespace QUATAZA
                             // IndexOf(null) finds the next null slot, so each pass fills one gap,
                             // whatever element s refers to.
                             tempCOMS.SetValue("DDDDDDD", Array.IndexOf(tempCOMS, null));
-                            gI++;
+                            count++;
                         }
                     });
 
                     // Sort the null's to the end
                     Array.Sort(tempCOMS, StringLogicalComparer.Default);
                     // If COMs Length > 0,  then truncate the end so win32 serialport doesn't first choose nulls first before selecting COM port
-                    if (gI > 0)
+                    if (count > 0)
                     {
-                        Array.Resize(ref tempCOMS, tempCOMS.Length - gI);
+                        Array.Resize(ref tempCOMS, tempCOMS.Length - count);
                     }
                 }
                 else
                 {
-                    my = true;
+                    useAllPorts = true;
                 }
             }
             catch
             {
-                my = true;
+                useAllPorts = true;
             }
 
             // The plain OS list. It is used as-is only in the fallback case; otherwise it is
             // overwritten with the WMI cable ports.
             var cSerialPorts = SerialPort.GetPortNames();
 
-            if (!my)
+            if (!useAllPorts)
             {
                 // Makes the port list exactly the cable ports from WMI.
                 Array.Resize(ref cSerialPorts, tempCOMS.Length);
@@ -184,37 +184,37 @@ namespace QUATAZA
 
             uint esnSessionTotal = 0;
 
-            bool bBlue = false;
+            bool isGallaZoCDevice = false;
 
             byte iRetry = 0;
 
-            int pt = 0;
+            int payloadLength = 0;
 
             bool break_out = false;
 
             // Number of loop passes still due. It shrinks together with the port list when a
             // successful port is removed, so z and the array stay in step.
-            int cVibratingMotors = cSerialPorts.Length; 
+            int portCount = cSerialPorts.Length; 
 
             int iDefaultBaudRate = 9600;
 
             sCOMSError.Clear();
-            sCOMSError.setArraySize(cVibratingMotors);
+            sCOMSError.setArraySize(portCount);
 
             var errorCount = 0;
 
             errorIndex = 0;
 
             // Each port is worth 3 progress steps. Success adds 3; failure or exception adds 1.
-            var progressBarTotal = 3 * cVibratingMotors;
+            var progressBarTotal = 3 * portCount;
 
             // One SerialPort object is reused for every port. Only PortName changes between
             // passes, and it is closed and reopened each time. Settings are 9600 baud, 8N1.
             using (var esnSerialPort = new SerialPort(cSerialPorts[cPortCOMchange], iDefaultBaudRate, Parity.None, 8, StopBits.One))
             {
-                for (; z < cVibratingMotors; z++)
+                for (; z < portCount; z++)
                 {
-                    bBlue = false;
+                    isGallaZoCDevice = false;
                     // The flag is cleared per port. Every step below runs only while no earlier
                     // step on this port has failed.
                     sCOMSError.sCRCErrorFlag = false;
@@ -271,9 +271,9 @@ namespace QUATAZA
                             // than 0xAA restarts at index 0, which resyncs on the next start byte.
                             // Once 2 bytes are in, byte 1 gives the length, and the loop ends when
                             // that many bytes have arrived. Example: length 9 ends after the 9th
-                            // byte. A length above 50 (pt > 45) ends the loop at once, so the
-                            // buffer is never filled past its declared size; the length check
-                            // below then rejects that frame.
+                            // byte. A length above 50 (payloadLength > 45) ends the loop at once,
+                            // so the buffer is never filled past its declared size; the length
+                            // check below then rejects that frame.
                             while (!break_out)
                             {
                                 //Read the response
@@ -285,12 +285,13 @@ namespace QUATAZA
                                     {
                                         if (iRetry == 2)
                                         {
-                                            // Taken only at the second byte, so pt is the payload
-                                            // size announced by this frame. It stays unchanged
-                                            // while the rest of the frame arrives.
-                                            pt = RXBuffer[1] - 5;
+                                            // Taken only at the second byte, so payloadLength
+                                            // is the payload size announced by this frame. It
+                                            // stays unchanged while the rest of the frame
+                                            // arrives.
+                                            payloadLength = RXBuffer[1] - 5;
                                         }
-                                        if (pt > 45)
+                                        if (payloadLength > 45)
                                         {
                                             iRetry = 0;
                                             break_out = true;
@@ -414,10 +415,10 @@ namespace QUATAZA
                                             {
                                                 if (iRetry == 2)
                                                 {
-                                                    pt = RXBuffer[1] - 5;
+                                                    payloadLength = RXBuffer[1] - 5;
                                                 }
 
-                                                if (pt > 45)
+                                                if (payloadLength > 45)
                                                 {
                                                     iRetry = 0;
                                                     break_out = true;
@@ -600,10 +601,10 @@ namespace QUATAZA
                                             {
                                                 if (iRetry == 2)
                                                 {
-                                                    pt = RXBuffer[1] - 5;
+                                                    payloadLength = RXBuffer[1] - 5;
 
                                                 }
-                                                if (pt > 45)
+                                                if (payloadLength > 45)
                                                 {
                                                     iRetry = 0;
                                                     break_out = true;
@@ -639,13 +640,13 @@ namespace QUATAZA
                                                 if (RXBuffer[3] != 0)
                                                 {
                                                     HW_Version = RXBuffer[3];
-                                                    // Type 0x03 marks a GallaZoC. That sets bBlue,
-                                                    // which switches the list row to the TI version plus
-                                                    // SKU column. The GPS group is enabled only for an
-                                                    // authenticated operator.
+                                                    // Type 0x03 marks a GallaZoC. That sets
+                                                    // isGallaZoCDevice, which switches the list row to
+                                                    // the TI version plus SKU column. The GPS group is
+                                                    // enabled only for an authenticated operator.
                                                     if (HW_Version == 0x03)
                                                     {
-                                                        bBlue = true;
+                                                        isGallaZoCDevice = true;
                                                         _areAnyGallaZoC = true;
                                                         logWrite.generalLogWriting("GallaZoC Detected");
                                                         if (isAuthenticatedForGPS)
@@ -677,12 +678,12 @@ namespace QUATAZA
                                             // zeroed and isGallaZoC decides from the ESN alone.
                                             HW_Version = 0;
 
-                                            bBlue = isGallaZoC(myESNVariable);
+                                            isGallaZoCDevice = isGallaZoC(myESNVariable);
 
 
-                                            logWrite.generalLogWriting("Nak'd _isGallaZoC " + bBlue.ToString());
+                                            logWrite.generalLogWriting("Nak'd _isGallaZoC " + isGallaZoCDevice.ToString());
 
-                                            if (!bBlue)
+                                            if (!isGallaZoCDevice)
                                             {
                                                 // Any device that is not a GallaZoC here is
                                                 // recorded as a QuataZa for later use.
@@ -751,10 +752,10 @@ namespace QUATAZA
                                             {
                                                 if (iRetry == 2)
                                                 {
-                                                    pt = RXBuffer[1] - 5;
+                                                    payloadLength = RXBuffer[1] - 5;
                                                 }
 
-                                                if (pt > 45)
+                                                if (payloadLength > 45)
                                                 {
                                                     iRetry = 0;
                                                     break_out = true;
@@ -858,11 +859,11 @@ namespace QUATAZA
                                             {
                                                 if (iRetry == 2)
                                                 {
-                                                    pt = RXBuffer[1] - 5;
+                                                    payloadLength = RXBuffer[1] - 5;
 
                                                 }
 
-                                                if (pt > 45)
+                                                if (payloadLength > 45)
                                                 {
                                                     iRetry = 0;
                                                     break_out = true;
@@ -938,7 +939,7 @@ namespace QUATAZA
                                 // replaced for GallaZoC and Solar devices.
                                 ListViewItem filaListItem = new ListViewItem(new[] { myESNVariable.ToString(), TI_FW_Ver_Major.ToString() + TI_FW_Ver_Minor.ToString() + ARM_FW_Ver_Major.ToString() + ARM_FW_Ver_Minor.ToString(), esnSerialPort.PortName, iDefaultBaudRate.ToString() });
 
-                                if (bBlue)
+                                if (isGallaZoCDevice)
                                 {
                                     if (TI_FW_Ver_RC == 0)
                                     {
@@ -1035,7 +1036,7 @@ namespace QUATAZA
                         if (z > 0)
                         {
                             z--;
-                            cVibratingMotors--;
+                            portCount--;
                         }
                     }
 
@@ -1110,15 +1111,15 @@ namespace QUATAZA
                         cPortCOMchange = 0;
                         esnSessionTotal = 0;
                         iRetry = 0;
-                        pt = 0;
+                        payloadLength = 0;
                         break_out = false;
                         // Each round restarts from the front of the list as it stands now. That
                         // list still holds the null entries left by the copy above.
-                        cVibratingMotors = cSerialPorts.Length; 
+                        portCount = cSerialPorts.Length; 
 
                         using (var esnSerialPort = new SerialPort(cSerialPorts[cPortCOMchange], 9600, Parity.None, 8, StopBits.One))
                         {
-                            for (; z < cVibratingMotors; z++)
+                            for (; z < portCount; z++)
                             {
                                 esnSerialPort.DtrEnable = false;
                                 sCOMSError.sCRCErrorFlag = false;
@@ -1167,10 +1168,10 @@ namespace QUATAZA
                                                 {
                                                     if (iRetry == 2)
                                                     {
-                                                        pt = RXBuffer[1] - 5;
+                                                        payloadLength = RXBuffer[1] - 5;
 
                                                     }
-                                                    if (pt > 45)
+                                                    if (payloadLength > 45)
                                                     {
                                                         iRetry = 0;
                                                         break_out = true;
@@ -1260,11 +1261,11 @@ namespace QUATAZA
                                                         {
                                                             if (iRetry == 2)
                                                             {
-                                                                pt = RXBuffer[1] - 5;
+                                                                payloadLength = RXBuffer[1] - 5;
 
                                                             }
 
-                                                            if (pt > 45)
+                                                            if (payloadLength > 45)
                                                             {
                                                                 iRetry = 0;
                                                                 break_out = true;
@@ -1442,10 +1443,10 @@ namespace QUATAZA
                                                         {
                                                             if (iRetry == 2)
                                                             {
-                                                                pt = RXBuffer[1] - 5;
+                                                                payloadLength = RXBuffer[1] - 5;
 
                                                             }
-                                                            if (pt > 45)
+                                                            if (payloadLength > 45)
                                                             {
                                                                 iRetry = 0;
                                                                 break_out = true;
@@ -1484,7 +1485,7 @@ namespace QUATAZA
 
                                                                 if (HW_Version == 0x03)
                                                                 {
-                                                                    bBlue = true;
+                                                                    isGallaZoCDevice = true;
                                                                     _areAnyGallaZoC = true;
                                                                     logWrite.generalLogWriting("GallaZoC Detected");
 
@@ -1515,8 +1516,8 @@ namespace QUATAZA
                                                     {
 
                                                         HW_Version = 0;
-                                                        bBlue = isGallaZoC(myESNVariable);
-                                                        if (!bBlue)
+                                                        isGallaZoCDevice = isGallaZoC(myESNVariable);
+                                                        if (!isGallaZoCDevice)
                                                         {
                                                             _areAnyQuataZa = true;
                                                             logWrite.generalLogWriting("|8380|B " + _areAnyQuataZa.ToString());
@@ -1575,11 +1576,11 @@ namespace QUATAZA
                                                         {
                                                             if (iRetry == 2)
                                                             {
-                                                                pt = RXBuffer[1] - 5;
+                                                                payloadLength = RXBuffer[1] - 5;
 
                                                             }
 
-                                                            if (pt > 45)
+                                                            if (payloadLength > 45)
                                                             {
                                                                 iRetry = 0;
                                                                 break_out = true;
@@ -1650,7 +1651,7 @@ namespace QUATAZA
                                             // digits, port, baud.
                                             ListViewItem filaListItem = new ListViewItem(new[] { myESNVariable.ToString(), TI_FW_Ver_Major.ToString() + TI_FW_Ver_Minor.ToString() + ARM_FW_Ver_Major.ToString() + ARM_FW_Ver_Minor.ToString(), esnSerialPort.PortName, iDefaultBaudRate.ToString() });
 
-                                            if (bBlue)
+                                            if (isGallaZoCDevice)
                                             {
 
                                                 if (TI_FW_Ver_RC == 0)
@@ -1672,7 +1673,7 @@ namespace QUATAZA
                                             listViewAdd(filaListItem);
                                             errorCount++;
 
-                                            if (bBlue)
+                                            if (isGallaZoCDevice)
                                             {
                                                 logWrite.generalLogWriting("ListViewItem C| " + myESNVariable.ToString() + " :: " + TI_FW_Ver_Major.ToString() + "." + TI_FW_Ver_Minor.ToString() + "."+TI_FW_Ver_RC + " - " + esnSerialPort.PortName + " -- " + iDefaultBaudRate.ToString());
                                             }
@@ -1732,7 +1733,7 @@ namespace QUATAZA
                                     if (z > 0)
                                     {
                                         z--;
-                                        cVibratingMotors--;
+                                        portCount--;
                                     }
                                     // Extra sort after removal. It keeps later passes in logical
                                     // port order.

@@ -369,7 +369,7 @@ namespace QUATAZA
             uint recievedESN = 0;
             var checkRespone1 = false;
             var iteration1 = (byte)0;
-            var trynum = 0;
+            var payloadLength = 0;
             var COM_LEN1 = COMS.Length;
             const int baud = 9600;
             sCOMSError.Clear();
@@ -437,9 +437,9 @@ namespace QUATAZA
                                     {
                                         if (iteration1 == 2)
                                         {
-                                            trynum = RXBuffer[1] - 5;
+                                            payloadLength = RXBuffer[1] - 5;
                                         }
-                                        if (trynum > 45)
+                                        if (payloadLength > 45)
                                         {
                                             iteration1 = 0;
                                             connectionEstablished = true;
@@ -602,7 +602,7 @@ namespace QUATAZA
                         COM_index1 = 0;
                         recievedESN = 0;
                         iteration1 = 0;
-                        trynum = 0;
+                        payloadLength = 0;
                         connectionEstablished = false;
                         using (var serialPort = new System.IO.Ports.SerialPort(
                             COMS[COM_index1], baud, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
@@ -648,9 +648,9 @@ namespace QUATAZA
                                                     {
                                                         if (iteration1 == 2)
                                                         {
-                                                            trynum = RXBuffer[1] - 5;
+                                                            payloadLength = RXBuffer[1] - 5;
                                                         }
-                                                        if (trynum > 45)
+                                                        if (payloadLength > 45)
                                                         {
                                                             iteration1 = 0;
                                                             connectionEstablished = true;
