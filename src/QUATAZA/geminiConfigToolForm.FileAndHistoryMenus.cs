@@ -360,7 +360,7 @@ namespace QUATAZA
 
             // Byte 1 holds the frame length (5) and is used as the write count. Byte 2 is the
             // message UID, which the reply must echo.
-            byte[] bufTemp = { 0xAA, 0x05, 0x44, 0xF9, 0xC0 }; //Query State Request
+            byte[] queryStateCommand = { 0xAA, 0x05, 0x44, 0xF9, 0xC0 }; //Query State Request
 
             string myComPort = string.Empty;
             string esnToQuery = string.Empty;
@@ -426,7 +426,7 @@ namespace QUATAZA
             {
                 subscribeBluetoothEvent();  //Subscribe to Events
 
-                bluetoothCommand.sendMessage(global::Bluetooth.BluetoothCommandType.QueryState, Convert.ToInt32(chosenItem.SubItems[0].Text), bufTemp);
+                bluetoothCommand.sendMessage(global::Bluetooth.BluetoothCommandType.QueryState, Convert.ToInt32(chosenItem.SubItems[0].Text), queryStateCommand);
             }
             else if (this.serialPortRadioButton.Checked)
             {
@@ -446,7 +446,7 @@ namespace QUATAZA
                             serialPort.DtrEnable = true;
                             serialPort.Open();
                             System.Threading.Thread.Sleep(1500);
-                            serialPort.Write(bufTemp, 0, bufTemp[1]);
+                            serialPort.Write(queryStateCommand, 0, queryStateCommand[1]);
                             // A read that waits 3000 ms with no byte throws TimeoutException,
                             // which the catch below reports. This ends the loop if the unit goes
                             // silent.
@@ -494,7 +494,7 @@ namespace QUATAZA
                             if (CRCFunctions.Check16CRC(RXBuffer))
                             {
                                 // Check the header and message UID of the message
-                                if (RXBuffer[2] != bufTemp[2]) //compare message UID
+                                if (RXBuffer[2] != queryStateCommand[2]) //compare message UID
                                 {
                                     MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     successfullyExtractedData = false;
@@ -516,7 +516,7 @@ namespace QUATAZA
                             {
                                 this.successfullyExtractedData = false;
                                 this.newMessageMessBox.Hide();
-                                using (myMessageBox myMessageBoxObject = new myMessageBox("CRC Error -> 0x" + bufTemp[2].ToString("X"), "Error", true))
+                                using (myMessageBox myMessageBoxObject = new myMessageBox("CRC Error -> 0x" + queryStateCommand[2].ToString("X"), "Error", true))
                                 {
                                     myMessageBoxObject.ShowDialog();
                                 }

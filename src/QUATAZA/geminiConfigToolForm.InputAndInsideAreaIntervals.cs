@@ -54,12 +54,12 @@ namespace QUATAZA
 				// From 45 days up, hours and minutes are held at 0, so 45 days gives 64800
 				// minutes, which fits in UInt16. A total above 65535 would throw
 				// OverflowException.
-				UInt16 u16_Temp1 = Convert.ToUInt16(inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
-				UInt16 u16_Temp2 = Convert.ToUInt16(inMotionIntervalDaysNUD.Value * 60 * 24 + inMotionIntervalHoursNUD.Value * 60 + inMotionIntervalMinsNUD.Value);
+				UInt16 inputIntervalMinutes = Convert.ToUInt16(inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
+				UInt16 inMotionMinutes = Convert.ToUInt16(inMotionIntervalDaysNUD.Value * 60 * 24 + inMotionIntervalHoursNUD.Value * 60 + inMotionIntervalMinsNUD.Value);
 
 				// The Undesired State interval may not exceed the In Motion interval. When it
 				// does, it is set equal to In Motion.
-				if (u16_Temp1 > u16_Temp2)
+				if (inputIntervalMinutes > inMotionMinutes)
 				{
 					errorFlaggedInMotLessThanUndState = true;
 
@@ -72,10 +72,10 @@ namespace QUATAZA
 			//	GALLAZO-838 -- Added Relocation
 			if (relocationModeRadioButton.Checked || changeOfLocationModeRadioButton.Checked)
 			{
-				UInt16 u16_Temp1 = Convert.ToUInt16(inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
-				UInt16 u16_Temp2 = Convert.ToUInt16(intervalOutsideCOLInMotionDaysNUD.Value * 60 * 24 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
+				UInt16 inputIntervalMinutes = Convert.ToUInt16(inputIntervalDaysNUD.Value * 60 * 24 + inputIntervalHoursNUD.Value * 60 + inputIntervalMinsNUD.Value);
+				UInt16 inMotionMinutes = Convert.ToUInt16(intervalOutsideCOLInMotionDaysNUD.Value * 60 * 24 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value);
 
-				if (u16_Temp1 > u16_Temp2)
+				if (inputIntervalMinutes > inMotionMinutes)
 				{
 					errorFlaggedInMotLessThanUndState = true;
 

@@ -590,7 +590,7 @@ namespace QUATAZA
             // Byte 0 is a fixed leading marker and is included in the CRC computed below.
             fileWriteBuffer[0] = 0xAC;
 
-            uint dummy2;
+            uint crc;
 
             bool gps_val=true;
             if (checkBoxContinousGPSMode.Checked == true)
@@ -635,11 +635,11 @@ namespace QUATAZA
             // The CRC covers every byte before the last three, which then hold the 24-bit result
             // low byte first; a 128-byte buffer gives a length of 125, so bytes 0 to 124 are
             // checked and bytes 125 to 127 carry the CRC.
-            dummy2 = CRCFunctions.CalcCRC24(fileWriteBuffer, Convert.ToUInt16(fileWriteBuffer.Length - 3));
+            crc = CRCFunctions.CalcCRC24(fileWriteBuffer, Convert.ToUInt16(fileWriteBuffer.Length - 3));
 
-            fileWriteBuffer[125] = Convert.ToByte(dummy2 & 0x000000FF);
-            fileWriteBuffer[126] = Convert.ToByte((dummy2 >> 8) & 0x000000FF);
-            fileWriteBuffer[127] = Convert.ToByte((dummy2 >> 16) & 0x000000FF);
+            fileWriteBuffer[125] = Convert.ToByte(crc & 0x000000FF);
+            fileWriteBuffer[126] = Convert.ToByte((crc >> 8) & 0x000000FF);
+            fileWriteBuffer[127] = Convert.ToByte((crc >> 16) & 0x000000FF);
         }
         #endregion
     }

@@ -473,7 +473,7 @@ namespace QUATAZA
                 byte[] dataStringID = new byte[e.bluetoothSensorStringId[4]];
 
                 Array.ConstrainedCopy(e.bluetoothSensorStringId, 5, dataStringID, 0, dataStringID.Length);
-                string str1 = System.Text.Encoding.UTF8.GetString(dataStringID);
+                string stringId = System.Text.Encoding.UTF8.GetString(dataStringID);
 
                 // Setting UI for Sensor ID conditions:
                 String_ID_Label.Enabled = true;
@@ -485,9 +485,9 @@ namespace QUATAZA
                 // were before this read.
                 if (e.bluetoothSensorStringId[3] == 0)
                 {
-                    String_ID_Value.Text = str1;
+                    String_ID_Value.Text = stringId;
                     defaultStringIDEnabled = false;
-                    input = str1;
+                    input = stringId;
                 }
                 else if (e.bluetoothSensorStringId[3] == 1)
                 {
