@@ -655,7 +655,7 @@ namespace QUATAZA
                                                         }
 
                                                     }
-                                                    else if (HW_Version == 0x04)
+                                                    else if (HW_Version == SMART_ONE_SOLAR_HARDWARE_VERSION)
                                                     {
                                                         logWrite.generalLogWriting("GallaZoSolar Detected");
                                                     }
@@ -1496,7 +1496,7 @@ namespace QUATAZA
                                                                         this.Invoke((Action)(() => groupBox3.Enabled = true));
                                                                     }
                                                                 }
-                                                                else if (HW_Version == 0x04)
+                                                                else if (HW_Version == SMART_ONE_SOLAR_HARDWARE_VERSION)
                                                                 {
                                                                     logWrite.generalLogWriting("GallaZoSolar Detected");
                                                                 }
