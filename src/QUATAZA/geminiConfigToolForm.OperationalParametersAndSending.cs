@@ -435,7 +435,7 @@ namespace QUATAZA
             int Bitpowerondeviceoff = 0;
             int Bitbeacon = 1;
             int Bitinput1 = 2;
-            int Bitinput1_1 = 3;
+            int Bitinput2 = 3;
             int Bitairfinder = 4;
             int Bitblesensor = 5;
             // BitArray index 0 is the least significant bit of the byte, so the bit indexes above
@@ -473,11 +473,11 @@ namespace QUATAZA
 
             if (this.input2Type == Input2Type.Wet)
             {
-                powerOnOffBitArray.Set(Bitinput1_1, true);
+                powerOnOffBitArray.Set(Bitinput2, true);
             }
             else if (this.input2Type == Input2Type.Dry)
             {
-                powerOnOffBitArray.Set(Bitinput1_1, false);
+                powerOnOffBitArray.Set(Bitinput2, false);
             }
 
             if (this.currentConnectivityOperartionOnBLESensor == ConnectivityType.BLESensorOn)
