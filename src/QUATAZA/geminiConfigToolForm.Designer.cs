@@ -1145,7 +1145,7 @@ namespace QUATAZA
 			this.dfuButton.TabIndex = 8;
 			this.dfuButton.Text = "DFU Update";
 			this.dfuButton.UseVisualStyleBackColor = true;
-			this.dfuButton.Click += new System.EventHandler(this.button1_Click);
+			this.dfuButton.Click += new System.EventHandler(this.dfuButton_Click);
 			// 
 			// progressBar1
 			// 

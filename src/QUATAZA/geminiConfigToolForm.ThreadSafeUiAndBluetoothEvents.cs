@@ -669,7 +669,7 @@ namespace QUATAZA
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void dfuButton_Click(object sender, EventArgs e)
         {
             ArrayList newArray = new ArrayList();
             foreach (ListViewItem item in firmwareESNListView.Items)
