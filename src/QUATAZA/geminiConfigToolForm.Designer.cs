@@ -3552,7 +3552,7 @@ namespace QUATAZA
 			// TalteviaTimer
 			// 
 			this.TalteviaTimer.Interval = 10000;
-			this.TalteviaTimer.Tick += new System.EventHandler(this.timer1_Tick_1);
+			this.TalteviaTimer.Tick += new System.EventHandler(this.TalteviaTimer_Tick);
 			// 
 			// toolTipTimer
 			// 

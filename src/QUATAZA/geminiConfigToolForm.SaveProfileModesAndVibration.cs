@@ -688,7 +688,7 @@ namespace QUATAZA
         #endregion
 
         #region Time stamp Timer
-        private void timer1_Tick_1(object sender, EventArgs e)
+        private void TalteviaTimer_Tick(object sender, EventArgs e)
         {
             if (ProgrammingStatus.GetProgrammingStatus())
             {
