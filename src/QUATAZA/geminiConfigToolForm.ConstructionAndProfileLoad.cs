@@ -488,7 +488,7 @@ namespace QUATAZA {
 				else if (parameterByte[0] == 1)
 				{
 					String_ID_Value.Text = "Default value:ESN";
-					getDefaultCheckBox.Checked = true;
+					defaultStringIdCheckBox.Checked = true;
 					defaultStringIDEnabled = true;
 				}
 

@@ -827,7 +827,7 @@ namespace QUATAZA
 			this.String_ID_Label = new System.Windows.Forms.Label();
 			this.String_ID_Value = new System.Windows.Forms.Label();
 			this.string_id_config = new System.Windows.Forms.Label();
-			this.getDefaultCheckBox = new System.Windows.Forms.CheckBox();
+			this.defaultStringIdCheckBox = new System.Windows.Forms.CheckBox();
 			this.esnVerifyLabel = new System.Windows.Forms.Label();
 			this.esnVerify = new System.Windows.Forms.CheckBox();
 			this.sensorKeyLabel = new System.Windows.Forms.Label();
@@ -2898,7 +2898,7 @@ namespace QUATAZA
 			this.optionsTabPage.Controls.Add(this.String_ID_Label);
 			this.optionsTabPage.Controls.Add(this.String_ID_Value);
 			this.optionsTabPage.Controls.Add(this.string_id_config);
-			this.optionsTabPage.Controls.Add(this.getDefaultCheckBox);
+			this.optionsTabPage.Controls.Add(this.defaultStringIdCheckBox);
 			this.optionsTabPage.Controls.Add(this.esnVerifyLabel);
 			this.optionsTabPage.Controls.Add(this.esnVerify);
 			this.optionsTabPage.Controls.Add(this.sensorKeyLabel);
@@ -3228,15 +3228,15 @@ namespace QUATAZA
 			this.string_id_config.Text = "Configure...";
 			this.string_id_config.Click += new System.EventHandler(this.string_id_config_Click);
 			// 
-			// getDefaultCheckBox
+			// defaultStringIdCheckBox
 			// 
-			this.getDefaultCheckBox.AutoSize = true;
-			this.getDefaultCheckBox.Enabled = false;
-			this.getDefaultCheckBox.Location = new System.Drawing.Point(342, 196);
-			this.getDefaultCheckBox.Name = "getDefaultCheckBox";
-			this.getDefaultCheckBox.TabIndex = 13;
-			this.getDefaultCheckBox.Text = "Default String ID";
-			this.getDefaultCheckBox.UseVisualStyleBackColor = true;
+			this.defaultStringIdCheckBox.AutoSize = true;
+			this.defaultStringIdCheckBox.Enabled = false;
+			this.defaultStringIdCheckBox.Location = new System.Drawing.Point(342, 196);
+			this.defaultStringIdCheckBox.Name = "defaultStringIdCheckBox";
+			this.defaultStringIdCheckBox.TabIndex = 13;
+			this.defaultStringIdCheckBox.Text = "Default String ID";
+			this.defaultStringIdCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// esnVerifyLabel
 			// 

@@ -229,7 +229,7 @@ namespace QUATAZA
                             else if (bufTemp1[0] == 0x01)
                             {
                                 this.String_ID_Value.Text = "Default value:ESN";
-                                this.getDefaultCheckBox.Checked = true;
+                                this.defaultStringIdCheckBox.Checked = true;
                                 defaultStringIDEnabled = true;
                             }
                         }
@@ -807,7 +807,7 @@ namespace QUATAZA
                                     else if (bufTemp1[0] == 0x01)
                                     {
                                         this.String_ID_Value.Text = "Default value:ESN";
-                                        this.getDefaultCheckBox.Checked = true;
+                                        this.defaultStringIdCheckBox.Checked = true;
                                         defaultStringIDEnabled = true;
                                     }
 

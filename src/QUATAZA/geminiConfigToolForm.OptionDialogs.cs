@@ -105,7 +105,7 @@ namespace QUATAZA
             // initial value. The next line mirrors the default state by hand.
             this.defaultCheckBox.CheckedChanged += new System.EventHandler(this.defaultCheckBox_CheckedChanged);
 
-            this.getDefaultCheckBox.Checked = true;
+            this.defaultStringIdCheckBox.Checked = true;
 
             this.useDefaultLabel.AutoSize = true;
             this.useDefaultLabel.Font = new System.Drawing.Font("Arial", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -394,18 +394,18 @@ namespace QUATAZA
         }
 
         /// <summary>
-        /// Mirrors the dialog's default radio button onto getDefaultCheckBox, which lives on the
-        /// main form.
+        /// Mirrors the dialog's default radio button onto defaultStringIdCheckBox, which lives on
+        /// the main form.
         /// </summary>
         private void defaultCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (defaultCheckBox.Checked)
             {
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
             }
             else
             {
-                getDefaultCheckBox.Checked = false;
+                defaultStringIdCheckBox.Checked = false;
             }
         }
 
@@ -588,7 +588,7 @@ namespace QUATAZA
                 enteredStringID = String_ID_Value.Text;
 
                 // Turning the sensor on always selects the default string ID.
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
                 // Without a prior read the label and the choice go back to the default. After a
                 // read, the read value is kept unless it is still the "String ID Value" placeholder.
                 if (fromRead == false)

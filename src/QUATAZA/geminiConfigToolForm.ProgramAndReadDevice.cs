@@ -513,7 +513,7 @@ namespace QUATAZA
             else if (RXBuffer[3] == 1)
             {
                 String_ID_Value.Text = "Default value:ESN";
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
                 defaultStringIDEnabled = true;
             }
         }

@@ -966,7 +966,7 @@ namespace QUATAZA
                 geminiAccumCountParameters, gallaZoCAccelerometerParameters, speedAndHeadingCheckbox.Checked,
                 wettedContactRadioButtonInput1.Checked, wettedContactRadioButtonInput2.Checked, powerOnOffCheckbox.Checked,
                 checkBoxBeaconingEnabled.Checked, checkboxAirFinder.Checked, bluetoothSensorCheckBox.Checked, enteredStringID,
-                fromRead, String_ID_Value.Text, esnStatus, sensorKey, getDefaultCheckBox.Checked, isAuthenticated,
+                fromRead, String_ID_Value.Text, esnStatus, sensorKey, defaultStringIdCheckBox.Checked, isAuthenticated,
                 checkBoxContinousGPSMode.Checked, isAuthenticatedForGPS, cGallaZoCInputTriggerparameters))
             {
                 displayParametersDialog.ShowDialog();

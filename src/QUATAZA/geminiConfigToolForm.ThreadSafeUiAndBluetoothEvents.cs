@@ -492,7 +492,7 @@ namespace QUATAZA
                 else if (e.bluetoothSensorStringId[3] == 1)
                 {
                     String_ID_Value.Text = "Default value:ESN";
-                    getDefaultCheckBox.Checked = true;
+                    defaultStringIdCheckBox.Checked = true;
                     defaultStringIDEnabled = true;
 
                 }

@@ -464,7 +464,7 @@ namespace QUATAZA
         private Label String_ID_Value;
         private Label esnVerifyLabel;
         private CheckBox esnVerify;
-        private CheckBox getDefaultCheckBox;
+        private CheckBox defaultStringIdCheckBox;
         private GroupBox groupBox5;
         private Label label7;
         private Label label12;
