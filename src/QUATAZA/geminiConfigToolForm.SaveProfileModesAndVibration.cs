@@ -20,11 +20,11 @@ namespace QUATAZA
             // device controls once programming is reported as finished.
             TalteviaTimer.Stop();
             ProgOnceAlready = false;
-            int ESNs = SerialPort.GetPortNames().Length;
+            int portCount = SerialPort.GetPortNames().Length;
             string versionNumber = String.Format("{0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 6));
-            logWrite.generalLogWriting("Program Version: " + versionNumber + "  | " + "Serial ports: " + ESNs);
+            logWrite.generalLogWriting("Program Version: " + versionNumber + "  | " + "Serial ports: " + portCount);
             // number of ports on this computer are 0 (no device connected to computer)
-            if (ESNs == 0)
+            if (portCount == 0)
             {
                 using (myMessageBox pleaseConnectGallaZoToPC = new myMessageBox("Please connect GALLAZOs to PC\n", "Info", true))
                 {
@@ -35,7 +35,7 @@ namespace QUATAZA
 
             // The error array is sized to the number of serial ports before any scan thread runs
             // and uses it.
-            sCOMSError.setArraySize(ESNs);
+            sCOMSError.setArraySize(portCount);
 
             // The connection choice and Program are disabled while a scan runs, so the transport
             // cannot change in the middle of a scan.
