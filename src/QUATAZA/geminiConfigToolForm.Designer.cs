@@ -150,7 +150,7 @@ namespace QUATAZA
 
 			geminiOperationalConfigParameters.initParameters();
 			geminiMotionCOLParameters.initParameters();
-			becaoningIntervalParameters.initParameters();
+			beaconingIntervalParameters.initParameters();
 			healthCheckIntervalParameters.initParameters();
 			gallaZoCMotionCOLParameters.initParameters();
 
@@ -164,8 +164,8 @@ namespace QUATAZA
 			cGallaZoCInputTriggerparameters.initParameters();
 			gallaZoSolarPowerOnOffParameter.initParameters();
 
-			this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
-			this.MineControl1.TabPages.Remove(this.motionSettingsTabPage);
+			this.mainTabControl.TabPages.Remove(this.insideSquareTabPage);
+			this.mainTabControl.TabPages.Remove(this.motionSettingsTabPage);
 
 			if (this.accumulateCountMessageTabControl.TabPages.Count == 3)
 			{
@@ -628,7 +628,7 @@ namespace QUATAZA
 			this.dfuButton = new System.Windows.Forms.Button();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
 			this.viewConfigSummaryButton = new System.Windows.Forms.Button();
-			this.MineControl1 = new System.Windows.Forms.TabControl();
+			this.mainTabControl = new System.Windows.Forms.TabControl();
 			this.modeOfOperationTabPage = new System.Windows.Forms.TabPage();
 			this.modeOfOperationGroupBox = new System.Windows.Forms.GroupBox();
 			this.trackingModeRadioButton = new System.Windows.Forms.RadioButton();
@@ -819,7 +819,7 @@ namespace QUATAZA
 			this.checkBoxBeaconingEnabled = new System.Windows.Forms.CheckBox();
 			this.groupBox5 = new System.Windows.Forms.GroupBox();
 			this.label7 = new System.Windows.Forms.Label();
-			this.myNUD1 = new QUATAZA.myNUD();
+			this.beaconingIntervalNUD = new QUATAZA.myNUD();
 			this.label12 = new System.Windows.Forms.Label();
 			this.labelAirfinder = new System.Windows.Forms.Label();
 			this.checkboxAirFinder = new System.Windows.Forms.CheckBox();
@@ -827,7 +827,7 @@ namespace QUATAZA
 			this.String_ID_Label = new System.Windows.Forms.Label();
 			this.String_ID_Value = new System.Windows.Forms.Label();
 			this.string_id_config = new System.Windows.Forms.Label();
-			this.getDefaultCheckBox = new System.Windows.Forms.CheckBox();
+			this.defaultStringIdCheckBox = new System.Windows.Forms.CheckBox();
 			this.esnVerifyLabel = new System.Windows.Forms.Label();
 			this.esnVerify = new System.Windows.Forms.CheckBox();
 			this.sensorKeyLabel = new System.Windows.Forms.Label();
@@ -872,7 +872,7 @@ namespace QUATAZA
 			this.geminiLoadFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.geminiSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
 			this.panel1.SuspendLayout();
-			this.MineControl1.SuspendLayout();
+			this.mainTabControl.SuspendLayout();
 			this.modeOfOperationTabPage.SuspendLayout();
 			this.modeOfOperationGroupBox.SuspendLayout();
 			this.groupBox2.SuspendLayout();
@@ -975,7 +975,7 @@ namespace QUATAZA
 			this.groupBox3.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisValue)).BeginInit();
 			this.groupBox5.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.myNUD1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.beaconingIntervalNUD)).BeginInit();
 			this.TalteviaMenuStrip.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisNUD)).BeginInit();
 			this.SuspendLayout();
@@ -1145,7 +1145,7 @@ namespace QUATAZA
 			this.dfuButton.TabIndex = 8;
 			this.dfuButton.Text = "DFU Update";
 			this.dfuButton.UseVisualStyleBackColor = true;
-			this.dfuButton.Click += new System.EventHandler(this.button1_Click);
+			this.dfuButton.Click += new System.EventHandler(this.dfuButton_Click);
 			// 
 			// progressBar1
 			// 
@@ -1167,20 +1167,20 @@ namespace QUATAZA
 			this.viewConfigSummaryButton.MouseHover += new System.EventHandler(this.Button_MouseHover);
 			this.viewConfigSummaryButton.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
 			// 
-			// MineControl1
+			// mainTabControl
 			// 
-			this.MineControl1.Controls.Add(this.modeOfOperationTabPage);
-			this.MineControl1.Controls.Add(this.motionSettingsTabPage);
-			this.MineControl1.Controls.Add(this.locationMessagesTabPage);
-			this.MineControl1.Controls.Add(this.insideSquareTabPage);
-			this.MineControl1.Controls.Add(this.inputSettingsTabPage);
-			this.MineControl1.Controls.Add(this.optionsTabPage);
-			this.MineControl1.Location = new System.Drawing.Point(345, 32);
-			this.MineControl1.Name = "MineControl1";
-			this.MineControl1.SelectedIndex = 0;
-			this.MineControl1.Size = new System.Drawing.Size(643, 566);
-			this.MineControl1.TabIndex = 11;
-			this.MineControl1.SelectedIndexChanged += new System.EventHandler(this.mineControl1_SelectedIndexChanged);
+			this.mainTabControl.Controls.Add(this.modeOfOperationTabPage);
+			this.mainTabControl.Controls.Add(this.motionSettingsTabPage);
+			this.mainTabControl.Controls.Add(this.locationMessagesTabPage);
+			this.mainTabControl.Controls.Add(this.insideSquareTabPage);
+			this.mainTabControl.Controls.Add(this.inputSettingsTabPage);
+			this.mainTabControl.Controls.Add(this.optionsTabPage);
+			this.mainTabControl.Location = new System.Drawing.Point(345, 32);
+			this.mainTabControl.Name = "mainTabControl";
+			this.mainTabControl.SelectedIndex = 0;
+			this.mainTabControl.Size = new System.Drawing.Size(643, 566);
+			this.mainTabControl.TabIndex = 11;
+			this.mainTabControl.SelectedIndexChanged += new System.EventHandler(this.mainTabControl_SelectedIndexChanged);
 			// 
 			// modeOfOperationTabPage
 			// 
@@ -2898,7 +2898,7 @@ namespace QUATAZA
 			this.optionsTabPage.Controls.Add(this.String_ID_Label);
 			this.optionsTabPage.Controls.Add(this.String_ID_Value);
 			this.optionsTabPage.Controls.Add(this.string_id_config);
-			this.optionsTabPage.Controls.Add(this.getDefaultCheckBox);
+			this.optionsTabPage.Controls.Add(this.defaultStringIdCheckBox);
 			this.optionsTabPage.Controls.Add(this.esnVerifyLabel);
 			this.optionsTabPage.Controls.Add(this.esnVerify);
 			this.optionsTabPage.Controls.Add(this.sensorKeyLabel);
@@ -3132,7 +3132,7 @@ namespace QUATAZA
 			// groupBox5
 			// 
 			this.groupBox5.Controls.Add(this.label7);
-			this.groupBox5.Controls.Add(this.myNUD1);
+			this.groupBox5.Controls.Add(this.beaconingIntervalNUD);
 			this.groupBox5.Controls.Add(this.label12);
 			this.groupBox5.Enabled = false;
 			this.groupBox5.Location = new System.Drawing.Point(324, 56);
@@ -3150,15 +3150,15 @@ namespace QUATAZA
 			this.label7.TabIndex = 0;
 			this.label7.Text = "Interval:";
 			// 
-			// myNUD1
+			// beaconingIntervalNUD
 			// 
-			this.myNUD1.Enabled = false;
-			this.myNUD1.Location = new System.Drawing.Point(90, 22);
-			this.myNUD1.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
-			this.myNUD1.Name = "myNUD1";
-			this.myNUD1.Size = new System.Drawing.Size(70, 20);
-			this.myNUD1.TabIndex = 1;
-			this.myNUD1.Value = new decimal(new int[] { 60, 0, 0, 0 });
+			this.beaconingIntervalNUD.Enabled = false;
+			this.beaconingIntervalNUD.Location = new System.Drawing.Point(90, 22);
+			this.beaconingIntervalNUD.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+			this.beaconingIntervalNUD.Name = "beaconingIntervalNUD";
+			this.beaconingIntervalNUD.Size = new System.Drawing.Size(70, 20);
+			this.beaconingIntervalNUD.TabIndex = 1;
+			this.beaconingIntervalNUD.Value = new decimal(new int[] { 60, 0, 0, 0 });
 			// 
 			// label12
 			// 
@@ -3228,15 +3228,15 @@ namespace QUATAZA
 			this.string_id_config.Text = "Configure...";
 			this.string_id_config.Click += new System.EventHandler(this.string_id_config_Click);
 			// 
-			// getDefaultCheckBox
+			// defaultStringIdCheckBox
 			// 
-			this.getDefaultCheckBox.AutoSize = true;
-			this.getDefaultCheckBox.Enabled = false;
-			this.getDefaultCheckBox.Location = new System.Drawing.Point(342, 196);
-			this.getDefaultCheckBox.Name = "getDefaultCheckBox";
-			this.getDefaultCheckBox.TabIndex = 13;
-			this.getDefaultCheckBox.Text = "Default String ID";
-			this.getDefaultCheckBox.UseVisualStyleBackColor = true;
+			this.defaultStringIdCheckBox.AutoSize = true;
+			this.defaultStringIdCheckBox.Enabled = false;
+			this.defaultStringIdCheckBox.Location = new System.Drawing.Point(342, 196);
+			this.defaultStringIdCheckBox.Name = "defaultStringIdCheckBox";
+			this.defaultStringIdCheckBox.TabIndex = 13;
+			this.defaultStringIdCheckBox.Text = "Default String ID";
+			this.defaultStringIdCheckBox.UseVisualStyleBackColor = true;
 			// 
 			// esnVerifyLabel
 			// 
@@ -3552,7 +3552,7 @@ namespace QUATAZA
 			// TalteviaTimer
 			// 
 			this.TalteviaTimer.Interval = 10000;
-			this.TalteviaTimer.Tick += new System.EventHandler(this.timer1_Tick_1);
+			this.TalteviaTimer.Tick += new System.EventHandler(this.TalteviaTimer_Tick);
 			// 
 			// toolTipTimer
 			// 
@@ -3587,7 +3587,7 @@ namespace QUATAZA
 			this.Controls.Add(this.dfuButton);
 			this.Controls.Add(this.progressBar1);
 			this.Controls.Add(this.viewConfigSummaryButton);
-			this.Controls.Add(this.MineControl1);
+			this.Controls.Add(this.mainTabControl);
 			this.Controls.Add(this.backButton);
 			this.Controls.Add(this.nextButton);
 			this.Controls.Add(this.TalteviaMenuStrip);
@@ -3605,7 +3605,7 @@ namespace QUATAZA
 			this.Load += new System.EventHandler(this.geminiConfigToolForm_Load);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
-			this.MineControl1.ResumeLayout(false);
+			this.mainTabControl.ResumeLayout(false);
 			this.modeOfOperationTabPage.ResumeLayout(false);
 			this.modeOfOperationTabPage.PerformLayout();
 			this.modeOfOperationGroupBox.ResumeLayout(false);
@@ -3766,7 +3766,7 @@ namespace QUATAZA
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisValue)).EndInit();
 			this.groupBox5.ResumeLayout(false);
 			this.groupBox5.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.myNUD1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.beaconingIntervalNUD)).EndInit();
 			this.TalteviaMenuStrip.ResumeLayout(false);
 			this.TalteviaMenuStrip.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.hysteresisNUD)).EndInit();

@@ -51,8 +51,8 @@ namespace QUATAZA
         /// Unsigned 32-bit, so it holds 0 to 4294967295. Negative values cannot be stored.
         /// </summary>
         private UInt32 myESNVariable;
-        private bool IsOldParameter; // boolen to hold for backwards compatibility
-        private bool IsOldParameter1; // boolen to hold for backwards compatibility
+        private bool IsOldCOLRange; // boolen to hold for backwards compatibility
+        private bool IsOldMotionDistance; // boolen to hold for backwards compatibility
         private Mode_Of_Operation modeOfOperation;
         private Input1Type input1Type;
         private Input2Type input2Type;
@@ -146,7 +146,7 @@ namespace QUATAZA
         #region Windows Form
         private System.ComponentModel.IContainer components;
         
-        private TabControl MineControl1;
+        private TabControl mainTabControl;
         private TabPage locationMessagesTabPage;
         private TabPage motionSettingsTabPage;
         private TabPage inputSettingsTabPage;
@@ -464,11 +464,11 @@ namespace QUATAZA
         private Label String_ID_Value;
         private Label esnVerifyLabel;
         private CheckBox esnVerify;
-        private CheckBox getDefaultCheckBox;
+        private CheckBox defaultStringIdCheckBox;
         private GroupBox groupBox5;
         private Label label7;
         private Label label12;
-        private myNUD myNUD1;
+        private myNUD beaconingIntervalNUD;
         private Label string_id_config;
         private CheckBox sensorKeyCheckBox;
         private Label sensorKeyLabel;

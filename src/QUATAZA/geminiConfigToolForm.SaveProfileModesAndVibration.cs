@@ -20,11 +20,11 @@ namespace QUATAZA
             // device controls once programming is reported as finished.
             TalteviaTimer.Stop();
             ProgOnceAlready = false;
-            int ESNs = SerialPort.GetPortNames().Length;
+            int portCount = SerialPort.GetPortNames().Length;
             string versionNumber = String.Format("{0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 6));
-            logWrite.generalLogWriting("Program Version: " + versionNumber + "  | " + "Serial ports: " + ESNs);
+            logWrite.generalLogWriting("Program Version: " + versionNumber + "  | " + "Serial ports: " + portCount);
             // number of ports on this computer are 0 (no device connected to computer)
-            if (ESNs == 0)
+            if (portCount == 0)
             {
                 using (myMessageBox pleaseConnectGallaZoToPC = new myMessageBox("Please connect GALLAZOs to PC\n", "Info", true))
                 {
@@ -35,7 +35,7 @@ namespace QUATAZA
 
             // The error array is sized to the number of serial ports before any scan thread runs
             // and uses it.
-            sCOMSError.setArraySize(ESNs);
+            sCOMSError.setArraySize(portCount);
 
             // The connection choice and Program are disabled while a scan runs, so the transport
             // cannot change in the middle of a scan.
@@ -89,32 +89,32 @@ namespace QUATAZA
                 if (modeOfOperation == Mode_Of_Operation.StandardW || modeOfOperation == Mode_Of_Operation.StandardWO)
                 {
                     // remove tabs if exist
-                    if (MineControl1.TabPages.Contains(motionSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
                     {
                         // Each tab is removed only if present, and the three kept tabs are
                         // inserted again at fixed indices 1 to 3, because re-adding a tab would
                         // otherwise append it at the end.
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(locationMessagesTabPage))
+                    if (mainTabControl.TabPages.Contains(locationMessagesTabPage))
                     {
-                        MineControl1.TabPages.Remove(locationMessagesTabPage);
+                        mainTabControl.TabPages.Remove(locationMessagesTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(optionsTabPage))
+                    if (mainTabControl.TabPages.Contains(optionsTabPage))
                     {
-                        MineControl1.TabPages.Remove(optionsTabPage);
+                        mainTabControl.TabPages.Remove(optionsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
                     {
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(inputSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(inputSettingsTabPage))
                     {
-                        MineControl1.TabPages.Remove(inputSettingsTabPage);
+                        mainTabControl.TabPages.Remove(inputSettingsTabPage);
                     }
-                    MineControl1.TabPages.Insert(1, insideSquareTabPage);
-                    MineControl1.TabPages.Insert(2, inputSettingsTabPage);
-                    MineControl1.TabPages.Insert(3, optionsTabPage);
+                    mainTabControl.TabPages.Insert(1, insideSquareTabPage);
+                    mainTabControl.TabPages.Insert(2, inputSettingsTabPage);
+                    mainTabControl.TabPages.Insert(3, optionsTabPage);
 
                     motionModePanel.Visible = false;
                     speedAndHeadingCheckbox.Visible = false;
@@ -298,7 +298,7 @@ namespace QUATAZA
 
                 myOpConfig.updateOperationalConfigParameters(geminiOperationalConfigParameters);
                 myMotionConfig.updateMotionCOLConfigParameters(geminiMotionCOLParameters);
-                beaconingConfig.updateBeaconingIntervalConfigParams(becaoningIntervalParameters);
+                beaconingConfig.updateBeaconingIntervalConfigParams(beaconingIntervalParameters);
                 healthCheckConfig.updateHealthCheckIntervalConfigParams(healthCheckIntervalParameters);
                 myAccumConfig.updateAccumCountConfigParameters(geminiAccumCountParameters);
                 myAccelerometerConfig.updateGallaZoCAccelerationParameters(gallaZoCAccelerometerParameters);
@@ -688,7 +688,7 @@ namespace QUATAZA
         #endregion
 
         #region Time stamp Timer
-        private void timer1_Tick_1(object sender, EventArgs e)
+        private void TalteviaTimer_Tick(object sender, EventArgs e)
         {
             if (ProgrammingStatus.GetProgrammingStatus())
             {
@@ -962,11 +962,11 @@ namespace QUATAZA
             retrieveInputStatusTrigger();
             using (displayParametersForm displayParametersDialog = new displayParametersForm(
                 geminiOperationalConfigParameters, GMT_TimesArray, geminiMotionCOLParameters,
-                becaoningIntervalParameters, healthCheckIntervalParameters, gallaZoCMotionCOLParameters,
+                beaconingIntervalParameters, healthCheckIntervalParameters, gallaZoCMotionCOLParameters,
                 geminiAccumCountParameters, gallaZoCAccelerometerParameters, speedAndHeadingCheckbox.Checked,
                 wettedContactRadioButtonInput1.Checked, wettedContactRadioButtonInput2.Checked, powerOnOffCheckbox.Checked,
                 checkBoxBeaconingEnabled.Checked, checkboxAirFinder.Checked, bluetoothSensorCheckBox.Checked, enteredStringID,
-                fromRead, String_ID_Value.Text, esnStatus, sensorKey, getDefaultCheckBox.Checked, isAuthenticated,
+                fromRead, String_ID_Value.Text, esnStatus, sensorKey, defaultStringIdCheckBox.Checked, isAuthenticated,
                 checkBoxContinousGPSMode.Checked, isAuthenticatedForGPS, cGallaZoCInputTriggerparameters))
             {
                 displayParametersDialog.ShowDialog();

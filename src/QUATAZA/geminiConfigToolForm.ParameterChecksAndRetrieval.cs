@@ -7,13 +7,13 @@ namespace QUATAZA
         /// <summary>
         /// Returns false at the first rule broken. A null block throws on Length.
         /// </summary>
-        private bool parameterChecking(byte[] myArray1, string passedString)
+        private bool parameterChecking(byte[] block, string blockName)
         {
             // The block is copied three bytes in, so array[n] is payload byte n-3. Every index
             // below counts from that offset. The caller's byte array is never modified.
-            byte[] array = new byte[myArray1.Length + 3];
-            Array.ConstrainedCopy(myArray1, 0, array, 3, myArray1.Length);
-            if (passedString == "OpConfig")
+            byte[] array = new byte[block.Length + 3];
+            Array.ConstrainedCopy(block, 0, array, 3, block.Length);
+            if (blockName == "OpConfig")
             {
                 if ((array[3] & 0xF) == 0)
                 {
@@ -117,7 +117,7 @@ namespace QUATAZA
                     return false;
                 }
             }
-            else if (passedString == "Motion")
+            else if (blockName == "Motion")
             {
                 // Each interval word is 0 (off) or above its floor. The first and fifth words must
                 // be 5 or more, and the middle three 30 or more.
@@ -159,10 +159,10 @@ namespace QUATAZA
                     if (array[16] >= 50)
                     {
                         // This check has side effects. A byte of 50 to 99 is accepted, but
-                        // fileReadBuffer[50] is forced to 100 and IsOldParameter1 is set. Values
+                        // fileReadBuffer[50] is forced to 100 and IsOldMotionDistance is set. Values
                         // under 50 are rejected, and 100 or more pass untouched.
                         fileReadBuffer[50] = 100;
-                        IsOldParameter1 = true;
+                        IsOldMotionDistance = true;
                     }
                     else
                     {
@@ -174,10 +174,10 @@ namespace QUATAZA
                     if ((ushort)((array[17] << 8) + array[18]) >= 50)
                     {
                         // This does the same for the 16-bit value at payload bytes 14-15, patching
-                        // fileReadBuffer[52] and IsOldParameter. A false return from the later
+                        // fileReadBuffer[52] and IsOldCOLRange. A false return from the later
                         // check does not undo the patch at fileReadBuffer[50].
                         fileReadBuffer[52] = 100;
-                        IsOldParameter = true;
+                        IsOldCOLRange = true;
                     }
                     else
                     {
@@ -185,7 +185,7 @@ namespace QUATAZA
                     }
                 }
             }
-            else if (passedString == "Accum/Count")
+            else if (blockName == "Accum/Count")
             {
                 // The accumulation word at payload bytes 8-9 must be 0 or at least 10.
                 if ((ushort)((array[11] << 8) + array[12]) >= 1 && (ushort)((array[11] << 8) + array[12]) <= 9)
@@ -193,23 +193,23 @@ namespace QUATAZA
                     return false;
                 }
             }
-            else if (passedString == "Accelerometer")
+            else if (blockName == "Accelerometer")
             {
                 if ((ushort)((array[3] << 8) + array[4]) >= 1 && (ushort)((array[3] << 8) + array[4]) <= 9)
                 {
                     return false;
                 }
             }
-            else if (passedString == "SpeedAndHeading" && (0 > array[3] || array[3] > 1))
+            else if (blockName == "SpeedAndHeading" && (0 > array[3] || array[3] > 1))
             {
                 return false;
             }
-            // An unrecognised passedString passes every check.
+            // An unrecognised blockName passes every check.
             return true;
         }
         private void resetFormParameters()
         {
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             resetInputPage();
             resetOptionsPage();
             resetCOLPage();
@@ -279,7 +279,7 @@ namespace QUATAZA
             powerOnOffCheckbox.Checked = false;
             checkBoxBeaconingEnabled.Checked = false;
             bluetoothSensorCheckBox.Checked = false;
-            myNUD1.Value = 60m;
+            beaconingIntervalNUD.Value = 60m;
             healthCheckIntervalDaysNUD.Value = 30m;
             healthCheckIntervalHoursNUD.Value = 0m;
             healthCheckIntervalMinsNUD.Value = 0m;
@@ -668,7 +668,7 @@ namespace QUATAZA
             // When either box is unchecked, the previous beaconing value is left as it was.
             if (checkBoxBeaconingEnabled.Checked && bluetoothSensorCheckBox.Checked)
             {
-                becaoningIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(myNUD1.Value);
+                beaconingIntervalParameters.beaconingIntervalhex = Convert.ToUInt16(beaconingIntervalNUD.Value);
             }
         }
         private void retrieveHealthCheckConfigParameters()

@@ -29,13 +29,13 @@ namespace QUATAZA
             loadOrReset = true;
             // The caller has set the options that no parameter object holds; the mode handlers
             // below reset the options page, so they are put back at the end.
-            decimal beaconingInterval = myNUD1.Value;
+            decimal beaconingInterval = beaconingIntervalNUD.Value;
             bool esnVerifyOn = esnVerify.Checked, sensorKeyOn = sensorKeyCheckBox.Checked;
             string stringId = String_ID_Value.Text;
             try
             {
                 // Starts on the first tab so every load begins from the same page.
-                MineControl1.SelectedIndex = 0;
+                mainTabControl.SelectedIndex = 0;
 
                 // Clears the list before any mode handler or interval entry is applied.
                 clearButton_Click(this, EventArgs.Empty);
@@ -1167,7 +1167,7 @@ namespace QUATAZA
                     healthCheckIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal) healthCheckIntervalParameters.healthCheckIntervalhex - healthCheckIntervalDaysNUD.Value * 24 * 60 - healthCheckIntervalHoursNUD.Value * 60));
                 }
 
-                myNUD1.Value = beaconingInterval;
+                beaconingIntervalNUD.Value = beaconingInterval;
                 esnVerify.Checked = esnVerifyOn;
                 String_ID_Value.Text = stringId;
                 // Put back without its warning, which the caller's setting has already shown.
@@ -1188,7 +1188,7 @@ namespace QUATAZA
             // Runs after both success and failure, then returns to the first tab and restores the
             // caller's loadOrReset.
             Refresh();
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             loadOrReset = loadOrResetLocal;
         }
     }

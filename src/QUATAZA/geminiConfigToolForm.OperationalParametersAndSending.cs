@@ -435,7 +435,7 @@ namespace QUATAZA
             int Bitpowerondeviceoff = 0;
             int Bitbeacon = 1;
             int Bitinput1 = 2;
-            int Bitinput1_1 = 3;
+            int Bitinput2 = 3;
             int Bitairfinder = 4;
             int Bitblesensor = 5;
             // BitArray index 0 is the least significant bit of the byte, so the bit indexes above
@@ -473,11 +473,11 @@ namespace QUATAZA
 
             if (this.input2Type == Input2Type.Wet)
             {
-                powerOnOffBitArray.Set(Bitinput1_1, true);
+                powerOnOffBitArray.Set(Bitinput2, true);
             }
             else if (this.input2Type == Input2Type.Dry)
             {
-                powerOnOffBitArray.Set(Bitinput1_1, false);
+                powerOnOffBitArray.Set(Bitinput2, false);
             }
 
             if (this.currentConnectivityOperartionOnBLESensor == ConnectivityType.BLESensorOn)
@@ -509,7 +509,7 @@ namespace QUATAZA
             programminginfo.unitRows = latestLVIA;
             programminginfo.OpParameters = geminiOperationalConfigParameters;
             programminginfo.MotionParameters = geminiMotionCOLParameters;                       // SRS-GEM-IGN-35
-            programminginfo.BeaconingIntervalParameters = this.becaoningIntervalParameters;
+            programminginfo.BeaconingIntervalParameters = this.beaconingIntervalParameters;
             programminginfo.HealthCheckIntervalParameters = this.healthCheckIntervalParameters;
             programminginfo.s1CMotionParameters = gallaZoCMotionCOLParameters;
             programminginfo.AccumParameters = geminiAccumCountParameters;
@@ -580,9 +580,9 @@ namespace QUATAZA
         {
             // The new page is inserted at the old page's index before the old one is removed, so
             // it takes the same place in the tab order.
-            int oldIndex = this.MineControl1.TabPages.IndexOf(oldTab);
-            this.MineControl1.TabPages.Insert(oldIndex, newTab);
-            this.MineControl1.TabPages.Remove(oldTab);
+            int oldIndex = this.mainTabControl.TabPages.IndexOf(oldTab);
+            this.mainTabControl.TabPages.Insert(oldIndex, newTab);
+            this.mainTabControl.TabPages.Remove(oldTab);
         }
 
         private void updateFileWriteBuffer()
@@ -590,7 +590,7 @@ namespace QUATAZA
             // Byte 0 is a fixed leading marker and is included in the CRC computed below.
             fileWriteBuffer[0] = 0xAC;
 
-            uint dummy2;
+            uint crc;
 
             bool gps_val=true;
             if (checkBoxContinousGPSMode.Checked == true)
@@ -615,7 +615,7 @@ namespace QUATAZA
             fileWriteBuffer[104] = gallaZoSolarSpeedAndHeadingParameter.Enabled;
             fileWriteBuffer[105] = gallaZoSolarPowerOnOffParameter.Enabled;
             fileWriteBuffer[106] = gallazoSolarESNParameters.Enabled;
-            fileWriteBuffer[107] = Convert.ToByte(becaoningIntervalParameters.beaconingIntervalhex);
+            fileWriteBuffer[107] = Convert.ToByte(beaconingIntervalParameters.beaconingIntervalhex);
             fileWriteBuffer[108] = gallazoSensorKeyParameter.Enabled;
             fileWriteBuffer[109] = cGallaZoCUserConfiguratioparameters.NumberOfChecks;
             fileWriteBuffer[110] = cGallaZoCInputTriggerparameters.InputMessage;
@@ -635,11 +635,11 @@ namespace QUATAZA
             // The CRC covers every byte before the last three, which then hold the 24-bit result
             // low byte first; a 128-byte buffer gives a length of 125, so bytes 0 to 124 are
             // checked and bytes 125 to 127 carry the CRC.
-            dummy2 = CRCFunctions.CalcCRC24(fileWriteBuffer, Convert.ToUInt16(fileWriteBuffer.Length - 3));
+            crc = CRCFunctions.CalcCRC24(fileWriteBuffer, Convert.ToUInt16(fileWriteBuffer.Length - 3));
 
-            fileWriteBuffer[125] = Convert.ToByte(dummy2 & 0x000000FF);
-            fileWriteBuffer[126] = Convert.ToByte((dummy2 >> 8) & 0x000000FF);
-            fileWriteBuffer[127] = Convert.ToByte((dummy2 >> 16) & 0x000000FF);
+            fileWriteBuffer[125] = Convert.ToByte(crc & 0x000000FF);
+            fileWriteBuffer[126] = Convert.ToByte((crc >> 8) & 0x000000FF);
+            fileWriteBuffer[127] = Convert.ToByte((crc >> 16) & 0x000000FF);
         }
         #endregion
     }

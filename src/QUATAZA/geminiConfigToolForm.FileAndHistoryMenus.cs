@@ -229,7 +229,7 @@ namespace QUATAZA
                             else if (bufTemp1[0] == 0x01)
                             {
                                 this.String_ID_Value.Text = "Default value:ESN";
-                                this.getDefaultCheckBox.Checked = true;
+                                this.defaultStringIdCheckBox.Checked = true;
                                 defaultStringIDEnabled = true;
                             }
                         }
@@ -309,7 +309,7 @@ namespace QUATAZA
                     Array.ConstrainedCopy(this.fileReadBuffer, (110 - 109) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
                     // NumericUpDown.Value throws ArgumentOutOfRangeException if the byte is
                     // outside the control's Minimum to Maximum range.
-                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                 }
                 if (this.fileReadBuffer[0] == 0xAC && fileExtensionString == "gcfg6")
                 {
@@ -317,7 +317,7 @@ namespace QUATAZA
                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                     // This evaluates to 1*107 + 0 = 107.
                     Array.ConstrainedCopy(this.fileReadBuffer, (108 - 107) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                 }
 
                 // updateParams gets its own copy, so later resizes of fileReadBuffer do not change
@@ -326,12 +326,12 @@ namespace QUATAZA
                 this.updateParams((byte[])this.fileReadBuffer.Clone());
                 logWrite.generalLogWriting("LINE 4090");
 
-                this.MineControl1.SelectedIndex = 0;
+                this.mainTabControl.SelectedIndex = 0;
                 this.updateFormParametersFromDevice(this.myESNVariable);
 
-                // IsOldParameter and IsOldParameter1 are read here after the update and cleared
+                // IsOldCOLRange and IsOldMotionDistance are read here after the update and cleared
                 // below, so a warning is shown once per load and not carried into the next one.
-                if (IsOldParameter)
+                if (IsOldCOLRange)
                 {
                     if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
                     {
@@ -339,14 +339,14 @@ namespace QUATAZA
                     }
                 }
 
-                if (IsOldParameter1)
+                if (IsOldMotionDistance)
                 {
                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 this.newMessageMessBox.Hide();
                 this.Refresh();
-                IsOldParameter = false;
-                IsOldParameter1 = false;
+                IsOldCOLRange = false;
+                IsOldMotionDistance = false;
             }// if filename!= ""
 
             // Restore previous state of loadOrReset
@@ -360,7 +360,7 @@ namespace QUATAZA
 
             // Byte 1 holds the frame length (5) and is used as the write count. Byte 2 is the
             // message UID, which the reply must echo.
-            byte[] bufTemp = { 0xAA, 0x05, 0x44, 0xF9, 0xC0 }; //Query State Request
+            byte[] queryStateCommand = { 0xAA, 0x05, 0x44, 0xF9, 0xC0 }; //Query State Request
 
             string myComPort = string.Empty;
             string esnToQuery = string.Empty;
@@ -426,7 +426,7 @@ namespace QUATAZA
             {
                 subscribeBluetoothEvent();  //Subscribe to Events
 
-                bluetoothCommand.sendMessage(global::Bluetooth.BluetoothCommandType.QueryState, Convert.ToInt32(chosenItem.SubItems[0].Text), bufTemp);
+                bluetoothCommand.sendMessage(global::Bluetooth.BluetoothCommandType.QueryState, Convert.ToInt32(chosenItem.SubItems[0].Text), queryStateCommand);
             }
             else if (this.serialPortRadioButton.Checked)
             {
@@ -446,7 +446,7 @@ namespace QUATAZA
                             serialPort.DtrEnable = true;
                             serialPort.Open();
                             System.Threading.Thread.Sleep(1500);
-                            serialPort.Write(bufTemp, 0, bufTemp[1]);
+                            serialPort.Write(queryStateCommand, 0, queryStateCommand[1]);
                             // A read that waits 3000 ms with no byte throws TimeoutException,
                             // which the catch below reports. This ends the loop if the unit goes
                             // silent.
@@ -494,7 +494,7 @@ namespace QUATAZA
                             if (CRCFunctions.Check16CRC(RXBuffer))
                             {
                                 // Check the header and message UID of the message
-                                if (RXBuffer[2] != bufTemp[2]) //compare message UID
+                                if (RXBuffer[2] != queryStateCommand[2]) //compare message UID
                                 {
                                     MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     successfullyExtractedData = false;
@@ -516,7 +516,7 @@ namespace QUATAZA
                             {
                                 this.successfullyExtractedData = false;
                                 this.newMessageMessBox.Hide();
-                                using (myMessageBox myMessageBoxObject = new myMessageBox("CRC Error -> 0x" + bufTemp[2].ToString("X"), "Error", true))
+                                using (myMessageBox myMessageBoxObject = new myMessageBox("CRC Error -> 0x" + queryStateCommand[2].ToString("X"), "Error", true))
                                 {
                                     myMessageBoxObject.ShowDialog();
                                 }
@@ -571,9 +571,9 @@ namespace QUATAZA
             return hex.ToString();
         }
 
-        private void mineControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void mainTabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mineControlIndexProcessing();
+            mainTabControlIndexProcessing();
         }
 
         private void minimizeButton_Click(object sender, EventArgs e)
@@ -583,11 +583,11 @@ namespace QUATAZA
 
         private void nextButton_Click(object sender, EventArgs e)
         {
-            int currentTab = this.MineControl1.SelectedIndex;
+            int currentTab = this.mainTabControl.SelectedIndex;
             // An index outside 0 to TabCount-1 is treated as 0 before it is advanced.
-            if (currentTab >= this.MineControl1.TabCount || currentTab < 0)
+            if (currentTab >= this.mainTabControl.TabCount || currentTab < 0)
                 currentTab = 0;
-            this.MineControl1.SelectedIndex = (currentTab + 1);
+            this.mainTabControl.SelectedIndex = (currentTab + 1);
         }
 
         private void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -605,7 +605,7 @@ namespace QUATAZA
                     this.trackingModeRadioButton.Checked = true;
                     this.trackingModeRadioButton_Click(this, EventArgs.Empty);
 
-                    this.MineControl1.SelectedIndex = 0;
+                    this.mainTabControl.SelectedIndex = 0;
                 }
             }
             loadOrReset = loadingState;
@@ -807,7 +807,7 @@ namespace QUATAZA
                                     else if (bufTemp1[0] == 0x01)
                                     {
                                         this.String_ID_Value.Text = "Default value:ESN";
-                                        this.getDefaultCheckBox.Checked = true;
+                                        this.defaultStringIdCheckBox.Checked = true;
                                         defaultStringIDEnabled = true;
                                     }
 
@@ -865,31 +865,31 @@ namespace QUATAZA
                                     }
                                 }
 
-                                // Both 0xAC blocks below read offset 107 into myNUD1, so the
+                                // Both 0xAC blocks below read offset 107 into beaconingIntervalNUD, so the
                                 // second write stores the same value again.
                                 if (testMessage[0] == 0xAC)
                                 {
                                     Array.Resize(ref bufTemp1, 1);
                                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                                     Array.ConstrainedCopy(testMessage, (110 - 109) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                                 }
                                 if (testMessage[0] == 0xAC)
                                 {
                                     Array.Resize(ref bufTemp1, 1);
                                     Array.Clear(bufTemp1, 0, bufTemp1.Length);
                                     Array.ConstrainedCopy(testMessage, (108 - 107) * 107 + 107 - 107, bufTemp1, 0, bufTemp1.Length);
-                                    this.myNUD1.Value = System.Convert.ToByte(bufTemp1[0]);
+                                    this.beaconingIntervalNUD.Value = System.Convert.ToByte(bufTemp1[0]);
                                 }
 
                                 // As with file loads, a copy is applied and the form is rebuilt in
                                 // the same order.
                                 this.updateParams((byte[])testMessage.Clone());
 
-                                this.MineControl1.SelectedIndex = 0;
+                                this.mainTabControl.SelectedIndex = 0;
                                 this.updateFormParametersFromDevice(this.myESNVariable);
 
-                                if (IsOldParameter)
+                                if (IsOldCOLRange)
                                 {
                                     if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
                                     {
@@ -897,14 +897,14 @@ namespace QUATAZA
                                     }
                                 }
 
-                                if (IsOldParameter1)
+                                if (IsOldMotionDistance)
                                 {
                                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                                 this.newMessageMessBox.Hide();
                                 this.Refresh();
-                                IsOldParameter = false;
-                                IsOldParameter1 = false;
+                                IsOldCOLRange = false;
+                                IsOldMotionDistance = false;
 
                             }
                         }

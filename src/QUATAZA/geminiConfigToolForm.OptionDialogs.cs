@@ -105,7 +105,7 @@ namespace QUATAZA
             // initial value. The next line mirrors the default state by hand.
             this.defaultCheckBox.CheckedChanged += new System.EventHandler(this.defaultCheckBox_CheckedChanged);
 
-            this.getDefaultCheckBox.Checked = true;
+            this.defaultStringIdCheckBox.Checked = true;
 
             this.useDefaultLabel.AutoSize = true;
             this.useDefaultLabel.Font = new System.Drawing.Font("Arial", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -209,15 +209,15 @@ namespace QUATAZA
             {
                 // Any char above 0x7F marks the ID as non-ASCII. Encoding.ASCII would otherwise
                 // turn such chars into '?' bytes without warning.
-                bool flag = false;
+                bool hasNonAscii = false;
                 for (int i = 0; i < input.Length; i++)
                 {
                     if (input[i] > 0x7F)
                     {
-                        flag = true;
+                        hasNonAscii = true;
                     }
                 }
-                if (flag)
+                if (hasNonAscii)
                 {
                     MessageBox.Show("String ID must contain ASCII characters, non-ASCII characters are not allowed.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ShowInputDialogForBluetoothSensor(ref input, ref defaultStringIDEnabled);
@@ -394,18 +394,18 @@ namespace QUATAZA
         }
 
         /// <summary>
-        /// Mirrors the dialog's default radio button onto getDefaultCheckBox, which lives on the
-        /// main form.
+        /// Mirrors the dialog's default radio button onto defaultStringIdCheckBox, which lives on
+        /// the main form.
         /// </summary>
         private void defaultCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (defaultCheckBox.Checked)
             {
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
             }
             else
             {
-                getDefaultCheckBox.Checked = false;
+                defaultStringIdCheckBox.Checked = false;
             }
         }
 
@@ -499,14 +499,14 @@ namespace QUATAZA
                 {
                     groupBox5.Enabled = true;
                     label7.Enabled = true;
-                    myNUD1.Enabled = true;
+                    beaconingIntervalNUD.Enabled = true;
                     label12.Enabled = true;
                 }
                 else
                 {
                     groupBox5.Enabled = false;
                     label7.Enabled = false;
-                    myNUD1.Enabled = false;
+                    beaconingIntervalNUD.Enabled = false;
                     label12.Enabled = false;
                 }
                 // Unchecking AirFinder runs its own handler, which re-enables the beaconing and
@@ -522,7 +522,7 @@ namespace QUATAZA
                 currentConnectivityOperationOnBeaconing = ConnectivityType.BeaconingOff;
                 groupBox5.Enabled = false;
                 label7.Enabled = false;
-                myNUD1.Enabled = false;
+                beaconingIntervalNUD.Enabled = false;
                 label12.Enabled = false;
             }
             logWrite.generalLogWriting("Current Connectivity Status: " + currentConnectivityOperationOnBeaconing);
@@ -566,7 +566,7 @@ namespace QUATAZA
                 {
                     groupBox5.Enabled = true;
                     label7.Enabled = true;
-                    myNUD1.Enabled = true;
+                    beaconingIntervalNUD.Enabled = true;
                     label12.Enabled = true;
                 }
 
@@ -588,7 +588,7 @@ namespace QUATAZA
                 enteredStringID = String_ID_Value.Text;
 
                 // Turning the sensor on always selects the default string ID.
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
                 // Without a prior read the label and the choice go back to the default. After a
                 // read, the read value is kept unless it is still the "String ID Value" placeholder.
                 if (fromRead == false)
@@ -626,7 +626,7 @@ namespace QUATAZA
                 currentConnectivityOperartionOnBLESensor = ConnectivityType.BLESensorOff;
                 groupBox5.Enabled = false;
                 label7.Enabled = false;
-                myNUD1.Enabled = false;
+                beaconingIntervalNUD.Enabled = false;
                 label12.Enabled = false;
                 fromRead = false;
             }
@@ -665,7 +665,7 @@ namespace QUATAZA
 
         }
 
-        private void myNUD1_ValueChanged(object sender, EventArgs e)
+        private void beaconingIntervalNUD_ValueChanged(object sender, EventArgs e)
         {
 
         }

@@ -59,7 +59,7 @@ namespace QUATAZA {
 		cAccumCountParameters geminiAccumCountParameters = new cAccumCountParameters();
 		cGeminiConfigParameters geminiOperationalConfigParameters = new cGeminiConfigParameters();
 		cMotionCOLParameters geminiMotionCOLParameters = new cMotionCOLParameters();
-		beaconingInterval becaoningIntervalParameters = new beaconingInterval();
+		beaconingInterval beaconingIntervalParameters = new beaconingInterval();
 		healthCheckInterval healthCheckIntervalParameters = new healthCheckInterval();
         cS1CMotionCOLParameters gallaZoCMotionCOLParameters = new cS1CMotionCOLParameters();
         cGallaZoCUserConfiguratioparameters cGallaZoCUserConfiguratioparameters = new cGallaZoCUserConfiguratioparameters();
@@ -265,15 +265,15 @@ namespace QUATAZA {
 		string mixedProductsWithMotionTitle = "Mixed Products Alert";
 
 		/// <summary>
-		/// The Indent calls use num and num2 as initial values, so the step list sits to the right
-		/// of the heading.
+		/// The Indent calls use welcomeHeadingIndent and welcomeStepIndent as initial values, so
+		/// the step list sits to the right of the heading.
 		/// </summary>
 		string mixedProductAlertTextWelcome = "The GallaZo Configuration Software has been updated to handle using GallaZo Bs,\n GallaZo Cs and GallaZo Solars for programming.\nThis software can also read the configuration from a GallaZo B for use in programming a \nGallaZo C. \n\n" +
-			Indent(num) + "To use a GallaZo B Configuration, please perform the following steps:\n\n" +
-			Indent(num2) + "1.  Read the Configuration from the GallaZo B and save it to the new \n" +
-			Indent(num2 +6) + "compatible format. (.gcfg6)\n"+
-			Indent(num2) + "2.  Save the Configuration File for later use. \n"+
-			Indent(num2) + "3.  Program all devices as needed.";
+			Indent(welcomeHeadingIndent) + "To use a GallaZo B Configuration, please perform the following steps:\n\n" +
+			Indent(welcomeStepIndent) + "1.  Read the Configuration from the GallaZo B and save it to the new \n" +
+			Indent(welcomeStepIndent +6) + "compatible format. (.gcfg6)\n"+
+			Indent(welcomeStepIndent) + "2.  Save the Configuration File for later use. \n"+
+			Indent(welcomeStepIndent) + "3.  Program all devices as needed.";
 		
 		/// <summary>
 		/// Loads a dragged configuration profile into the form. The first byte picks the device
@@ -488,7 +488,7 @@ namespace QUATAZA {
 				else if (parameterByte[0] == 1)
 				{
 					String_ID_Value.Text = "Default value:ESN";
-					getDefaultCheckBox.Checked = true;
+					defaultStringIdCheckBox.Checked = true;
 					defaultStringIDEnabled = true;
 				}
 
@@ -521,7 +521,7 @@ namespace QUATAZA {
                  {
                      groupBox5.Enabled = true;
                      label7.Enabled = true;
-                     myNUD1.Value = parameterByte[0];
+                     beaconingIntervalNUD.Value = parameterByte[0];
                      label12.Enabled = true;
                  }
              }
@@ -529,7 +529,7 @@ namespace QUATAZA {
             if (fileReadBuffer[0] == 172 && gcfgVersionValue == "gcfg6")
             {
                  // Byte 107 is the beaconing interval, read as the menu load reads it.
-                 myNUD1.Value = fileReadBuffer[107];
+                 beaconingIntervalNUD.Value = fileReadBuffer[107];
                  Array.Resize(ref parameterByte, 1);
                  Array.ConstrainedCopy(fileReadBuffer, 110, parameterByte, 0, parameterByte.Length);
                  // A trigger value of 1 selects message-on-trigger. Any other value selects
@@ -551,11 +551,11 @@ namespace QUATAZA {
             updateParams((byte[])fileReadBuffer.Clone());
 
 			// Returns to the first page before the device values are pushed into the controls.
-			MineControl1.SelectedIndex = 0;
-			updateFormParametersFromDevice((uint)myESNVariable);
+			mainTabControl.SelectedIndex = 0;
+			updateFormParametersFromDevice(myESNVariable);
 			
 
-			if (IsOldParameter)
+			if (IsOldCOLRange)
 			{
 				if (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft)
 				{
@@ -563,7 +563,7 @@ namespace QUATAZA {
                         MessageBox.Show("Change of Location Range of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);				
 				}
 			}			 
-			if (IsOldParameter1)
+			if (IsOldMotionDistance)
 			{
 				
                     MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -572,8 +572,8 @@ namespace QUATAZA {
 			this.Refresh();
 			// The old-parameter flags are cleared only after their warnings have been shown, so a
 			// later load does not repeat them.
-			IsOldParameter = false;
-			IsOldParameter1 = false;
+			IsOldCOLRange = false;
+			IsOldMotionDistance = false;
 			loadOrReset = loadOrResetHolder;
 		}
 
@@ -676,7 +676,7 @@ namespace QUATAZA {
 
 				gallazoSolarESNParameters.Enabled = passedArray[106];
 
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 			}
 
 			// A length of 113 is a .gcfg5 Solar record (1 + 112). A length of 128 is a .gcfg6
@@ -686,13 +686,13 @@ namespace QUATAZA {
 				gallaZoSolarSpeedAndHeadingParameter.Enabled = passedArray[104];
 				gallaZoSolarPowerOnOffParameter.Enabled = passedArray[105];
 				gallazoSolarESNParameters.Enabled = passedArray[106];
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 			} else if (passedArray.Length == 128)
             {
 				gallaZoSolarSpeedAndHeadingParameter.Enabled = passedArray[104];
 				gallaZoSolarPowerOnOffParameter.Enabled = passedArray[105];
 				gallazoSolarESNParameters.Enabled = passedArray[106];
-				becaoningIntervalParameters.beaconingIntervalhex = passedArray[107];
+				beaconingIntervalParameters.beaconingIntervalhex = passedArray[107];
 				// Health check interval as a big-endian value: bytes 0x00, 0x3C give 60.
 				healthCheckIntervalParameters.healthCheckIntervalhex = (ushort)((passedArray[111] << 8) + passedArray[112 ]);
 			}			
@@ -702,22 +702,22 @@ namespace QUATAZA {
         /// <summary>
         /// Enables Back everywhere except the first page and Next everywhere except the last.
         /// </summary>
-        private void mineControlIndexProcessing()
+        private void mainTabControlIndexProcessing()
         {
 
-            int newIndex = MineControl1.SelectedIndex;
+            int newIndex = mainTabControl.SelectedIndex;
 
             if (newIndex <= 0)
             {
                 backButton.Enabled = false;
                 nextButton.Enabled = true;
             }
-            else if (newIndex > 0 && newIndex < MineControl1.TabCount - 1)
+            else if (newIndex > 0 && newIndex < mainTabControl.TabCount - 1)
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = true;
             }
-            else if (newIndex == MineControl1.TabCount - 1)
+            else if (newIndex == mainTabControl.TabCount - 1)
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = false;
@@ -726,7 +726,7 @@ namespace QUATAZA {
 			// When a motion or inside-square page is present, the vibration tabs are put back at
 			// position 2 of their three tab controls. The presence check is made on the
 			// accumulate/count control only, so a second call adds nothing.
-			if (this.MineControl1.TabPages.Contains(this.motionSettingsTabPage) || this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+			if (this.mainTabControl.TabPages.Contains(this.motionSettingsTabPage) || this.mainTabControl.TabPages.Contains(this.insideSquareTabPage))
 			{
 				if (this.accumulateCountMessageTabControl.TabPages.Contains(this.accumulateCountMessageVibTabPage))
 				{

@@ -22,17 +22,17 @@ namespace QUATAZA
             {
                 File.Create(@"C:/Taltevia/Files/Error.Log2").Dispose();
             }
-            using (StreamWriter text2 = new StreamWriter(@"C:/Taltevia/Files/Error.Log2", true))
+            using (StreamWriter writer = new StreamWriter(@"C:/Taltevia/Files/Error.Log2", true))
             {
-                String newLine = text2.NewLine;
+                String newLine = writer.NewLine;
 
 
                 // Each entry is one line: date, HH:mm time, message, port. A comma inside Message
                 // adds an extra field to that line.
-                text2.Write(DateTime.Now.Date.ToShortDateString() + ",");
-                text2.Write(DateTime.Now.ToLocalTime().ToString("HH:mm") + ",");
-                text2.Write(Message + ",");
-                text2.Write(COMS + newLine);
+                writer.Write(DateTime.Now.Date.ToShortDateString() + ",");
+                writer.Write(DateTime.Now.ToLocalTime().ToString("HH:mm") + ",");
+                writer.Write(Message + ",");
+                writer.Write(COMS + newLine);
             }
         }
 
@@ -146,21 +146,21 @@ namespace QUATAZA
             }
         }
 
-        private void progressBarValue(int myInt)
+        private void progressBarValue(int value)
         {
             //invoke a delegate by a worker thread(non-main thread)
             if (progressBar1.InvokeRequired)
             {
                 SetIntCallback d = new SetIntCallback(progressBarValue);
-                this.Invoke(d, new object[] { myInt });
+                this.Invoke(d, new object[] { value });
             }
             else
             {
-                progressBar1.Value = myInt;
+                progressBar1.Value = value;
             }
         }
 
-        private void talkToDeviceEnable(Boolean myBool)
+        private void talkToDeviceEnable(Boolean enable)
         {
             //invoke a delegate by a worker thread(non-main thread)
             if (refreshESNButton.InvokeRequired
@@ -170,41 +170,41 @@ namespace QUATAZA
                 )
             {
                 SetDeviceCallback d = new SetDeviceCallback(talkToDeviceEnable);
-                this.Invoke(d, new object[] { myBool });
+                this.Invoke(d, new object[] { enable });
                 return;
             }
             else
             {
                 // While a search runs, Refresh is hidden and Abort is shown. Enabling reverses
                 // this and turns the Program button on only if devices were found.
-                if (myBool == false)
+                if (enable == false)
                 {
-                    refreshESNButton.Visible = myBool;
-                    abortSearchButton.Visible = !myBool;
+                    refreshESNButton.Visible = enable;
+                    abortSearchButton.Visible = !enable;
 
                 }
                 else
                 {
                     if (firmwareESNListView.Items.Count > 0)
                     {
-                        programButton.Enabled = myBool;
+                        programButton.Enabled = enable;
                     }
 
-                    refreshESNButton.Visible = myBool;
-                    abortSearchButton.Visible = !myBool;
+                    refreshESNButton.Visible = enable;
+                    abortSearchButton.Visible = !enable;
                     this.Cursor = Cursors.Default;
                 }
             }
 
             // On the form's thread: disabling always clears the device menu items, while enabling
             // turns them on only when at least one device is listed.
-            if (myBool == false)
+            if (enable == false)
             {
-                readConfigurationFromDeviceToolStripMenuItem.Enabled = myBool;
-                deviceTestingToolStripMenuItem.Enabled = myBool;
-                loadStatisticalInformationToolStripMenuItem.Enabled = myBool;
-                testVibrationSensorSensitivityToolStripMenuItem.Enabled = myBool;
-                test2ToolStripMenuItem.Enabled = myBool;
+                readConfigurationFromDeviceToolStripMenuItem.Enabled = enable;
+                deviceTestingToolStripMenuItem.Enabled = enable;
+                loadStatisticalInformationToolStripMenuItem.Enabled = enable;
+                testVibrationSensorSensitivityToolStripMenuItem.Enabled = enable;
+                test2ToolStripMenuItem.Enabled = enable;
                 // The second test item is shown only in the engineering build, and only while the
                 // menus are being disabled.
                 if (engrVersion)
@@ -216,11 +216,11 @@ namespace QUATAZA
             {
                 if (firmwareESNListView.Items.Count > 0)
                 {
-                    readConfigurationFromDeviceToolStripMenuItem.Enabled = myBool;
-                    deviceTestingToolStripMenuItem.Enabled = myBool;
-                    loadStatisticalInformationToolStripMenuItem.Enabled = myBool;
-                    testVibrationSensorSensitivityToolStripMenuItem.Enabled = myBool;
-                    test2ToolStripMenuItem.Enabled = myBool;
+                    readConfigurationFromDeviceToolStripMenuItem.Enabled = enable;
+                    deviceTestingToolStripMenuItem.Enabled = enable;
+                    loadStatisticalInformationToolStripMenuItem.Enabled = enable;
+                    testVibrationSensorSensitivityToolStripMenuItem.Enabled = enable;
+                    test2ToolStripMenuItem.Enabled = enable;
                 }
 
             }
@@ -473,7 +473,7 @@ namespace QUATAZA
                 byte[] dataStringID = new byte[e.bluetoothSensorStringId[4]];
 
                 Array.ConstrainedCopy(e.bluetoothSensorStringId, 5, dataStringID, 0, dataStringID.Length);
-                string str1 = System.Text.Encoding.UTF8.GetString(dataStringID);
+                string stringId = System.Text.Encoding.UTF8.GetString(dataStringID);
 
                 // Setting UI for Sensor ID conditions:
                 String_ID_Label.Enabled = true;
@@ -485,14 +485,14 @@ namespace QUATAZA
                 // were before this read.
                 if (e.bluetoothSensorStringId[3] == 0)
                 {
-                    String_ID_Value.Text = str1;
+                    String_ID_Value.Text = stringId;
                     defaultStringIDEnabled = false;
-                    input = str1;
+                    input = stringId;
                 }
                 else if (e.bluetoothSensorStringId[3] == 1)
                 {
                     String_ID_Value.Text = "Default value:ESN";
-                    getDefaultCheckBox.Checked = true;
+                    defaultStringIdCheckBox.Checked = true;
                     defaultStringIDEnabled = true;
 
                 }
@@ -537,9 +537,9 @@ namespace QUATAZA
                 // Runs only when bits 5 and 1 of the power byte are both set. Assigning
                 // NumericUpDown.Value throws if the device value is outside the control's Minimum
                 // and Maximum.
-                becaoningIntervalParameters.beaconingIntervalhex
+                beaconingIntervalParameters.beaconingIntervalhex
                     = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
-                myNUD1.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
+                beaconingIntervalNUD.Value = (byte)Convert.ToByte(e.beaconingIntervalStatus[3]);
             }
             // The form was reset before the read; tracking mode is selected before
             // updateFormParametersFromDevice runs, so the values read from the device are applied
@@ -549,7 +549,7 @@ namespace QUATAZA
             // Setting Checked raises CheckedChanged but not Click, so the Click handler is called
             // directly to run the layout work for tracking mode.
             trackingModeRadioButton_Click(this, EventArgs.Empty);
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
 
 
             updateFormParametersFromDevice(e.connectedDeviceESN);
@@ -669,7 +669,7 @@ namespace QUATAZA
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void dfuButton_Click(object sender, EventArgs e)
         {
             ArrayList newArray = new ArrayList();
             foreach (ListViewItem item in firmwareESNListView.Items)

@@ -37,11 +37,11 @@ namespace QUATAZA
                     // Motion pages are added only when leaving StandardWO and only if absent, so
                     // repeated switches never insert them twice.
                     if (modeOfOperation == Mode_Of_Operation.StandardWO
-                        && !MineControl1.TabPages.Contains(motionSettingsTabPage))
+                        && !mainTabControl.TabPages.Contains(motionSettingsTabPage))
                     {
                         // Inserting at the index of locationMessagesTabPage puts the motion
                         // settings tab directly before it.
-                        MineControl1.TabPages.Insert(MineControl1.TabPages.IndexOf(locationMessagesTabPage),
+                        mainTabControl.TabPages.Insert(mainTabControl.TabPages.IndexOf(locationMessagesTabPage),
                             motionSettingsTabPage);
 
                         // Only the accumulate-count control is checked. The three vibration pages
@@ -82,8 +82,8 @@ namespace QUATAZA
                     // Setting Checked raises CheckedChanged only if the value changes. The direct
                     // call makes the interval logic run even when the button was already checked.
                     intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, System.EventArgs.Empty);
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
 
@@ -128,8 +128,8 @@ namespace QUATAZA
                     // Motion settings are removed only when leaving StandardW, which is the one
                     // mode that adds them.
                     if (modeOfOperation == Mode_Of_Operation.StandardW
-                        && MineControl1.TabPages.Contains(motionSettingsTabPage))
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
+                        && mainTabControl.TabPages.Contains(motionSettingsTabPage))
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
                     // Three pages means the vibration pages are present, since they are inserted
                     // as the third tab of each control.
                     if (accumulateCountMessageTabControl.TabPages.Count == 3)
@@ -149,8 +149,8 @@ namespace QUATAZA
                     // Unlike the motion path, intervalMessageRadioButton is not set here; only its
                     // handler is run.
                     intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, System.EventArgs.Empty);
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
 
@@ -366,7 +366,7 @@ namespace QUATAZA
             uint recievedESN = 0;
             var checkRespone1 = false;
             var iteration1 = (byte)0;
-            var trynum = 0;
+            var payloadLength = 0;
             var COM_LEN1 = COMS.Length;
             const int baud = 9600;
             sCOMSError.Clear();
@@ -434,9 +434,9 @@ namespace QUATAZA
                                     {
                                         if (iteration1 == 2)
                                         {
-                                            trynum = RXBuffer[1] - 5;
+                                            payloadLength = RXBuffer[1] - 5;
                                         }
-                                        if (trynum > 45)
+                                        if (payloadLength > 45)
                                         {
                                             iteration1 = 0;
                                             connectionEstablished = true;
@@ -599,7 +599,7 @@ namespace QUATAZA
                         COM_index1 = 0;
                         recievedESN = 0;
                         iteration1 = 0;
-                        trynum = 0;
+                        payloadLength = 0;
                         connectionEstablished = false;
                         using (var serialPort = new System.IO.Ports.SerialPort(
                             COMS[COM_index1], baud, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
@@ -645,9 +645,9 @@ namespace QUATAZA
                                                     {
                                                         if (iteration1 == 2)
                                                         {
-                                                            trynum = RXBuffer[1] - 5;
+                                                            payloadLength = RXBuffer[1] - 5;
                                                         }
-                                                        if (trynum > 45)
+                                                        if (payloadLength > 45)
                                                         {
                                                             iteration1 = 0;
                                                             connectionEstablished = true;

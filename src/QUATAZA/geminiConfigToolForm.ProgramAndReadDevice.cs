@@ -193,7 +193,7 @@ namespace QUATAZA
             ListViewItem myItem = new ListViewItem();
             uint result = 0u;
             bool validESN = true;
-            bool flag = true;
+            bool latestFirmware = true;
             if (firmwareESNListView.Items.Count == 0)
             {
                 using (myMessageBox dc = new myMessageBox("Please Refresh ESNs\n", "Info", true))
@@ -233,13 +233,13 @@ namespace QUATAZA
             }
             // loadOrReset is saved here, once a unit is chosen, and restored at the end, so forcing
             // it true only lasts for this read.
-            bool x = loadOrReset;
+            bool loadOrResetHolder = loadOrReset;
             loadOrReset = true;
             readyToShowError = false;
             // The third column holds the port name that the serial commands are sent to.
             USBPort = myItem.SubItems[2].Text;
             myItem.Selected = false;
-            msgBox = (myMessageBox)displayMessageToHide("Unit attempting to retrieve GALLAZO Configuration.\nPlease wait until communication is completed.", "Connecting...", CENTERJ);
+            msgBox = displayMessageToHide("Unit attempting to retrieve GALLAZO Configuration.\nPlease wait until communication is completed.", "Connecting...", CENTERJ);
             System.Threading.Thread.Sleep(100);
             // Invoke runs Show on the thread that owns msgBox, not on this worker thread.
             new System.Threading.Thread((System.Threading.ThreadStart)delegate
@@ -258,8 +258,7 @@ namespace QUATAZA
             resetFormParameters();
             trackingModeRadioButton.Checked = true;
             trackingModeRadioButton_Click(this, EventArgs.Empty);
-            MineControl1.SelectedIndex = 0;
-            _ = new byte[36];
+            mainTabControl.SelectedIndex = 0;
             if (serialPortRadioButton.Checked)
             {
                 programButton.Enabled = false;
@@ -268,11 +267,11 @@ namespace QUATAZA
                 // String ID and ESN verification reads below.
                 if (isGallaZoC(result) || !isGallaZoSolar(result))
                 {
-                    flag = true;
+                    latestFirmware = true;
                 }
                 else
                 {
-                    flag = getFimmwareListSerial(Convert.ToInt32(result));
+                    latestFirmware = getFimmwareListSerial(Convert.ToInt32(result));
                 }
 
                 try
@@ -353,7 +352,7 @@ namespace QUATAZA
                             logWrite.generalLogWriting("UI is now set with the Health Check Status ");
                             // The beaconing interval is read only when bits 5 and 1 are both set
                             // and the firmware check passed.
-                            if (beatFlags.Get(5) && beatFlags.Get(1) && flag)
+                            if (beatFlags.Get(5) && beatFlags.Get(1) && latestFirmware)
                             {
                                 RXBuffer = QUATAZA.Serial.SerialUtil.runSerialCommand(queryGallaZoSolarBeaconingIntervalCommand, USBPort, 4, 2000, "Reading Beaconing Interval from flash.", false);
                                 if (RXBuffer == null || RXBuffer[0] == 0)
@@ -365,7 +364,7 @@ namespace QUATAZA
                             }
                             // Bit 5 alone, with the firmware check, gates the sensor key, String
                             // ID and ESN verification reads.
-                            if (beatFlags.Get(5) && flag)
+                            if (beatFlags.Get(5) && latestFirmware)
                             {
                                 RXBuffer = QUATAZA.Serial.SerialUtil.runSerialCommand(querySolarSensorKeyCommand, USBPort, 4, 2000, "Reading Sensor Key.", false);
                                 if (RXBuffer == null || RXBuffer[0] == 0)
@@ -408,7 +407,7 @@ namespace QUATAZA
                         // objects.
                         trackingModeRadioButton.Checked = true;
                         trackingModeRadioButton_Click(this, EventArgs.Empty);
-                        MineControl1.SelectedIndex = 0;
+                        mainTabControl.SelectedIndex = 0;
                         updateFormParametersFromDevice(myESNVariable);
                     }
                     else
@@ -416,10 +415,9 @@ namespace QUATAZA
                         throw new Exception("ESN is no longer connected. Please connect the GallaZo and try again.");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    displayMessage(ex2.Message, "Error 5338");
-                    ex2 = null;
+                    displayMessage(ex.Message, "Error 5338");
                 }
                 programButton.Enabled = true;
                 if (RXBuffer != null)
@@ -464,7 +462,7 @@ namespace QUATAZA
             newMessageMessBox.Hide();
             Refresh();
             // The saved loadOrReset value is restored, and error popups are allowed again.
-            loadOrReset = x;
+            loadOrReset = loadOrResetHolder;
             readyToShowError = true;
         }
         private void setAccSensitivityUi(byte[] RXBuffer)
@@ -515,7 +513,7 @@ namespace QUATAZA
             else if (RXBuffer[3] == 1)
             {
                 String_ID_Value.Text = "Default value:ESN";
-                getDefaultCheckBox.Checked = true;
+                defaultStringIdCheckBox.Checked = true;
                 defaultStringIDEnabled = true;
             }
         }
@@ -537,8 +535,8 @@ namespace QUATAZA
         }
         private void setBeaconingInterval(byte[] RXBuffer)
         {
-            becaoningIntervalParameters.beaconingIntervalhex = RXBuffer[3];
-            myNUD1.Value = RXBuffer[3];
+            beaconingIntervalParameters.beaconingIntervalhex = RXBuffer[3];
+            beaconingIntervalNUD.Value = RXBuffer[3];
         }
         private void setHealthCheckInterval(byte[] RXBuffer)
         {
